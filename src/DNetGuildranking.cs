@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace com.rg.VeldeTor
+{
+    public class DNetGuildranking : DNet
+    {
+        public int d;
+        public List<RDGwardek.guildrankingTS> ts;
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace com.rg.VeldeTor
+{
+    public class DNetGwarweekawd : DNet
+    {
+        public int usernum;
+        public List<RDGwardek.gwarweekawdTS> ts;
+    }
+}

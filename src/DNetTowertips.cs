@@ -1,0 +1,7 @@
+namespace com.rg.VeldeTor {
+public class DNetTowertips : DNet {
+    public string towertips;
+    public DNetTowertips () {
+    }
+}
+}

@@ -1,0 +1,48 @@
+using com.rg.VeldeTor;
+using Mono.Data.Sqlite;
+using UnityEngine;
+
+namespace com.rg.VeldeTor
+{
+    [ExecuteInEditMode]
+    public class DbAccessCommon : DbAccess
+    {
+        public DbAccessCommon() : base() { }
+
+        private static DbAccess mInstance = null;
+
+        public static DbAccess.Info info = DbAccess.Info.Create(DbAccess.DbEnum.Db, "DB.bytes");
+        protected override void InitData()
+        {
+            mDbName = info.fileName;
+            base.InitData();
+        }
+
+        public override string GetPassword()
+        {
+            return "DB_PASSWORD_PLACEHOLDER";
+        }
+        public static bool Exist()
+        {
+            return mInstance != null;
+        }
+
+        public static DbAccess Instance()
+        {
+            if (mInstance == null)
+            {
+                mInstance = new DbAccessCommon();
+            }
+            return mInstance;
+        }
+
+
+        public static void Close()
+        {
+            if (mInstance != null)
+            {
+                mInstance.CloseSqlConnection();
+            }
+        }
+    }
+}
