@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MDele;
 
 namespace com.rg.VeldeTor{
 	// 使用技能
@@ -23,7 +22,7 @@ namespace com.rg.VeldeTor{
 		public GameObject casterEffectGo;
 		public ESound casterSound;
 		
-		public MCallback casterAtkCallback;
+		public MDele.MCallback casterAtkCallback;
 		
 		public bool beenInterrupted;
 		

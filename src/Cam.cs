@@ -218,7 +218,7 @@ namespace com.rg.VeldeTor
             }
         }
 
-        public void SetBrightnessTweenBySkill(bool _toDark, MDele.MCallback _callback, float _toPre = 0.4f, float _time = 0.2f)
+        public void SetBrightnessTweenBySkill(bool _toDark, MDele.MCallback _callback = null, float _toPre = 0.4f, float _time = 0.2f)
         {
             if (_toDark)
             { // 渐黑到max
@@ -420,7 +420,7 @@ namespace com.rg.VeldeTor
         }
         
         // 打开或关闭场景的相机
-        public void MoveOutCameraScene(bool _show)
+        public void MoveOutCameraScene(bool _show = false)
         {
             if (cameraScene != null)
             {
@@ -679,7 +679,7 @@ namespace com.rg.VeldeTor
             return tTweenRot;
         }
 
-        public void SetShakeEffectPanel(GameObject _shakeGo, float _x, float _y)
+        public void SetShakeEffectPanel(GameObject _shakeGo, float _x = 0.1f, float _y = 0.1f)
         {
             float tTime = Random.Range(0.02f, 0.05f);
 

@@ -529,6 +529,47 @@ namespace com.rg.VeldeTor
 			Step_Pet_twenty_two = 222,
 			Step_Pet_twenty_three = 223,
 		}
+
+		//召唤奖励提示的种类
+		public enum HomeAwardsTipsType
+		{
+			Stone = 1,
+			Wurd = 2,
+			Friend = 3,
+			Prestige = 4,
+			Glod = 5,
+			Gem = 6,
+			Item = 8,
+			Rune = 9,
+			Unit = 10,
+		}
+
+		public enum EssenceLvEnum
+		{
+			Lv1 = 1,
+			Lv2 = 2,
+		}
+
+		//符文喜好属性, None为没有
+		public static class RunePropEnum
+		{
+			public const PropEnum None = 0;
+		}
+
+		//小红点(GetTipNum)的编号
+		public static class RedTipEnum
+		{
+			public const int FreeDrawes = 14;
+		}
+
+		//飘字颜色
+		public static class Colors
+		{
+			public struct Hex { public uint hex; }
+			public static Hex generalFontColor = new Hex { hex = 0xFDD000FF };
+			public static Hex generalFontBorderColor = new Hex { hex = 0xDADE00FF };
+			public static Hex fightAccessColor = new Hex { hex = 0x3F3416FF };
+		}
 		/* ******************************************************
 		 * Const
 		 * *******************************************************/ 
@@ -615,6 +656,15 @@ namespace com.rg.VeldeTor
 		public const string ATLAS_TECH = ATLAS_DIR_EXT + "Tech/Tech";
 		public const string ATLAS_BUFF = ATLAS_DIR_EXT + "Buff/Buff";		
 		public const string ATLAS_URL = ATLAS_DIR_EXT + "Url/Url";
+		public const string eBase = ATLAS_BASE;
+		public const string eFight = ATLAS_FIGHT;
+		public const string eText = ATLAS_TEXT;
+		public const string mBasePr = ATLAS_BASE_PRE;
+		public const string mBasePrePr = ATLAS_BASE_PRE;
+		public const string mTextPr = ATLAS_BASE_PRE;
+		public const string mFeitingPr = ATLAS_ANIM_DIR_INT + "Feiting";
+		public const string mHoutaiAniPr = ATLAS_ANIM_DIR_INT + "Houtai/Houtai";
+		public const string EMPTY = "";
 		
 		public const string TEXTURES_DIR = "internalNGUI/Textures/";
 		/// <summary>

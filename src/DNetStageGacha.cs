@@ -25,7 +25,12 @@ namespace com.rg.VeldeTor
 			public int realprice;		// 实际价格
 			public int times;			// 倒计时
 			// 该轮奖励
-			public List<StageAward> rts;	// 数据库用抬头缩写，因为会做key的拼接，所以字段长度不宜太长
+			public List<StageRts> rts;	// 数据库用抬头缩写，因为会做key的拼接，所以字段长度不宜太长
+		}
+		public class StageRts {
+			public int type;
+			public int iid;
+			public int num;
 		}
 	}
 

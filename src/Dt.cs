@@ -229,7 +229,7 @@ namespace com.rg.VeldeTor
             }
         }
 
-        private World.Result mIsWinOrLoser = null;
+        private World.Result mIsWinOrLoser = World.Result.Undefined;
         public World.Result isWinOrLoser
         {
             get { return mIsWinOrLoser; }

@@ -1,10 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using com.rg.VeldeTor;
-using RdCmd;
-using sdata;
-using mem;
-using MNet;
 
 public class EParticleCtrl : MonoBehaviour
 {

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using sdata;
-using RdCmd;
-using MNet;
 using com.rg.VeldeTor;
 
 namespace com.rg.VeldeTor

@@ -27,7 +27,7 @@ namespace com.rg.VeldeTor
 
 
         //创建行为对象
-        public static ESound Create(GameObject _go, string _soundPath, MDele.MCallback _callbackWhenFinished, bool _loop = false)
+        public static ESound Create(GameObject _go, string _soundPath, MDele.MCallback _callbackWhenFinished = null, bool _loop = false)
         {
             GameObject tParGo = new GameObject();
             tParGo.transform.parent = _go.transform;

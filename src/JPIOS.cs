@@ -2,7 +2,6 @@ using System.Runtime.InteropServices;
 using System;
 using UnityEngine;
 using com.rg.VeldeTor;
-using com.rg.VeldeTor.Manage;
 
 public class JPIOS : BaseIOS
 {

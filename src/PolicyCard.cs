@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using MDele;
 
 namespace com.rg.VeldeTor
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-using MDele;
 
 namespace com.rg.VeldeTor
 {
@@ -23,6 +22,10 @@ namespace com.rg.VeldeTor
             WinAnim,
             WinCam,
         }
+        public static class TEAM_STATE
+        {
+            public const TeamState IDLE = TeamState.NotReady;
+        }
         public World world;
         public TeamState teamState;
 
@@ -39,11 +42,11 @@ namespace com.rg.VeldeTor
 
         public class Command
         {
-            public MCallback callback;
+            public MDele.MCallback callback;
 
             public CommandEnum commandEnum;
 
-            public MCallbackParams callbackWithParams;
+            public MDele.MCallbackParams callbackWithParams;
             public object[] paramsWithCallback;
 
             public object[] paramsWithCommand;
@@ -54,7 +57,7 @@ namespace com.rg.VeldeTor
             {
             }
 
-            public static Command Create(CommandEnum _enum, MCallback _callback, List<Unit> _toParams)
+            public static Command Create(CommandEnum _enum, MDele.MCallback _callback, List<Unit> _toParams)
             {
                 return new Command()
                 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.valbeno.UI;
 using UnityEngine;
 using Mono.Data.Sqlite;
 

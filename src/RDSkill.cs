@@ -4,8 +4,6 @@ namespace com.rg.VeldeTor
 	using System.Collections.Generic;
     using UnityEngine;
     using Mono.Data.Sqlite;
-    using com.valbeno.Json;
-	using Lang = com.rg.VeldeTor.Lang;
 
     [System.Serializable]
     public class RDSkill : RD
@@ -19,6 +17,8 @@ namespace com.rg.VeldeTor
 			Initiative = 1, //主动技能
 			Passivity  = 2, //被动技能
             Leader = 3,     //领袖技能
+            UnitCommon = Common,
+            Normal = Common,
         }
 
         /// <summary>

@@ -52,14 +52,14 @@ namespace com.rg.VeldeTor
 
 
 
-        public static RgSprite CreateSprite(RgContainer _parent, string _path, string _name, float _x, float _y, int _depth = 0, UIWidget.Pivot _align = UIWidget.Pivot.Center, float _z = 0)
+        public static RgSprite CreateSprite(RgContainer _parent, string _path, string _name, float _x = 0, float _y = 0, int depth = 0, UIWidget.Pivot _align = UIWidget.Pivot.Center, float _z = 0)
         {
             RgSprite t = new RgSprite ();
             t.SetParent (_parent);
             t.Show (_path, _name);
             t.SetAlign (_align);
             t.SetPos(_x, _y, _z);
-            t.Depth = _parent.Depth + _depth;
+            t.Depth = _parent.Depth + depth;
             return t;
         }
 
@@ -76,7 +76,7 @@ namespace com.rg.VeldeTor
             return t;
         }	
 
-        public static RgTexture CreateTexture(RgContainer _parent, string _path, string _name, float _x, float _y, int _depth = 0, UIWidget.Pivot _align = UIWidget.Pivot.Center)
+        public static RgTexture CreateTexture(RgContainer _parent, string _path, string _name, float _x = 0, float _y = 0, int _depth = 0, UIWidget.Pivot _align = UIWidget.Pivot.Center)
         {
             RgTexture t = new RgTexture ();
             t.SetParent (_parent);
@@ -109,7 +109,7 @@ namespace com.rg.VeldeTor
             return t;
         }
 
-        public static T Create<T>(Transform _parent, string _name, float _x, float _y, int _depth = 0) where T : RgContainer, new()
+        public static T Create<T>(Transform _parent, string _name, float _x = 0, float _y = 0, int _depth = 0) where T : RgContainer, new()
         {
             T t = new T ();
             t.SetParent (_parent);
@@ -189,7 +189,7 @@ namespace com.rg.VeldeTor
         }
 
 
-        public static RgLabel CreateText(RgContainer _parent, string _name, float _x, float _y, int _depth = 0, int _fontSize = 25, UIWidget.Pivot _align = UIWidget.Pivot.Center, float _z = 0, uint _color = 0xFAECBBFFu)
+        public static RgLabel CreateText(RgContainer _parent, string _name, float _x, float _y = 0, int _depth = 0, int _fontSize = 25, UIWidget.Pivot _align = UIWidget.Pivot.Center, float _z = 0, uint _color = 0xFAECBBFFu)
         {
             RgLabel t = new RgLabel ();
             t.SetParent (_parent);
@@ -217,7 +217,7 @@ namespace com.rg.VeldeTor
 
 
 
-        public static RgInput CreateInput(RgContainer _parent,  string _name, float _x, float _y, int _depth = 0, float _w = 25.0f, float _h = 25.0f, UIWidget.Pivot _align = UIWidget.Pivot.Center)
+        public static RgInput CreateInput(RgContainer _parent,  string _name, float _x, float _y, int _depth = 0, float _w = 25.0f, float _h = 25.0f, UIWidget.Pivot _align = UIWidget.Pivot.Center, UIInput.KeyboardType _keyboardType = UIInput.KeyboardType.Default)
         {
             RgInput t = new RgInput ();
             t.SetParent (_parent);
@@ -225,6 +225,7 @@ namespace com.rg.VeldeTor
             t.SetScale (Vector3.one);
             t.SetAlign (_align);
             t.InitInput ();
+            t.mUIInput.keyboardType = _keyboardType;
             t.SetPos(_x, _y);
             t.FontSize = (int)Mathf.Min (_w, _h);
             t.Depth = _parent.Depth + _depth;

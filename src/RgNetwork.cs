@@ -164,7 +164,7 @@ namespace com.rg.VeldeTor {
 		}
 
 		// 请求方式.
-		public static void SendHttp(UMain _uMain, string _ac, string _param, int _actionCode) {
+		public static void SendHttp(UMain _uMain, string _ac, string _param = "", int _actionCode = 0) {
 			if(_ac == "scroll" || _ac == "towertips" || _ac == "running") {
 				SendHttpInteral(_uMain, _ac, _param, _actionCode);
 			} else {

@@ -38,7 +38,7 @@ namespace com.rg.VeldeTor {
 			}
 		}
 		
-		public void GetTmpUsk(MDele.MCallback _callback) {
+		public void GetTmpUsk(MDele.MCallback _callback = null) {
 			if(string.IsNullOrEmpty(tmpUskDll)) {
 				if(_callback != null) {
 					_callback();

@@ -10,7 +10,8 @@ namespace com.rg.VeldeTor {
             Good,
             Hero,
             Epic,
-            Legend
+            Legend,
+            Random = 0
         }
 
         public enum RuneSet {
@@ -23,7 +24,8 @@ namespace com.rg.VeldeTor {
             JianGu, //愆之印-坚固之愆符
             DiYu, //洌之印-敌隅之洌符
             HuanYing, //苑之印-幻英之苑符
-            ShiXue //扈之印-噬穴之扈符
+            ShiXue, //扈之印-噬穴之扈符
+            RANDOM = 0
         }
 
         public enum RuneIdx {
@@ -32,7 +34,11 @@ namespace com.rg.VeldeTor {
             BottomRight, //右下
             Bottom, //下
             BottomLeft, //左下
-            UpLeft //左上
+            UpLeft, //左上
+            TopRight = Up,
+            Right = UpRight,
+            Left = Bottom,
+            TopLeft = UpLeft
 
         }
         private static Dictionary<int, RDRune> dbDic = new Dictionary<int, RDRune>();

@@ -1298,6 +1298,14 @@ public abstract class TheSDK : MonoBehaviour
         UtilG.Log("----点击了储值----");
     }
 
+    /// <summary>
+    /// 平台支付(储值按钮)
+    /// </summary>
+    public void GamedreamerPayAction()
+    {
+        ZalvaliaPayAction();
+    }
+
     public virtual void ZalvaliaPayCallback(string result)
     {
 

@@ -540,7 +540,7 @@ namespace com.rg.VeldeTor
                 mServTxt.SetColor(4208764671u);
                 string stateCode = tServer.f;
                 string icon = GetStateIconByState(stateCode);
-                RgSprite stateSprite = RgCreator.CreateSprite(serverChoiceCont, "internalNGUI/Atlas/BasePre/BasePre", icon, 180f, 0f, 8);
+                RgSprite stateSprite6 = RgCreator.CreateSprite(serverChoiceCont, "internalNGUI/Atlas/BasePre/BasePre", icon, 180f, 0f, 8);
             }
 
         }

@@ -279,8 +279,8 @@ namespace com.rg.VeldeTor {
 
 		public void LoadData() {
 			if (Dt.inst.dCsb != null) {
-				PoolTime(Dt.inst.dCsb.gt);
-				GemTime(Dt.inst.dCsb.st);
+				PoolTime((float)Dt.inst.dCsb.gt);
+				GemTime((float)Dt.inst.dCsb.st);
 				if (EHomeScene.instance != null) {
 					EHomeScene.instance.UpdateGoldInBuild(Dt.inst.dCsb.g);
 					EHomeScene.instance.UpdateSilverInBuild(Dt.inst.dCsb.s);

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.IO;
-using DramaQuestion;
-using DramaAnswer;
 namespace com.rg.VeldeTor
 {
 	/**主UI*/

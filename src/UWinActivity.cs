@@ -1,5 +1,4 @@
 using cn.sharesdk.unity3d;
-using com.rg.util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -721,7 +720,7 @@ namespace com.rg.VeldeTor
 					});
 					int iD = int.Parse(array[0]);
 					RDUnit baseByKindId = RDUnit.GetBaseByKindId(iD);
-					RgSprite unitIconImage = UtilIcon.GetUnitIconImage(baseByKindId, rgContainer, 8f, 0f, 2, 1f, 0, null, null, true);
+					RgContainer unitIconImage = UtilIcon.GetUnitIconImage(baseByKindId, rgContainer, 8f, 0f, 2, 1f, 0, null, null, true);
 					unitIconImage.SetScale(0.6f);
 				}
 				if (int.Parse(dSignin.ts[i].t) == 8)

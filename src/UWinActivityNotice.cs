@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using KyoukoChan.Editor;
 
 namespace com.rg.VeldeTor{
 	public class UWinActivityNotice : UWin {

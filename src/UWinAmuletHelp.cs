@@ -1,5 +1,4 @@
 using UnityEngine;
-using Wanderer;
 
 namespace com.rg.VeldeTor{
 	/// <summary>

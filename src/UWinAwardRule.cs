@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using Wanderer;
-using KyoukoChan.Editor;
 
 namespace com.rg.VeldeTor{
 	/// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using RDGame;
 
 namespace com.rg.VeldeTor
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using com.rg.gz.Db;
 
 namespace com.rg.VeldeTor
 {

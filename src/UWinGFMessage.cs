@@ -10,7 +10,6 @@
  */
 using UnityEngine;
 using System.Collections.Generic;
-using com.rg.data;
 
 namespace com.rg.VeldeTor
 {

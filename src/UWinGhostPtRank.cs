@@ -8,7 +8,6 @@
  */
 using System.Collections.Generic;
 using UnityEngine;
-using com.u2d.type;
 
 namespace com.rg.VeldeTor
 {

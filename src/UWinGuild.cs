@@ -10,7 +10,6 @@
  */
 using UnityEngine;
 using System.Collections.Generic;
-using SLua;
 
 namespace com.rg.VeldeTor
 {
@@ -735,8 +734,8 @@ namespace com.rg.VeldeTor
 
 				RgLabel tStrLevel = RgCreator.CreateText (tItemCont, "LV." + _data.ts[i].l, -148, 18, 20, 20, UIWidget.Pivot.Left, 0, 0xFAECBBFF);
 				RgLabel tName = RgCreator.CreateText (tItemCont, _data.ts[i].n, -78, 18, 20, 20, UIWidget.Pivot.Left, 0, 0xFAECBBFF);
-				RgLabel tMaskMirror5 = RgCreator.CreateText (tItemCont, _data.ts[i].d, -148, -16, 20, 24, UIWidget.Pivot.Left, 0, 0xFAECBBFF);
-				tMaskMirror5.SetColor (Color.white);
+				RgLabel tPower = RgCreator.CreateText (tItemCont, _data.ts[i].d, -148, -16, 20, 24, UIWidget.Pivot.Left, 0, 0xFAECBBFF);
+				tPower.SetColor (Color.white);
 
 				//图标
 				if (_data.ts [i].m == 3) {

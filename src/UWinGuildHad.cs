@@ -10,9 +10,7 @@
  */
 using System;
 using UnityEngine;
-using com.rg.rdutil;
 using System.Collections.Generic;
-using com.rg.Ant;
 
 namespace com.rg.VeldeTor
 {
@@ -1376,7 +1374,7 @@ namespace com.rg.VeldeTor
                 RgSprite iconOut = RgCreator.CreateSprite(tItemCont, icNameOut.Value, icNameOut.Key, -204, 0f, 3);
 
                 RgLabel lv = RgCreator.CreateText(tItemCont, "LV." + _data.ts[i].l, -148, 18, 20, 20, UIWidget.Pivot.Left);
-                RgLabel name = RgCreator.CreateText(tItemCont, _data.ts[i].n, -78, 18, 20, 20, UIWidget.Pivot.Left);
+                RgLabel tName = RgCreator.CreateText(tItemCont, _data.ts[i].n, -78, 18, 20, 20, UIWidget.Pivot.Left);
                 RgLabel power = RgCreator.CreateText(tItemCont, _data.ts[i].d, -148f, -16f, 20, 24, UIWidget.Pivot.Left, 0f);
                 power.SetColor(Color.white);
 

@@ -10,8 +10,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using com.net.u3d;
-using com.pad.protocol;
 
 using Mono.Data.Sqlite;
 

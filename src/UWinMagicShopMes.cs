@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Cf;
 namespace com.rg.VeldeTor{
 	public class UWinMagicShopMes:UWin{
 		public UMain mRt;

@@ -8,7 +8,6 @@
  * dismantling. Requests go out with keys r2 (exchange), r3 (dismantle) and r4 (refresh), and
  * UpdateHxForR2 and UpdateJsUIForR3 redraw after their results.
  */
-using com.net.u3d;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using RDMap = table.RDDataBase.RDMap;
 
 namespace com.rg.VeldeTor
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GEvent;
 using UnityEngine;
-using Utils;
 
 namespace com.rg.VeldeTor {
     public class UWinShop : UWin {

@@ -11,7 +11,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using com.rg.lang;
 
 namespace com.rg.VeldeTor
 {

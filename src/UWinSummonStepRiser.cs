@@ -2,7 +2,6 @@ namespace com.rg.VeldeTor
 {
     using UnityEngine;
     using System.Collections.Generic;
-    using MilMo;
     using System;
 
     public class UWinSummonStepRiser : UWin

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ExtraAward = DNetPlusGacha.ExtraAward;
+using ExtraAward = com.rg.VeldeTor.DNetPlusGacha.ExtraAward;
 using UnityEngine;
 
 namespace com.rg.VeldeTor

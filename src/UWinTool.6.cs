@@ -131,7 +131,7 @@ namespace com.rg.VeldeTor
 			return tItemSprite;
 		}
 		//获取星级
-		public static RgContainer GetUnitStar( RDUnit unit ,RgContainer parent , float x ,float y ,int depth ,int type=0 ,int starW=22 , bool _big = false ){
+		public static RgContainer GetUnitStar( RDUnit unit ,RgContainer parent , float x ,float y ,int depth=4 ,int type=0 ,int starW=22 , bool _big = false ){
 			RgContainer container = RgCreator.CreateContainer (parent, "mStar", x, y, depth);
 			int starNum = 0;
 			string colorStr = string.Empty;

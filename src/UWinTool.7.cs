@@ -44,7 +44,7 @@ namespace com.rg.VeldeTor
         }
 
         //抽卡掉落信息
-        public static RgSprite CreateGachaItemIcon(RgContainer _parent, int _type, int _id, int _num, int star, float _x, float _y, int _depth, float _scale = 1.0f)
+        public static RgSprite CreateGachaItemIcon(RgContainer _parent, int _type, int _id, int _num, int star, float _x, float _y, int _depth = 0, float _scale = 1.0f)
         {
             RgContainer tCont = RgCreator.CreateContainer(_parent, "tCont", _x, _y, _depth);
             tCont.SetScale(_scale);

@@ -1,5 +1,4 @@
 using System;
-using com.seldavik.happy;
 using System.Collections.Generic;
 using UnityEngine;
 

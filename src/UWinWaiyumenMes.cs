@@ -1,10 +1,6 @@
 using System;
 using LitJson;
 using UnityEngine;
-using Cf = com.rg.fish.Conf;
-using RDConf = com.rg.fish.RDConf;
-using IDE = com.rg.fish.IDE;
-using EOpera = com.rg.fish.Eve.O;
 
 namespace com.rg.VeldeTor
 {
@@ -66,7 +62,7 @@ namespace com.rg.VeldeTor
             _bg3.SetStyle(UIBasicSprite.Type.Sliced);
             _bg3.SetWH(426, 188);
             // 设置描述信息
-            RgLabel des = RgCreator.CreateText(mWinWaiyumenMes, RDConf.RDBuild.GetById(Cf.BuildEnum.Transport).desc, 40, -49, 10, 18, UIWidget.Pivot.TopLeft, 0f, 4209818623);
+            RgLabel des = RgCreator.CreateText(mWinWaiyumenMes, RDBuild.GetById(Cf.BuildEnum.Transport).desc, 40, -49, 10, 18, UIWidget.Pivot.TopLeft, 0f, 4209818623);
             des.SetMaxWidth(404);
             des.SetSpacling(1, 5);
             des.SetShadow(Color.black, 1, 1);

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using LitJson;
 using UnityEngine;
-using Cf = com.rg.fish.Conf;
-using RDConf = com.rg.fish.RDConf;
-using IDE = com.rg.fish.IDE;
 
 namespace com.rg.VeldeTor
 {

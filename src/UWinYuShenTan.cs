@@ -1,9 +1,5 @@
 using LitJson;
 using UnityEngine;
-using Cf = com.rg.fish.Conf;
-using RDConf = com.rg.fish.RDConf;
-using IDE = com.rg.fish.IDE;
-using EOpera = com.rg.fish.Eve.O;
 
 namespace com.rg.VeldeTor
 {

@@ -220,9 +220,9 @@ namespace com.rg.VeldeTor {
          */
         public static RgContainer GetItemIcon(RgContainer _parent, 
                                               RDItem _item, 
-                                              float _x, 
-                                              float _y, 
-                                              int _depth, 
+                                              float _x = 0, 
+                                              float _y = 0, 
+                                              int _depth = 0, 
                                               bool _frame = true,
                                               float _scale = 1f,
                                               bool _colorBg = true) {
@@ -507,7 +507,8 @@ namespace com.rg.VeldeTor {
                                                    int drag = 0, 
                                                    MDele.MCallback _delegate = null,
                                                    UIScrollBar _uiScrollBar = null,
-                                                   bool _click = true) {
+                                                   bool _click = true,
+                                                   bool colorType = true) {
             var cont = RgCreator.CreateContainer(parent, "mItem", x, y, depth);
 
 
@@ -541,7 +542,7 @@ namespace com.rg.VeldeTor {
                 string bg = string.Empty;
                 bg = "pet_type_" + (int)unit.kindFunc;
 
-                if (!string.IsNullOrEmpty(bg)) {
+                if (colorType && !string.IsNullOrEmpty(bg)) {
                     RgCreator.CreateSprite(cont, "externalNGUI/Atlas/Base/Base", bg, 31f, 27.5f, 12).SetScale(0.9f);
                 }
             }
@@ -549,7 +550,7 @@ namespace com.rg.VeldeTor {
             return cont;
         }
 
-        public static RgLabel GetResourceIcon(RgContainer _parent, float _x, float _y, int _depth, Cf.ItemKindEnum _kind, Vector3 _worldPos, bool _anim = false) {
+        public static RgLabel GetResourceIcon(RgContainer _parent, float _x, float _y, int _depth, Cf.ItemKindEnum _kind, Vector3 _worldPos = default(Vector3), bool _anim = false) {
             var _v1 = Dt.inst.dCub.p.Split('/');
             int power = int.Parse(_v1[0]);
             int maxPower = int.Parse(_v1[1]);
@@ -954,11 +955,12 @@ namespace com.rg.VeldeTor {
                                                   UIEventListener.BoolDelegate func1 = null, 
                                                   object _param = null, 
                                                   bool _flag = true,
-                                                  float _skillDescY = -62) {
+                                                  float _skillDescY = -62,
+                                                  bool _lv = true) {
             var cont = RgCreator.CreateContainer(_parent, "tSkill", _x, _y, depth);
             var lvLbl = RgCreator.CreateText(cont, "Lv. " + _skill.lv + string.Empty, 31, -27, 3, 20, UIWidget.Pivot.Right, 0f, 0xFAECBBFF);
             lvLbl.SetOutline(Color.black, 1f, 1f);
-            if (_skill.kind == RDSkill.Kind.Leader) {
+            if (_skill.kind == RDSkill.Kind.Leader || !_lv) {
                 lvLbl.Text = string.Empty;
             } else if (_skill.lv < 1) {
                 lvLbl.Text = "Lv. 1";

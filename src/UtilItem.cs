@@ -128,7 +128,7 @@ namespace com.rg.VeldeTor
         /// <summary>
         /// 得到一个城市头像图片ID
         /// </summary>
-        public static KeyValuePair<string, string> GetCityHeadInfo(int _region, int _level)
+        public static KeyValuePair<string, string> GetCityHeadInfo(int _region, int _level = 0)
         {
             string name = "city_" + _region + "_" +_level;
             string path = "externalNGUI/Atlas/IconHeadCity/IconHeadCity";

@@ -6,6 +6,8 @@ namespace com.rg.VeldeTor
 {
 	public class UtilUI
 	{
+		public const string Anchor_Base = Cf.ATLAS_BASE;
+
 		private static RgContainer mGoldNumScrollCont;
 
 		private static RgContainer mGemNumScrollCont;
@@ -33,6 +35,16 @@ namespace com.rg.VeldeTor
 			panel.widgetsAreStatic = false;
 			panel.clipOffset = _offset;
 			RgContainer result = RgCreator.CreateContainer(panelCont, "tSubCont", 0f, 0f, 0, 0f);
+			return result;
+		}
+
+		public static RgContainer CreateMask(RgContainer _parent, Vector3 _panelTfPos, Vector4 _region, int depth, float offsetY, bool useScroll)
+		{
+			RgContainer result = CreateMask(_parent, _panelTfPos, _region, depth, 0, false, new Vector2(0f, offsetY));
+			if (useScroll)
+			{
+				result.parent.tf.gameObject.AddComponent<UIScrollView>();
+			}
 			return result;
 		}
 
@@ -171,7 +183,7 @@ namespace com.rg.VeldeTor
 			}, true);
 		}
 
-		public static void ScalePingPangOnce(RgView sprite, float scale, float timeStart, float timeEnd, float scaleEnd = 1f)
+		public static void ScalePingPangOnce(RgView sprite, float scale = 1.4f, float timeStart = 0.1f, float timeEnd = 0.2f, float scaleEnd = 1f)
 		{
 			TweenScale scaleTween = sprite.SetTweenTowardScale(scale, timeStart, UITweener.Style.Once);
 			RgView.SetTweenMethod(scaleTween, UITweener.Method.EaseIn);
@@ -1435,7 +1447,7 @@ namespace com.rg.VeldeTor
 			}));
 		}
 
-		public static RgContainer SetScrollBar(RgContainer _view, float _len, int _depth)
+		public static RgContainer SetScrollBar(RgContainer _view, float _len, int _depth = 10)
 		{
 			RgContainer scrollCont = RgCreator.CreateContainer(_view, "ScrollBar", 0f, 0f, _depth, 0f);
 			return scrollCont;

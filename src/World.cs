@@ -1,4 +1,3 @@
-using com.elmero.ky;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -951,7 +950,9 @@ namespace com.rg.VeldeTor
 		{
 			Undefined,
 			Win,
-			Lose
+			Lose,
+			No = Undefined,
+			None = Undefined
 		}
 	}
 }

@@ -1,0 +1,53 @@
+using UnityEngine;
+
+namespace com.rg.VeldeTor
+{
+	/// <summary>A text field (NGUI UIInput over the label it types into).</summary>
+	public class RgInput : RgLabel
+	{
+		public UIInput mUIInput;
+
+		public void InitInput()
+		{
+			mUIInput = go.AddComponent<UIInput>();
+			mUIInput.label = mUILabel;
+			GetCollider();
+		}
+
+		/// <summary>The typed text; with nothing typed, the text the field shows.</summary>
+		public override string Text
+		{
+			get { return Value.Length > 0 || mUIInput == null ? Value : mUIInput.defaultText; }
+			set { Value = value; }
+		}
+
+		public string Value
+		{
+			get { return mUIInput != null ? (mUIInput.value ?? string.Empty) : mUILabel.text; }
+			set { if (mUIInput != null) mUIInput.value = value; else mUILabel.text = value; }
+		}
+
+		public bool Password
+		{
+			get { return mUIInput.inputType == UIInput.InputType.Password; }
+			set { mUIInput.inputType = value ? UIInput.InputType.Password : UIInput.InputType.Standard; }
+		}
+
+		public void SetDefalutInput(string _text)
+		{
+			mUIInput.defaultText = _text;
+		}
+
+		/// <summary>Size of the area that takes the touch.</summary>
+		public void SetHotRect(float _w, float _h)
+		{
+			SetWH(_w, _h);
+			GetCollider();
+		}
+
+		public void SetMaxLimit(int _chars)
+		{
+			mUIInput.characterLimit = _chars;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace com.rg.VeldeTor
+{
+	// 回调结果 (MDele.MCallbackResult)
+	public class RgResult
+	{
+	}
+}

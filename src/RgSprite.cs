@@ -1,0 +1,82 @@
+using UnityEngine;
+
+namespace com.rg.VeldeTor
+{
+	/// <summary>A view showing one sprite of an atlas (NGUI UISprite).</summary>
+	public class RgSprite : RgView
+	{
+		public UISprite mUISprite;
+
+		public RgSprite()
+		{
+			mUISprite = go.AddComponent<UISprite>();
+			mWidget = mUISprite;
+		}
+
+		/// <summary>_path is the atlas prefab, _name the sprite in it.</summary>
+		public override void Show(string _path, string _name)
+		{
+			go.name = _name;
+			mUISprite.spriteName = _name;
+			LoadAsset(_path, typeof(GameObject), AssetType.UIAtlas, (Object _obj) => {
+				GameObject tAtlasGo = _obj as GameObject;
+				if (mUISprite == null || tAtlasGo == null) return;
+				mUISprite.atlas = tAtlasGo.GetComponent<UIAtlas>();
+				if (!mSizeSet) mUISprite.MakePixelPerfect();
+			});
+		}
+
+		public void SetStyle(UIBasicSprite.Type _type)
+		{
+			mUISprite.type = _type;
+		}
+
+		public void SetFillAmount(float _amount)
+		{
+			mUISprite.fillAmount = _amount;
+		}
+
+		public void SetFillAmountDir(UIBasicSprite.FillDirection _dir)
+		{
+			mUISprite.fillDirection = _dir;
+		}
+
+		/// <summary>Fills from _from to _to over _duration seconds (at once when 0).</summary>
+		public RgTweenFillAmount SetFillAmount(float _from, UIBasicSprite.FillDirection _dir, float _duration, float _to)
+		{
+			mUISprite.type = UIBasicSprite.Type.Filled;
+			mUISprite.fillDirection = _dir;
+			mUISprite.fillAmount = _from;
+			return RgTweenFillAmount.Begin(go, _duration, _to);
+		}
+
+		/// <summary>Moves the collider's centre by _offset.</summary>
+		public void SetOffsetBoxCollider(Vector2 _offset)
+		{
+			BoxCollider tBox = GetCollider().box;
+			tBox.center = tBox.center + new Vector3(_offset.x, _offset.y, 0f);
+		}
+
+		public TweenHeight SetTweenTowardHeight(int _height, float _duration, UITweener.Style _style = UITweener.Style.Once)
+		{
+			TweenHeight tTween = TweenHeight.Begin(mUISprite, _duration, _height);
+			tTween.style = _style;
+			return tTween;
+		}
+
+		public TweenWidth SetTweenTowardWidth(int _width, float _duration, UITweener.Style _style = UITweener.Style.Once)
+		{
+			TweenWidth tTween = TweenWidth.Begin(mUISprite, _duration, _width);
+			tTween.style = _style;
+			return tTween;
+		}
+
+		public override T Destory<T>()
+		{
+			mUISprite = null;
+			return base.Destory<T>();
+		}
+
+		public new RgSprite Destory() { return Destory<RgSprite>(); }
+	}
+}

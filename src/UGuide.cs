@@ -1,0 +1,95 @@
+using UnityEngine;
+
+namespace com.rg.VeldeTor
+{
+	/// <summary>
+	/// The new-player tutorial dialogue of the current step (Cf.GUIDE_STEP): the lines of the
+	/// language's guide data, tap to go on. At the end the step moves on (GUIDE_STEP_IDX) and the
+	/// overlay points at the home menu.
+	/// </summary>
+	public class UGuide : RgContainer
+	{
+		public UMain mRt;
+		RgContainer mSayCont;
+		int mLineId;
+
+		/// <summary>第一句的编号: 每步十句, Step_one 从 101 开始</summary>
+		static int FirstLine(Cf.GuideStep _step)
+		{
+			return (int)_step * 10 + 91;
+		}
+
+		public void Init(UMain _uMain)
+		{
+			mRt = _uMain;
+			UIPanel tPanel = SetPanel(false);
+			tPanel.depth = 800;
+			tPanel.sortingOrder = 800;
+			UtilG.Log("UGuide step = " + Cf.GUIDE_STEP + ", idx = " + Cf.GUIDE_STEP_IDX);
+			mLineId = FirstLine(Cf.GUIDE_STEP);
+			if (Lang.inst().mGuideData.ContainsKey(mLineId))
+			{
+				UtilUI.CreateCoverLayer(this, 0x00000066u).GetEventLis(false, true).onClick += NextClick;
+				ShowLine();
+			}
+			else
+			{
+				RegisterFrameDelay(Finish, 1);
+			}
+		}
+
+		void ShowLine()
+		{
+			object[] tData = Lang.inst().mGuideData[mLineId];
+			mSayCont = UtilG.Destory(mSayCont);
+			mSayCont = RgCreator.CreateContainer(this, "mSayCont", 0, -200, 1);
+			RgSprite tBg = RgCreator.CreateSprite(mSayCont, "externalNGUI/Atlas/Base/Base", "panel_bg_18", 0, 0, 1);
+			tBg.SetStyle(UIBasicSprite.Type.Sliced);
+			tBg.SetWH(800, 160);
+			// 说话人: 左 (0) 或右 (1) 的角色名
+			int tWho = (bool)tData[4] ? (int)tData[1] : (int)tData[0];
+			if (Lang.inst().mGuideDic.ContainsKey(1000 + tWho))
+			{
+				RgCreator.CreateText(mSayCont, Lang.inst().Get(4, 1000 + tWho), -370, 55, 2, 22, UIWidget.Pivot.Left);
+			}
+			RgLabel tText = RgCreator.CreateText(mSayCont, (string)tData[2], -370, 25, 2, 20, UIWidget.Pivot.TopLeft);
+			tText.SetMaxWidth(740);
+			if (!string.IsNullOrEmpty((string)tData[3]))
+			{
+				Sound.instance.Play("externalSound/Guide/" + tData[3]);
+			}
+		}
+
+		void NextClick(GameObject _go)
+		{
+			mLineId++;
+			if (Lang.inst().mGuideData.ContainsKey(mLineId))
+			{
+				ShowLine();
+			}
+			else
+			{
+				Finish();
+			}
+		}
+
+		void Finish()
+		{
+			UMain tRt = mRt;
+			Cf.GUIDE_STEP_IDX++;
+			tRt.RemoveGuide();
+			if (World.instance != null && World.instance.inBattle)
+			{
+				return;
+			}
+			if (tRt.uHomeMenu == null && tRt.uHomeInfo == null && Cf.GUIDE_STEP == Cf.GuideStep.Step_one)
+			{
+				tRt.UpdateInitial();
+			}
+			if (tRt.uHomeMenu != null)
+			{
+				GuideManager.DoCompulsionGuide(tRt.uHomeMenu, tRt);
+			}
+		}
+	}
+}

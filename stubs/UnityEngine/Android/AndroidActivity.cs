@@ -1,0 +1,114 @@
+// Stand-in for the Android side (the phone's Java activity): a sign-in and billing stand-in and no more.
+// It answers the calls of BaseAndroid/JPAndroid: calls with a return value get a plain value (device id,
+// version code, ...); the others are answered, as the phone does, by messages to the GameObject "VeldeTor"
+// one frame later (AndroidActivityHost). The version check passes; sign-in gives one user whose server
+// entry's address is StandIn.ServerAddress; payment always answers cancelled (unpaid); a share answers failed.
+using System;
+
+namespace UnityEngine
+{
+	internal class AndroidActivity : AndroidJavaObject
+	{
+		public static readonly AndroidActivity inst = new AndroidActivity();
+
+		// the one user of the sign-in and its server entry
+		const string USER_ID = "10001";
+		const string USER_NAME = "player";
+		const string SERVER_ID = "1";
+		const string SERVER_NAME = "Server 1";
+		const string VERSION_CODE = "20";
+		const string CHANNEL_NAME = "standin";
+		const string CHANNEL_ID = "1";
+		// the game's separator between a result code and its message (TheSDK.SPLIT_FLAG)
+		const string SPLIT_FLAG = "sytaro";
+
+		AndroidActivity() : base("com.unity3d.player.UnityPlayerActivity")
+		{
+		}
+
+		internal override object Answer(string _methodName, object[] _args)
+		{
+			if (_methodName == "runOnUiThread")
+			{
+				((AndroidJavaRunnable)_args[0])();
+				return null;
+			}
+			Debug.Log("[Android stand-in] " + _methodName + "(" + string.Join(", ", Array.ConvertAll(_args, _a => "" + _a)) + ")");
+			switch (_methodName)
+			{
+				// sign-in
+				case "VerifiCationZalmeviaInfo":
+					AndroidActivityHost.Send("ZalvaliaCheckVersionResult", "0");
+					break;
+				case "LoginInfo":
+					AndroidActivityHost.Get().mSdkUid = USER_ID;
+					AndroidActivityHost.Get().mCk = Guid.NewGuid().ToString("N");
+					AndroidActivityHost.Send("ZalvaliaLoginSucc", UserAndServer());
+					break;
+				case "ZalmeviaChangeServiceAction":
+					AndroidActivityHost.Send("ZalvaliaChangeServerSucc", UserAndServer());
+					break;
+				case "VerifyLoginInfo":
+					AndroidActivityHost.Send("ServiceLoginCallback", "0");
+					break;
+				case "ZalmeviaSwitchAccountAction":
+					// the SDK logs the user out to switch accounts; the game restarts and signs in again
+					AndroidActivityHost.Get().SignOut();
+					AndroidActivityHost.Send("EfLogout", string.Empty);
+					break;
+				case "SDKLogout":
+					// BaseAndroid.Logout has already restarted the game itself: no answer
+					AndroidActivityHost.Get().SignOut();
+					break;
+				// billing: never paid
+				case "SDKPay":
+					AndroidActivityHost.Send("PayCallback", "-1" + SPLIT_FLAG + "cancel");
+					break;
+				case "ZalmeviaPayAction":
+					AndroidActivityHost.Send("ZalvaliaPayCallback", string.Empty);
+					break;
+				case "ZalmeviaFbShareAction":
+					AndroidActivityHost.Send("EfShareCallbackTw", "-1");
+					break;
+				case "SDKExitApp":
+					// no exit dialog on this side: the game shows its own
+					AndroidActivityHost.Send("ExitCallback", "2");
+					break;
+				// plain values
+				case "getSDKUid":
+					AndroidActivityHost tHost = AndroidActivityHost.Get(false);
+					return tHost != null ? tHost.mSdkUid : string.Empty;
+				case "SDKGetDeviceID":
+					return SystemInfo.deviceUniqueIdentifier;
+				case "GetOSVersionName":
+					return SystemInfo.operatingSystem;
+				case "SDKGetVersionCode":
+					return VERSION_CODE;
+				case "GetElmeroBI":
+					return CHANNEL_NAME;
+				case "GetElmeroPlat":
+					return CHANNEL_ID;
+				case "SDKGetIDFA":
+				case "GetSimOperatorInfo":
+				case "GetImei":
+				case "SDKGetGiftCode":
+				case "SDKGetPhpMemberFile":
+				case "SDKGetNoticeUrl":
+				case "SDKGetBaseResUrl":
+					return string.Empty;
+				case "getPackageManager":
+					return new AndroidJavaObject("android.content.pm.PackageManager");
+			}
+			return null;
+		}
+
+		// "uid|name|ck-serverid|servername|address", as BaseAndroid.ZalvaliaLoginSucc splits it
+		static string UserAndServer()
+		{
+			AndroidActivityHost tHost = AndroidActivityHost.Get();
+			if (string.IsNullOrEmpty(tHost.mCk))
+				tHost.mCk = Guid.NewGuid().ToString("N");
+			return USER_ID + "|" + USER_NAME + "|" + tHost.mCk + "-" + SERVER_ID + "|" + SERVER_NAME + "|" + StandIn.ServerAddress;
+		}
+	}
+}
