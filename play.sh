@@ -8,8 +8,8 @@ cd "$(dirname "$0")"
 PORT=${PORT:-8700}
 DIR=${PLAY_DIR:-/tmp/game-play}
 mkdir -p "$DIR"
-dotnet build stubs/Server/Server.csproj -nologo -v q -clp:ErrorsOnly
-dotnet build stubs/Player/Player.csproj -nologo -v q -clp:ErrorsOnly
+dotnet build stubs/Server/Server.csproj -nologo -v q "-clp:ErrorsOnly;NoSummary"
+dotnet build stubs/Player/Player.csproj -nologo -v q "-clp:ErrorsOnly;NoSummary"
 mono stubs/Server/bin/Debug/net48/Server.exe --port "$PORT" --data data --files "$DIR/server" >"$DIR/server.log" 2>&1 &
 SERVER=$!
 trap 'kill $SERVER 2>/dev/null || true' EXIT

@@ -5,14 +5,14 @@ namespace com.rg.VeldeTor
 	// 资源列表 cf.txt / first.txt: { "dic": { "<分组>": [ {n,p,v,m,t,d}, ... ] } }
 	public class AssetConfig
 	{
-		public const string RES_UIATLAS = "uiatlas";
-		public const string RES_UITEXTURE = "uitexture";
-		public const string RES_MODEL = "model";
-		public const string RES_SCENE = "scene";
-		public const string RES_LIGHTMAP = "lightmap";
-		public const string RES_SOUND = "sound";
-		public const string RES_HOME_BUILDING = "homebuilding";
-		public const string RES_PARTICLE = "particle";
+		public static string RES_UIATLAS { get { return "uiatlas"; } }
+		public static string RES_UITEXTURE { get { return "uitexture"; } }
+		public static string RES_MODEL { get { return "model"; } }
+		public static string RES_SCENE { get { return "scene"; } }
+		public static string RES_LIGHTMAP { get { return "lightmap"; } }
+		public static string RES_SOUND { get { return "sound"; } }
+		public static string RES_HOME_BUILDING { get { return "homebuilding"; } }
+		public static string RES_PARTICLE { get { return "particle"; } }
 
 		public Dictionary<string, List<Item>> dic = new Dictionary<string, List<Item>>();
 

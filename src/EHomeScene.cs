@@ -88,9 +88,6 @@ namespace com.rg.VeldeTor
 			tBox.size = new Vector3(1400, 1200, 1400);
 			tRange.AddComponent<CamRange>();
 
-			// 镜头移动曲线 (编辑器里调的曲线挂在主城上)
-			gameObject.AddComponent<UtilAnimCurve>().animationCurve = new AnimationCurve();
-
 			for (int i = 1; i < BUILD_NAMES.Length; i++)
 			{
 				Cf.BuildEnum tEnum = (Cf.BuildEnum)i;

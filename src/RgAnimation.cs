@@ -97,13 +97,11 @@ namespace com.rg.VeldeTor
 			ShowFrame();
 		}
 
-		public override T Destory<T>()
+		protected internal override void OnDestory()
 		{
 			mPlaying = false;
 			mUISprite = null;
-			return base.Destory<T>();
+			base.OnDestory();
 		}
-
-		public new RgAnimation Destory() { return Destory<RgAnimation>(); }
 	}
 }

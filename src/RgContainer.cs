@@ -193,15 +193,13 @@ namespace com.rg.VeldeTor
 
 		public void Dispose()
 		{
-			Destory<RgContainer>();
+			OnDestory();
 		}
 
-		public override T Destory<T>()
+		protected internal override void OnDestory()
 		{
 			RemoveMono();
-			return base.Destory<T>();
+			base.OnDestory();
 		}
-
-		public new RgContainer Destory() { return Destory<RgContainer>(); }
 	}
 }

@@ -114,10 +114,10 @@ namespace com.rg.VeldeTor
 			UtilUI.NumScroll(this, _from, _to, _kind, _duration);
 		}
 
-		public override T Destory<T>()
+		protected internal override void OnDestory()
 		{
 			mUILabel = null;
-			return base.Destory<T>();
+			base.OnDestory();
 		}
 	}
 }

@@ -71,12 +71,10 @@ namespace com.rg.VeldeTor
 			return tTween;
 		}
 
-		public override T Destory<T>()
+		protected internal override void OnDestory()
 		{
 			mUISprite = null;
-			return base.Destory<T>();
+			base.OnDestory();
 		}
-
-		public new RgSprite Destory() { return Destory<RgSprite>(); }
 	}
 }

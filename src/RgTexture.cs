@@ -41,12 +41,10 @@ namespace com.rg.VeldeTor
 			mUITexture.border = _border;
 		}
 
-		public override T Destory<T>()
+		protected internal override void OnDestory()
 		{
 			mUITexture = null;
-			return base.Destory<T>();
+			base.OnDestory();
 		}
-
-		public new RgTexture Destory() { return Destory<RgTexture>(); }
 	}
 }

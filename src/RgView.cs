@@ -350,18 +350,15 @@ namespace com.rg.VeldeTor
 
 		static Ticker sDriver;
 
-		/// <summary>Destroys the view's GameObject; returns null for the caller to assign.</summary>
-		public virtual T Destory<T>() where T : class
+		// Destroys the view's GameObject (callers use x = x.Destory(), see UtilG).
+		protected internal virtual void OnDestory()
 		{
 			if (go != null) UnityEngine.Object.Destroy(go);
 			if (mParent != null) mParent.mChidrenList.Remove(this);
 			go = null;
 			tf = null;
 			mWidget = null;
-			return null;
 		}
-
-		public RgView Destory() { return Destory<RgView>(); }
 
 		public class Ticker : MonoBehaviour
 		{

@@ -38,13 +38,16 @@ namespace com.rg.VeldeTor
 			RuneItemBtn();
 		}
 
+		/// <summary>选中的式神 (拜访好友时是好友的)</summary>
 		RDUnit GetUnit()
 		{
-			if (mRt.uWinPet == null || Dt.inst.dPetTest == null)
+			List<RDUnit> tList = EHomeScene.friendHome ? (Dt.inst.dFriendHome != null ? Dt.inst.dFriendHome.ts : null)
+				: (Dt.inst.dPetTest != null ? Dt.inst.dPetTest.unitList : null);
+			if (mRt.uWinPet == null || tList == null)
 			{
 				return null;
 			}
-			return Dt.inst.dPetTest.GetUnitInfo(mRt.uWinPet.selectUnitID);
+			return tList.Find(u => u.id == mRt.uWinPet.selectUnitID);
 		}
 
 		/// <summary>选中式神的六个符文槽</summary>
@@ -94,7 +97,8 @@ namespace com.rg.VeldeTor
 			mBagCont = UtilG.Destory(mBagCont);
 			mBagCont = RgCreator.CreateContainer(mWinCont, "mBagCont", -170, -50, 1);
 			mRuneItemList = new List<RgContainer>();
-			if (Dt.inst.dRune == null)
+			// 拜访好友: 不列自己的背包
+			if (Dt.inst.dRune == null || EHomeScene.friendHome)
 			{
 				return;
 			}
@@ -138,6 +142,10 @@ namespace com.rg.VeldeTor
 			tDesc.SetMaxWidth(260);
 
 			RDUnit tUnit = GetUnit();
+			if (EHomeScene.friendHome)
+			{
+				return;
+			}
 			if (_onPet)
 			{
 				AddBoardBtn("xiexia", -130, () => {

@@ -40,13 +40,13 @@ namespace com.rg.VeldeTor
 
 		// ------------------------------------------------ objects
 
-		/// <summary>Destroys a view (its GameObject), a GameObject or a component; returns null.</summary>
-		public static T Destory<T>(T _obj) where T : class
+		// Destroys a view (its GameObject), a GameObject or a component and returns null, for
+		// x = x.Destory() or x = UtilG.Destory(x); an extension, so that a null x is fine too.
+		public static T Destory<T>(this T _obj) where T : class
 		{
 			RgView tView = _obj as RgView;
-			if (tView != null) return tView.Destory<T>();
-			UnityEngine.Object tObj = _obj as UnityEngine.Object;
-			if (tObj != null) UnityEngine.Object.Destroy(tObj);
+			if (tView != null) tView.OnDestory();
+			else if (_obj as UnityEngine.Object != null) UnityEngine.Object.Destroy(_obj as UnityEngine.Object);
 			return null;
 		}
 

@@ -9,97 +9,119 @@ using UnityEngine;
 using com.rg.VeldeTor;
 using cn.sharesdk.unity3d;
 
-public static class Program {
-	static readonly ConcurrentQueue<string> mLines = new ConcurrentQueue<string>();
+namespace Player {
+	public static class Program {
+		static readonly ConcurrentQueue<string> mLines = new ConcurrentQueue<string>();
 
-	public static int Main(string[] _args) {
-		int tFrames = -1;
-		for(int i = 0; i + 1 < _args.Length; i += 2) {
-			switch(_args[i]) {
-				case "--server": StandIn.ServerAddress = _args[i + 1]; break;
-				case "--data": StandIn.PersistentDataPath = _args[i + 1]; break;
-				case "--frames": tFrames = int.Parse(_args[i + 1]); break;
+		public static int Main(string[] _args) {
+			int tFrames = -1;
+			for(int i = 0; i + 1 < _args.Length; i += 2) {
+				switch(_args[i]) {
+					case "--server": StandIn.ServerAddress = _args[i + 1]; break;
+					case "--data": StandIn.PersistentDataPath = _args[i + 1]; break;
+					case "--frames": tFrames = int.Parse(_args[i + 1]); break;
+				}
 			}
-		}
-		new Thread(() => { string tLine; while((tLine = Console.ReadLine()) != null) mLines.Enqueue(tLine); mLines.Enqueue("eof"); }) { IsBackground = true }.Start();
-		Boot();
-		DateTime tNext = DateTime.Now;
-		for(int f = 0; tFrames < 0 || f < tFrames; f++) {
-			string tCmd;
-			while(mLines.TryDequeue(out tCmd)) {
-				// input ended: without a frame limit, run 5 more seconds for the last touches to take effect
-				if(tCmd == "eof") { if(tFrames < 0) tFrames = f + 24 * 5; continue; }
-				Console.WriteLine(Command(tCmd));
+			new Thread(() => { string tLine; while((tLine = Console.ReadLine()) != null) mLines.Enqueue(tLine); mLines.Enqueue("eof"); }) { IsBackground = true }.Start();
+			Boot();
+			DateTime tNext = DateTime.Now;
+			for(int f = 0; tFrames < 0 || f < tFrames; f++) {
+				string tCmd;
+				while(mLines.TryDequeue(out tCmd)) {
+					// input ended: without a frame limit, run 5 more seconds for the last touches to take effect
+					if(tCmd == "eof") { if(tFrames < 0) tFrames = f + 24 * 5; continue; }
+					Console.WriteLine(Command(tCmd));
+				}
+				PlayerLoop.Step();
+				if(PlayerLoop.QuitRequested) break;
+				tNext = tNext.AddSeconds(1.0 / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30));
+				TimeSpan tWait = tNext - DateTime.Now;
+				if(tWait > TimeSpan.Zero) Thread.Sleep(tWait);
+				else tNext = DateTime.Now;
 			}
-			PlayerLoop.Step();
-			if(PlayerLoop.QuitRequested) break;
-			tNext = tNext.AddSeconds(1.0 / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30));
-			TimeSpan tWait = tNext - DateTime.Now;
-			if(tWait > TimeSpan.Zero) Thread.Sleep(tWait);
-			else tNext = DateTime.Now;
+			return 0;
 		}
-		return 0;
-	}
 
-	// What the boot scene holds: the project's prefabs with their components, and one object with the game's root
-	// behaviour (built again when the game reloads the scene "VeldeTor" on logout).
-	public static GameObject Boot() {
-		GameObject tConfigApp = (GameObject)Resources.Load("App/ConfigApp");
-		if(tConfigApp.GetComponent<EditorConfigApp>() == null) tConfigApp.AddComponent<EditorConfigApp>().showAndroidLog = true;
-		GameObject tShareSdk = (GameObject)Resources.Load("App/ShareSDK");
-		if(tShareSdk.GetComponent<ShareSDK>() == null) tShareSdk.AddComponent<ShareSDK>();
-		StandIn.LevelLoaded = _name => { if(_name == "VeldeTor") NewRoot(); };
-		return NewRoot();
-	}
-
-	static GameObject NewRoot() {
-		GameObject tRoot = new GameObject("Root");
-		tRoot.AddComponent<VeldeTor>();
-		return tRoot;
-	}
-
-	// One typed line: a touch on an object, text typed into an input, the screen's tree, or quit.
-	public static string Command(string _line) {
-		string[] tParts = _line.Trim().Split(new[] { ' ' }, 3);
-		GameObject tGo = tParts.Length > 1 ? GameObject.Find(tParts[1]) : null;
-		switch(tParts[0]) {
-			case "":
-				return "";
-			case "click":
-				if(tGo == null) return "no object " + _line;
-				UICamera.Notify(tGo, "OnClick", null);
-				return "clicked " + tParts[1];
-			case "type":
-				UIInput tInput = tGo == null ? null : tGo.GetComponentInChildren<UIInput>();
-				if(tInput == null) return "no input " + _line;
-				tInput.value = tParts.Length > 2 ? tParts[2] : "";
-				return "typed " + tParts[1];
-			case "tree":
-				StringBuilder tSb = new StringBuilder();
-				GameObject tUI = GameObject.Find("UI");
-				if(tUI != null) Tree(tUI.transform, "UI", tSb);
-				return tSb.ToString();
-			case "quit":
-				Application.Quit();
-				return "quit";
+		// What the boot scene holds: the project's prefabs with their components, and one object with the game's root
+		// behaviour (built again when the game reloads the scene "VeldeTor" on logout).
+		public static GameObject Boot() {
+			GameObject tConfigApp = (GameObject)Resources.Load("App/ConfigApp");
+			if(tConfigApp.GetComponent<EditorConfigApp>() == null) tConfigApp.AddComponent<EditorConfigApp>().showAndroidLog = true;
+			GameObject tShareSdk = (GameObject)Resources.Load("App/ShareSDK");
+			if(tShareSdk.GetComponent<ShareSDK>() == null) tShareSdk.AddComponent<ShareSDK>();
+			StandIn.LevelLoaded = _name => { if(_name == "VeldeTor") NewRoot(); };
+			return NewRoot();
 		}
-		return "unknown: " + _line + " (click <path> | type <path> <text> | tree | quit)";
-	}
 
-	static void Tree(Transform _tf, string _path, StringBuilder _sb) {
-		if(!_tf.gameObject.activeSelf) return;
-		UILabel tLabel = _tf.GetComponent<UILabel>();
-		UISprite tSprite = _tf.GetComponent<UISprite>();
-		UIInput tInput = _tf.GetComponent<UIInput>();
-		_sb.Append(_path);
-		if(tLabel != null) _sb.Append("  \"").Append(tLabel.text).Append('"');
-		if(tSprite != null) _sb.Append("  [").Append(tSprite.spriteName).Append(']');
-		if(tInput != null) _sb.Append("  (input)");
-		if(_tf.GetComponent<UIEventListener>() != null) _sb.Append("  (click)");
-		_sb.AppendLine();
-		for(int i = 0; i < _tf.childCount; i++) {
-			Transform tChild = _tf.GetChild(i);
-			Tree(tChild, _path + "/" + tChild.name, _sb);
+		static GameObject NewRoot() {
+			GameObject tRoot = new GameObject("Root");
+			tRoot.AddComponent<VeldeTor>();
+			return tRoot;
+		}
+
+		// One typed line: a touch on an object, text typed into an input, the screen's tree, or quit.
+		public static string Command(string _line) {
+			string[] tParts = _line.Trim().Split(new[] { ' ' }, 3);
+			GameObject tGo = tParts.Length > 1 ? Find(tParts[1]) : null;
+			switch(tParts[0]) {
+				case "":
+					return "";
+				case "click":
+					if(tGo == null) return "no object " + _line;
+					UICamera.Notify(tGo, "OnClick", null);
+					return "clicked " + tParts[1];
+				case "type":
+					UIInput tInput = tGo == null ? null : tGo.GetComponentInChildren<UIInput>();
+					if(tInput == null) return "no input " + _line;
+					tInput.value = tParts.Length > 2 ? tParts[2] : "";
+					return "typed " + tParts[1];
+				case "tree":
+					StringBuilder tSb = new StringBuilder();
+					GameObject tUI = GameObject.Find("UI");
+					if(tUI != null) Tree(tUI.transform, "UI", tSb);
+					return tSb.ToString();
+				case "quit":
+					Application.Quit();
+					return "quit";
+			}
+			return "unknown: " + _line + " (click <path> | type <path> <text> | tree | quit)";
+		}
+
+		// An object by the path "tree" prints: from the object "UI", "name#n" being the n-th later sibling of that name;
+		// other paths as GameObject.Find takes them.
+		public static GameObject Find(string _path) {
+			GameObject tUI = GameObject.Find("UI");
+			if(tUI == null || !_path.StartsWith("UI/")) return GameObject.Find(_path);
+			Transform tTf = tUI.transform;
+			foreach(string tSeg in _path.Substring(3).Split('/')) {
+				string[] tName = tSeg.Split('#');
+				int tSkip = tName.Length > 1 ? int.Parse(tName[1]) : 0;
+				Transform tNext = null;
+				for(int i = 0; i < tTf.childCount && tNext == null; i++)
+					if(tTf.GetChild(i).name == tName[0] && tSkip-- == 0) tNext = tTf.GetChild(i);
+				if(tNext == null) return null;
+				tTf = tNext;
+			}
+			return tTf.gameObject;
+		}
+
+		static void Tree(Transform _tf, string _path, StringBuilder _sb) {
+			if(!_tf.gameObject.activeSelf) return;
+			UILabel tLabel = _tf.GetComponent<UILabel>();
+			UISprite tSprite = _tf.GetComponent<UISprite>();
+			UIInput tInput = _tf.GetComponent<UIInput>();
+			_sb.Append(_path);
+			if(tLabel != null) _sb.Append("  \"").Append(tLabel.text).Append('"');
+			if(tSprite != null) _sb.Append("  [").Append(tSprite.spriteName).Append(']');
+			if(tInput != null) _sb.Append("  (input)");
+			if(_tf.GetComponent<UIEventListener>() != null) _sb.Append("  (click)");
+			_sb.AppendLine();
+			for(int i = 0; i < _tf.childCount; i++) {
+				Transform tChild = _tf.GetChild(i);
+				int tSame = 0;
+				for(int j = 0; j < i; j++) if(_tf.GetChild(j).name == tChild.name) tSame++;
+				Tree(tChild, _path + "/" + tChild.name + (tSame > 0 ? "#" + tSame : ""), _sb);
+			}
 		}
 	}
 }

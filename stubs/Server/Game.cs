@@ -7,9 +7,9 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 
-public class Game {
-	// The sign-in user's record on this server.
-	public class Player {
+public partial class Game {
+	// The sign-in user's record on this server; each job area's file adds its own fields.
+	public partial class Player {
 		public string uid, usk, sguid, sgusk, name;
 		public int lvl = 1, gold = 10000, gem = 100;
 	}
@@ -32,6 +32,7 @@ public class Game {
 			{ "running", (q, p) => new { running = new { gid = 0, gs = new object[0], sid = 0, ss = new object[0] } } },
 			{ "action.w1", (q, p) => new { rs = "1" } },
 		};
+		AddHome(); AddUnits(); AddSummon(); AddShops(); AddTasks(); AddFriends(); AddFights(); AddSettings();
 	}
 
 	// A PHP request: find its handler and the player it is for, answer JSON.
@@ -77,7 +78,7 @@ public class Game {
 		if(tPlayer == null) return new { stat = "unknown user" };
 		int tNew = 0;
 		if(tPlayer.sguid == null) {
-			if(string.IsNullOrEmpty(_q["nickname"])) return new { stat = "name required" };
+			if(string.IsNullOrEmpty((_q["nickname"] ?? "").Trim())) return new { stat = "name required" };
 			tPlayer.name = _q["nickname"];
 			tPlayer.sguid = tPlayer.uid;
 			tNew = 1;
@@ -105,15 +106,16 @@ public class Game {
 		};
 	}
 
-	// The player's summary (MCub): numbers the home screen shows, "cur/max" strings, no red-dot tips.
+	// The player's summary (MCub): numbers the home screen shows, "cur/max" strings, tips "flag,count" without red dots,
+	// taskguide "map,checkpoint" of a new player.
 	object Cub(Player _p) {
 		Dictionary<string, object> tTips = new Dictionary<string, object>();
-		for(int i = 1; i <= 27; i++) tTips["tip" + i.ToString("00")] = "0";
+		for(int i = 1; i <= 27; i++) tTips["tip" + i.ToString("00")] = "0,0";
 		int tImg = mRes.Column("DB_Unit", "SELECT kindId FROM config_base WHERE kindId > 0 ORDER BY kindId LIMIT 1").Select(int.Parse).FirstOrDefault();
 		return new Dictionary<string, object> {
 			{ "i", _p.sguid }, { "n", _p.name }, { "img", tImg }, { "l", _p.lvl }, { "e", "0/100" }, { "p", "50/50" }, { "pp", "5/5" },
 			{ "t", 0 }, { "pt", 0 }, { "g", _p.gem }, { "s", _p.gold }, { "v", 0 }, { "pow", 50 }, { "powmax", 50 }, { "guildid", "" },
-			{ "taskguide", "" }, { "md", "" }, { "tips", tTips },
+			{ "taskguide", "1,0" }, { "md", "" }, { "tips", tTips },
 		};
 	}
 

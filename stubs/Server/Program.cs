@@ -6,9 +6,10 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Threading;
 using System.Web;
 
-public class Program {
+public class Server {
 	public static int Main(string[] _args) {
 		int tPort = 8700;
 		string tData = "data", tFiles = Path.Combine(Path.GetTempPath(), "server-standin");
@@ -19,22 +20,32 @@ public class Program {
 				case "--files": tFiles = _args[i + 1]; break;
 			}
 		}
-		string tBase = "http://127.0.0.1:" + tPort + "/";
-		Res tRes = new Res(tData, tFiles);
+		Start(tPort, tData, tFiles).Join();
+		return 0;
+	}
+
+	// Builds the resources and answers on 127.0.0.1:_port from a background thread.
+	public static Thread Start(int _port, string _data, string _files) {
+		string tBase = "http://127.0.0.1:" + _port + "/";
+		Res tRes = new Res(_data, _files);
 		Game tGame = new Game(tBase, tRes);
 		HttpListener tListener = new HttpListener();
 		tListener.Prefixes.Add(tBase);
 		tListener.Start();
-		Console.WriteLine("[server] listening on " + tBase + ", data from " + Path.GetFullPath(tData));
-		while(true) {
-			HttpListenerContext tCtx = tListener.GetContext();
-			try {
-				Answer(tCtx, tGame, tRes);
-			} catch(Exception e) {
-				Console.WriteLine("[server] " + tCtx.Request.Url + " failed: " + e);
-				Reply(tCtx, 500, new byte[0]);
+		Console.WriteLine("[server] listening on " + tBase + ", data from " + Path.GetFullPath(_data));
+		Thread tThread = new Thread(() => {
+			while(true) {
+				HttpListenerContext tCtx = tListener.GetContext();
+				try {
+					Answer(tCtx, tGame, tRes);
+				} catch(Exception e) {
+					Console.WriteLine("[server] " + tCtx.Request.Url + " failed: " + e);
+					Reply(tCtx, 500, new byte[0]);
+				}
 			}
-		}
+		}) { IsBackground = true };
+		tThread.Start();
+		return tThread;
 	}
 
 	// One request: a resource path (".../AD/<file>"), the notice file, or a PHP path of the game's servers.

@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using com.rg.VeldeTor;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests {
+	// The game booted from VeldeTor as the Player does, against the server stand-in run in this process.
+	public static class TestGame {
+		static int mPort;
+
+		// A new server with no player records, on a free port.
+		public static void StartServer() {
+			TcpListener tFree = new TcpListener(IPAddress.Loopback, 0);
+			tFree.Start();
+			int tPort = ((IPEndPoint)tFree.LocalEndpoint).Port;
+			tFree.Stop();
+			Server.Start(tPort, Path.Combine(TestData.RepoDir, "data"), Path.Combine(Path.GetTempPath(), "game-tests-server-" + tPort));
+			mPort = tPort;
+		}
+
+		// A fresh phone and server: new persistent folder, boot, the notice closed, the role name typed, "enter game", home reached.
+		public static void BootToHome(string _name = "Alice") {
+			Boot();
+			Assert.True(RunUntil(() => Find("UI/UMain/UWinNotice/mWinCont/bg_3") != null, 3000), "notice not shown");
+			Click("UI/UMain/UWinNotice/mWinCont/bg_3");
+			Assert.True(RunUntil(() => Find("UI/UMain/UAccount/mStart/mCont/bg_3") != null, 1000), "account screen not shown");
+			Player.Program.Command("type UI/UMain/UAccount/mStart/mCont/Label#1 " + _name);
+			Click("UI/UMain/UAccount/mStart/mCont/bg_3");
+			Assert.True(RunUntil(() => UI.instance != null && UI.instance.uMain.uHomeInfo != null && UI.instance.uMain.uHomeMenu != null, 3000), "home not reached");
+		}
+
+		public static void Boot() {
+			StartServer();
+			PlayerLoop.Reset();
+			StandIn.ServerAddress = "127.0.0.1:" + mPort;
+			StandIn.PersistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-phone-" + Guid.NewGuid().ToString("N"));
+			Player.Program.Boot();
+		}
+
+		public static bool RunUntil(Func<bool> _done, int _maxFrames) {
+			for(int i = 0; i < _maxFrames; i++) {
+				if(_done()) return true;
+				PlayerLoop.Step();
+			}
+			return _done();
+		}
+
+		public static GameObject Find(string _path) { return Player.Program.Find(_path); }
+
+		// The texts of the labels shown under _path (default: the whole UI).
+		public static System.Collections.Generic.List<string> Texts(string _path = "UI") {
+			System.Collections.Generic.List<string> tList = new System.Collections.Generic.List<string>();
+			GameObject tGo = Find(_path);
+			if(tGo != null)
+				foreach(UILabel tLabel in tGo.GetComponentsInChildren<UILabel>())
+					if(tLabel.gameObject.activeInHierarchy) tList.Add(tLabel.text);
+			return tList;
+		}
+
+		public static void Click(string _path) {
+			Assert.StartsWith("clicked", Player.Program.Command("click " + _path));
+		}
+	}
+}
