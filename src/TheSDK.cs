@@ -933,7 +933,7 @@ public abstract class TheSDK : MonoBehaviour
         {
             if (_lastIndex == -1)
             {
-                _lastIndex = _price.Length - 1;
+                _lastIndex = _price.Length;
             }
 
             if (!string.IsNullOrEmpty(_price) && _priceIndex != -1 && _lastIndex != -1)
