@@ -152,3 +152,12 @@ INSERT INTO config_gf_help VALUES (2, 'Defense', 'Members set a defense team on 
 CREATE TABLE config_use_rule (id INTEGER PRIMARY KEY, name TEXT, des TEXT);
 INSERT INTO config_use_rule VALUES (1, 'Terms', 'Play fair.');
 INSERT INTO config_use_rule VALUES (2, 'Privacy', 'The game keeps only the data it needs.');
+
+-- tasks: a link task (community page), done once visited
+INSERT INTO config_task VALUES (4, 'Community', 'Visit the community page.', 3, 10, 0, 0, 0, 0, 0, 0, '', 0, 'LOBI');
+
+-- home: level-up popup rewards (RDLvUp) up to level 30, the levels whose close asks for a review (v2)
+WITH RECURSIVE n(i) AS (SELECT 4 UNION ALL SELECT i + 1 FROM n WHERE i < 30) INSERT OR IGNORE INTO config_lv_up SELECT i, 10, 1000, 58 + 2 * i FROM n;
+
+-- fights: the enemy side of the stage fields stands where the guild-fight field puts it (UnitBox: point1)
+UPDATE config_scene SET point1 = '1.3,6.3,36' WHERE id IN (2, 10);

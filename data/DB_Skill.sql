@@ -15,3 +15,7 @@ INSERT INTO config_event VALUES (3, 0, '', 'lead', 'Team attack +10%.', '', 0, 0
 
 CREATE TABLE config_buff (id INTEGER PRIMARY KEY, name TEXT, desc TEXT, iconName TEXT, buffTime REAL, buffType INTEGER, effectName TEXT, ingImmuneDebuff INTEGER, ingHpChange REAL, ingHpChangeByAttackerMaxHpRate REAL, ingHpChangeByTargetMaxHpRate REAL, ingSilence INTEGER, ingAtkChange REAL, ingAtkChangeRate REAL, ingDefenseChange REAL, ingDefenseChangeRate REAL, ingAtkSpeedChangeRate REAL, ingMoveSpeedChangeRate REAL, ingDodgeChangeRate REAL, ingHitChangeRate REAL, ingCureChangeRate REAL, ingCritChangeRate REAL, ingCritDamageChangeRate REAL, ingHypnosis INTEGER, ingVertigo INTEGER, ingPetrifaction INTEGER, ingFear INTEGER, ingReflectRate REAL, ingDamageRate REAL, ingFreeze INTEGER, ingCounterattackByHit REAL, ingCounterattackByCrit REAL, ingImmuneDamage INTEGER, ingAddMaxHpRate REAL);
 INSERT INTO config_buff VALUES (1, 'Power up', 'Attack +10%.', 'buff_atk', 5, 1, '', 0, 0, 0, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+
+-- fights: hit and strike take life (SkillProperty.Kind.Hp = 1), lead raises attack (Kind.Atk = 4)
+UPDATE config_event SET property = 1 WHERE id IN (1, 2);
+UPDATE config_event SET property = 4 WHERE id = 3;

@@ -1,6 +1,6 @@
 namespace com.rg.VeldeTor
 {
-	/// <summary>Atlas paths named by the shop screen.</summary>
+	// Atlas paths named by the shop screen.
 	public class AtlasPath
 	{
 		public const string baseAtlasPath = "externalNGUI/Atlas/Base/Base";

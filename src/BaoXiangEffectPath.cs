@@ -1,6 +1,6 @@
 namespace com.rg.VeldeTor
 {
-	/// <summary>The treasure box textures (closed and open) of the shop screen.</summary>
+	// The treasure box textures (closed and open) of the shop screen.
 	public class BaoXiangEffectPath
 	{
 		public const string baoxiangClose = "rune_box_50001_close";

@@ -3,10 +3,8 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>
-	/// Loads one asset through the game's asset manager for the object it sits on and hands it
-	/// to the callback (as _params[0]); dropped if the object is gone by then.
-	/// </summary>
+	// Loads one asset through the game's asset manager for the object it sits on and hands it
+	// to the callback (as _params[0]); dropped if the object is gone by then.
 	public class EAsyncLoad : MonoBehaviour
 	{
 		public static EAsyncLoad Create(GameObject _go, string _path, Type _type, MDele.MCallbackParams _callback)

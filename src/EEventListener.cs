@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>Takes the finger-gesture messages sent to a 3D object and hands them on.</summary>
+	// Takes the finger-gesture messages sent to a 3D object and hands them on.
 	public class EEventListener : MonoBehaviour
 	{
 		public delegate void TapDelegate(TapGesture _gesture, EEventListener _listener);

@@ -79,7 +79,13 @@ namespace com.rg.VeldeTor
 			GameObject tGround = CreateProp("Ground", Vector3.zero);
 			tGround.AddComponent<DropBoxClick>();
 			CreateProp("Water", new Vector3(-120, -2, -160)).AddComponent<EShadeUVMotion>();
-			CreateProp("Cloud", new Vector3(-100, 180, 0)).AddComponent<uv>();
+			// 云的美术带 MeshRenderer, uv 每帧滚动它的材质
+			GameObject tCloud = CreateProp("Cloud", new Vector3(-100, 180, 0));
+			if (tCloud.GetComponent<Renderer>() == null)
+			{
+				tCloud.AddComponent<MeshRenderer>();
+			}
+			tCloud.AddComponent<uv>();
 
 			// 镜头范围: 离开后由 CamRange 拉回
 			GameObject tRange = CreateProp("CamRange", new Vector3(-100, 0, 40));

@@ -1,6 +1,6 @@
 namespace com.rg.VeldeTor
 {
-	/// <summary>Font paths named by the shop screen.</summary>
+	// Font paths named by the shop screen.
 	public class FontPath
 	{
 		public const string num = "NGUI/Font/num";

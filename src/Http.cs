@@ -1,6 +1,6 @@
 namespace com.rg.VeldeTor
 {
-	/// <summary>Request names (the ac of RgNetwork.SendHttp) used by the limited-time activity screen.</summary>
+	// Request names (the ac of RgNetwork.SendHttp) used by the limited-time activity screen.
 	public class Http
 	{
 		public const string action = "action";

@@ -1,6 +1,6 @@
 namespace com.rg.VeldeTor
 {
-	/// <summary>Sprite names (in AtlasPath.baseAtlasPath) named by the shop screen.</summary>
+	// Sprite names (in AtlasPath.baseAtlasPath) named by the shop screen.
 	public class ImgName
 	{
 		public const string close_btn = "close_btn";

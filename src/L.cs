@@ -1,6 +1,6 @@
 namespace com.rg.VeldeTor
 {
-	/// <summary>Numbers of the update screen's texts in their group (LangType.Other).</summary>
+	// Numbers of the update screen's texts in their group (LangType.Other).
 	public class L
 	{
 		public class K

@@ -2,13 +2,11 @@ using System.Collections.Generic;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>
-	/// The text tables, read by group and number. The tables themselves are filled by the
-	/// language classes derived from this one (JapanLang for this build).
-	/// </summary>
+	// The text tables, read by group and number. The tables themselves are filled by the
+	// language classes derived from this one (JapanLang for this build).
 	public class Lang
 	{
-		/// <summary>Group numbers as the screens name them.</summary>
+		// Group numbers as the screens name them.
 		public class Index
 		{
 			public const int LANG_2 = 2;
@@ -36,7 +34,7 @@ namespace com.rg.VeldeTor
 		{
 		}
 
-		/// <summary>The text _index of group _group, filled with _args when given.</summary>
+		// The text _index of group _group, filled with _args when given.
 		public string Get(int _group, int _index, params object[] _args)
 		{
 			Dictionary<int, string> tDic = null;
@@ -56,7 +54,7 @@ namespace com.rg.VeldeTor
 			return _args == null || _args.Length == 0 ? tText : string.Format(tText, _args);
 		}
 
-		/// <summary>Drops the loaded tables; the next inst() builds them again.</summary>
+		// Drops the loaded tables; the next inst() builds them again.
 		public void ClearCacheLang()
 		{
 			mInst = null;

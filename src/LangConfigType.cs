@@ -1,6 +1,6 @@
 namespace com.rg.VeldeTor
 {
-	/// <summary>Text groups (see Lang.Get) used for rune texts: names in group 1, words in group 2.</summary>
+	// Text groups (see Lang.Get) used for rune texts: names in group 1, words in group 2.
 	public class LangConfigType
 	{
 		public const int R_Rune = 1;

@@ -1,6 +1,6 @@
 namespace com.rg.VeldeTor
 {
-	/// <summary>Text groups (see Lang.Get) named by the update screen.</summary>
+	// Text groups (see Lang.Get) named by the update screen.
 	public class LangType
 	{
 		public const int Other = 2;

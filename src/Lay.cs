@@ -1,6 +1,6 @@
 namespace com.rg.VeldeTor
 {
-	/// <summary>Depth bases of the UI layers (added to a parent's depth).</summary>
+	// Depth bases of the UI layers (added to a parent's depth).
 	public class Lay
 	{
 		public const int Uiwindow = 0;

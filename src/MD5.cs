@@ -2,7 +2,7 @@ using System.Text;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>MD5 of text, as lower-case hex.</summary>
+	// MD5 of text, as lower-case hex.
 	public class MD5
 	{
 		public static string GetMd5String(string _str)

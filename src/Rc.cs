@@ -1,6 +1,6 @@
 namespace com.rg.VeldeTor
 {
-	/// <summary>Font paths named by the limited-time activity screen.</summary>
+	// Font paths named by the limited-time activity screen.
 	public class Rc
 	{
 		public const string num = "NGUI/Font/num";

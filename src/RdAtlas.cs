@@ -1,6 +1,6 @@
 namespace com.rg.VeldeTor
 {
-	/// <summary>Atlas paths named by the limited-time activity screen (sprites in RdSpr).</summary>
+	// Atlas paths named by the limited-time activity screen (sprites in RdSpr).
 	public class RdAtlas
 	{
 		public const string Base_Base = "externalNGUI/Atlas/Base/Base";

@@ -1,6 +1,6 @@
 namespace com.rg.VeldeTor
 {
-	/// <summary>Sprite names of the atlases in RdAtlas, one nested class per atlas.</summary>
+	// Sprite names of the atlases in RdAtlas, one nested class per atlas.
 	public class RdSpr
 	{
 		public class Base_Base

@@ -4,10 +4,8 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>
-	/// A frame animation: the sprites of an atlas whose names start with a prefix, shown one
-	/// after another (NGUI UISprite).
-	/// </summary>
+	// A frame animation: the sprites of an atlas whose names start with a prefix, shown one
+	// after another (NGUI UISprite).
 	public class RgAnimation : RgView
 	{
 		public class WrapMode
@@ -32,7 +30,7 @@ namespace com.rg.VeldeTor
 			mWidget = mUISprite;
 		}
 
-		/// <summary>_path is the atlas, _prefix starts the name of each frame ("" = all).</summary>
+		// _path is the atlas, _prefix starts the name of each frame ("" = all).
 		public override void Show(string _path, string _prefix)
 		{
 			go.name = "Animation";
@@ -50,7 +48,7 @@ namespace com.rg.VeldeTor
 			});
 		}
 
-		/// <summary>Plays _loops times (WrapMode.Loop = forever) at _fps frames a second.</summary>
+		// Plays _loops times (WrapMode.Loop = forever) at _fps frames a second.
 		public void Play(int _loops, int _fps)
 		{
 			mLoops = _loops;
@@ -63,7 +61,7 @@ namespace com.rg.VeldeTor
 			SetTicker(Tick);
 		}
 
-		/// <summary>_callback gets the number of loops played when the last one ends.</summary>
+		// _callback gets the number of loops played when the last one ends.
 		public void RegisterFinished(Action<int> _callback)
 		{
 			mFinished = _callback;

@@ -3,11 +3,9 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>
-	/// A view that holds other views (base of UMain and of every window). Besides its children it
-	/// keeps the delays and updates registered on it, which run on game time while its
-	/// GameObject lives.
-	/// </summary>
+	// A view that holds other views (base of UMain and of every window). Besides its children it
+	// keeps the delays and updates registered on it, which run on game time while its
+	// GameObject lives.
 	public class RgContainer : RgView
 	{
 		public List<RgView> mChidrenList = new List<RgView>();
@@ -79,23 +77,21 @@ namespace com.rg.VeldeTor
 
 		// ------------------------------------------------ delays and updates
 
-		/// <summary>Runs _callback once, _delay seconds of game time from now.</summary>
+		// Runs _callback once, _delay seconds of game time from now.
 		public void RegisterDelay(MDele.MCallback _callback, float _delay)
 		{
 			Add(new Entry { callback = _callback, time = _delay });
 		}
 
-		/// <summary>
-		/// Runs _callback once with the values after _delay (one object[] stands for all of them,
-		/// as with params); at least one value, so that a parameterless delegate picks the
-		/// overload above.
-		/// </summary>
+		// Runs _callback once with the values after _delay (one object[] stands for all of them,
+		// as with params); at least one value, so that a parameterless delegate picks the
+		// overload above.
 		public void RegisterDelay(MDele.MCallbackParams _callback, float _delay, object _first, params object[] _more)
 		{
 			Add(new Entry { callbackParams = _callback, param = Params(_first, _more), time = _delay });
 		}
 
-		/// <summary>Runs _callback once, _frames frames from now.</summary>
+		// Runs _callback once, _frames frames from now.
 		public void RegisterFrameDelay(MDele.MCallback _callback, int _frames)
 		{
 			Add(new Entry { callback = _callback, frames = Mathf.Max(1, _frames) });
@@ -115,7 +111,7 @@ namespace com.rg.VeldeTor
 			return tAll;
 		}
 
-		/// <summary>Runs _callback every _interval seconds; _now runs it once at once too.</summary>
+		// Runs _callback every _interval seconds; _now runs it once at once too.
 		public void RegisterTimedUpdate(MDele.MCallback _callback, float _interval = 1f, bool _now = false)
 		{
 			Entry tEntry = new Entry { callback = _callback, time = _interval, repeat = true };
@@ -125,7 +121,7 @@ namespace com.rg.VeldeTor
 
 		public void UnRegisterTimedUpdate(MDele.MCallback _callback) { Remove(_callback, true); }
 
-		/// <summary>Runs _callback every frame.</summary>
+		// Runs _callback every frame.
 		public void RegisterUpdate(MDele.MCallback _callback)
 		{
 			Add(new Entry { callback = _callback, time = 0f, repeat = true });
@@ -133,7 +129,7 @@ namespace com.rg.VeldeTor
 
 		public void UnRegisterUpdate(MDele.MCallback _callback) { Remove(_callback, true); }
 
-		/// <summary>Drops every delay and update registered here.</summary>
+		// Drops every delay and update registered here.
 		public void RemoveMono()
 		{
 			foreach (Entry e in mEntryList) e.dead = true;

@@ -1888,7 +1888,6 @@ namespace com.rg.VeldeTor
             if (_data != null)
             {
                 UtilG.Log("_data.rs:" + _data.rs + ", _data.cub.frd = " + (_data.cub != null ? _data.cub.frd + string.Empty : string.Empty));
-                _uMain.uWinFriend.DataFinishL6(_data);
                 if (_data.cub != null)
                 {
                     Dt.inst.dCub = _data.cub;
@@ -1898,6 +1897,7 @@ namespace com.rg.VeldeTor
                     UWinTool.ShowTextPrompt(_uMain.uWinFriend, _data.stat, 10);
 
                 }
+                _uMain.uWinFriend.DataFinishL6(_data);
             }
         }
         //删除好友

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>A text field (NGUI UIInput over the label it types into).</summary>
+	// A text field (NGUI UIInput over the label it types into).
 	public class RgInput : RgLabel
 	{
 		public UIInput mUIInput;
@@ -14,7 +14,7 @@ namespace com.rg.VeldeTor
 			GetCollider();
 		}
 
-		/// <summary>The typed text; with nothing typed, the text the field shows.</summary>
+		// The typed text; with nothing typed, the text the field shows.
 		public override string Text
 		{
 			get { return Value.Length > 0 || mUIInput == null ? Value : mUIInput.defaultText; }
@@ -38,7 +38,7 @@ namespace com.rg.VeldeTor
 			mUIInput.defaultText = _text;
 		}
 
-		/// <summary>Size of the area that takes the touch.</summary>
+		// Size of the area that takes the touch.
 		public void SetHotRect(float _w, float _h)
 		{
 			SetWH(_w, _h);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>A view showing text (NGUI UILabel).</summary>
+	// A view showing text (NGUI UILabel).
 	public class RgLabel : RgView
 	{
 		public UILabel mUILabel;
@@ -29,7 +29,7 @@ namespace com.rg.VeldeTor
 		public UILabel.Overflow Overflow { get { return mUILabel.overflowMethod; } set { mUILabel.overflowMethod = value; } }
 		public NGUIText.Alignment Alignment { get { return mUILabel.alignment; } set { mUILabel.alignment = value; } }
 
-		/// <summary>_path is the font, _text the text shown.</summary>
+		// _path is the font, _text the text shown.
 		public override void Show(string _path, string _text)
 		{
 			go.name = "Label";
@@ -87,14 +87,14 @@ namespace com.rg.VeldeTor
 			mUILabel.maxLineCount = _lines;
 		}
 
-		/// <summary>Wraps at _width and grows in height.</summary>
+		// Wraps at _width and grows in height.
 		public void SetMaxWidth(int _width)
 		{
 			mUILabel.overflowMethod = UILabel.Overflow.ResizeHeight;
 			Width = _width;
 		}
 
-		/// <summary>Shrinks the text to fit _width x _height.</summary>
+		// Shrinks the text to fit _width x _height.
 		public void SetMaxWidthAndHeight(int _width, int _height)
 		{
 			mUILabel.overflowMethod = UILabel.Overflow.ShrinkContent;
@@ -108,7 +108,7 @@ namespace com.rg.VeldeTor
 			tAnchor.side = _side;
 		}
 
-		/// <summary>Counts the shown number from _from to _to.</summary>
+		// Counts the shown number from _from to _to.
 		public void NumScroll(int _from, int _to, Cf.ItemKindEnum _kind, float _duration = 1f)
 		{
 			UtilUI.NumScroll(this, _from, _to, _kind, _duration);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>A view showing one sprite of an atlas (NGUI UISprite).</summary>
+	// A view showing one sprite of an atlas (NGUI UISprite).
 	public class RgSprite : RgView
 	{
 		public UISprite mUISprite;
@@ -13,7 +13,7 @@ namespace com.rg.VeldeTor
 			mWidget = mUISprite;
 		}
 
-		/// <summary>_path is the atlas prefab, _name the sprite in it.</summary>
+		// _path is the atlas prefab, _name the sprite in it.
 		public override void Show(string _path, string _name)
 		{
 			go.name = _name;
@@ -41,7 +41,7 @@ namespace com.rg.VeldeTor
 			mUISprite.fillDirection = _dir;
 		}
 
-		/// <summary>Fills from _from to _to over _duration seconds (at once when 0).</summary>
+		// Fills from _from to _to over _duration seconds (at once when 0).
 		public RgTweenFillAmount SetFillAmount(float _from, UIBasicSprite.FillDirection _dir, float _duration, float _to)
 		{
 			mUISprite.type = UIBasicSprite.Type.Filled;
@@ -50,7 +50,7 @@ namespace com.rg.VeldeTor
 			return RgTweenFillAmount.Begin(go, _duration, _to);
 		}
 
-		/// <summary>Moves the collider's centre by _offset.</summary>
+		// Moves the collider's centre by _offset.
 		public void SetOffsetBoxCollider(Vector2 _offset)
 		{
 			BoxCollider tBox = GetCollider().box;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>A view showing a whole texture (NGUI UITexture).</summary>
+	// A view showing a whole texture (NGUI UITexture).
 	public class RgTexture : RgView
 	{
 		public UITexture mUITexture;
@@ -13,7 +13,7 @@ namespace com.rg.VeldeTor
 			mWidget = mUITexture;
 		}
 
-		/// <summary>_path is the texture to load, _name names the object.</summary>
+		// _path is the texture to load, _name names the object.
 		public override void Show(string _path, string _name)
 		{
 			go.name = _name;

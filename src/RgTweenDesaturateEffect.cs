@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>Tweens the camera's DesaturateEffect (amount and the three ramp offsets).</summary>
+	// Tweens the camera's DesaturateEffect (amount and the three ramp offsets).
 	public class RgTweenDesaturateEffect : UITweener
 	{
 		public Vector4 from;

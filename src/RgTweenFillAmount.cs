@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>Tweens the fill amount of the UISprite on its object.</summary>
+	// Tweens the fill amount of the UISprite on its object.
 	public class RgTweenFillAmount : UITweener
 	{
 		public float from;

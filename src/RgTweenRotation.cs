@@ -2,10 +2,8 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>
-	/// Tweens the local euler angles component by component (so a turn of 360 degrees or more
-	/// spins, which a quaternion tween cannot do).
-	/// </summary>
+	// Tweens the local euler angles component by component (so a turn of 360 degrees or more
+	// spins, which a quaternion tween cannot do).
 	public class RgTweenRotation : UITweener
 	{
 		public Vector3 from;
@@ -28,7 +26,7 @@ namespace com.rg.VeldeTor
 			value = Vector3.Lerp(from, to, _factor);
 		}
 
-		/// <summary>Turns _go to the angles _rot in _duration seconds, from where it stands now.</summary>
+		// Turns _go to the angles _rot in _duration seconds, from where it stands now.
 		public static RgTweenRotation Begin(GameObject _go, float _duration, Vector3 _rot, bool _worldSpace)
 		{
 			RgTweenRotation tOld = _go.GetComponent<RgTweenRotation>();

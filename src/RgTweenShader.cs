@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>Tweens one float property of a list of materials (e.g. "_AlphaTweenFactor").</summary>
+	// Tweens one float property of a list of materials (e.g. "_AlphaTweenFactor").
 	public class RgTweenShader : UITweener
 	{
 		public float from;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>Tweens the alpha of the UIPanel on its object (fades a whole window).</summary>
+	// Tweens the alpha of the UIPanel on its object (fades a whole window).
 	public class RgTweenUIPanel : UITweener
 	{
 		public float from;

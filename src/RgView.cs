@@ -3,12 +3,10 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>
-	/// Base of the game's UI views: holds its GameObject (go/tf), its NGUI widget when it has one,
-	/// and the position, scale, depth, colour, alpha, event and tween helpers the screens use.
-	/// Views are made with new (see RgCreator): the GameObject is created here, and one shared
-	/// Ticker object drives what needs frames.
-	/// </summary>
+	// Base of the game's UI views: holds its GameObject (go/tf), its NGUI widget when it has one,
+	// and the position, scale, depth, colour, alpha, event and tween helpers the screens use.
+	// Views are made with new (see RgCreator): the GameObject is created here, and one shared
+	// Ticker object drives what needs frames.
 	public class RgView : MonoBehaviour
 	{
 		public GameObject go;
@@ -147,10 +145,8 @@ namespace com.rg.VeldeTor
 			foreach (UIWidget w in go.GetComponentsInChildren<UIWidget>(true)) w.alpha = _alpha;
 		}
 
-		/// <summary>
-		/// The widget's listener. _scaleEffect shrinks _scaleTarget (or this view) while pressed;
-		/// _sound plays the click sound.
-		/// </summary>
+		// The widget's listener. _scaleEffect shrinks _scaleTarget (or this view) while pressed;
+		// _sound plays the click sound.
 		public UIEventListener GetEventLis(bool _scaleEffect = true, bool _sound = true, RgContainer _scaleTarget = null)
 		{
 			GetCollider();
@@ -178,14 +174,14 @@ namespace com.rg.VeldeTor
 			return tLis;
 		}
 
-		/// <summary>The view that owns _go (made touchable by GetEventLis or GetCollider).</summary>
+		// The view that owns _go (made touchable by GetEventLis or GetCollider).
 		public static RgView GetListener(GameObject _go)
 		{
 			UICollider tColl = _go.GetComponent<UICollider>();
 			return tColl != null ? tColl.view : null;
 		}
 
-		/// <summary>The value kept on the view's listener for its handlers.</summary>
+		// The value kept on the view's listener for its handlers.
 		public object parameter
 		{
 			get { return UIEventListener.Get(go).parameter; }
@@ -232,7 +228,7 @@ namespace com.rg.VeldeTor
 			if (tView != null) SetDragScroll(tView.transform, UIScrollView.Movement.Vertical);
 		}
 
-		/// <summary>Moves the view by the screen's extra width/height towards the given side.</summary>
+		// Moves the view by the screen's extra width/height towards the given side.
 		public void RegulateAdapter(UIWidget.Pivot _side)
 		{
 			float tW = Cf.screenToAppOffsetWidth, tH = Cf.screenToAppOffsetHeight;
@@ -314,10 +310,8 @@ namespace com.rg.VeldeTor
 
 		// ------------------------------------------------ asset loading and frames
 
-		/// <summary>
-		/// Loads through the game's asset manager (as ESound does), or from Resources before it
-		/// exists. The callback gets the asset (null if missing).
-		/// </summary>
+		// Loads through the game's asset manager (as ESound does), or from Resources before it
+		// exists. The callback gets the asset (null if missing).
 		protected static void LoadAsset(string _path, Type _type, AssetType _group, Action<UnityEngine.Object> _callback)
 		{
 			if (RgAsset.instance == null)
@@ -333,10 +327,8 @@ namespace com.rg.VeldeTor
 			tRef.BeginLoad();
 		}
 
-		/// <summary>
-		/// Calls _onUpdate every frame while go lives (hidden or not), from one shared driver
-		/// object, so that delays also run on hidden views.
-		/// </summary>
+		// Calls _onUpdate every frame while go lives (hidden or not), from one shared driver
+		// object, so that delays also run on hidden views.
 		protected void SetTicker(Action _onUpdate)
 		{
 			if (sDriver == null)

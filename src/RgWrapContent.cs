@@ -3,11 +3,9 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>
-	/// Recycles the rows of a vertical scroll list: a row that leaves the clipped panel on one
-	/// side is moved to the other side and onInitializeItem is asked to fill it for its new index
-	/// (realIndex runs 0, -1, -2 ... downwards, kept within minIndex..maxIndex).
-	/// </summary>
+	// Recycles the rows of a vertical scroll list: a row that leaves the clipped panel on one
+	// side is moved to the other side and onInitializeItem is asked to fill it for its new index
+	// (realIndex runs 0, -1, -2 ... downwards, kept within minIndex..maxIndex).
 	public class RgWrapContent : MonoBehaviour
 	{
 		public delegate void OnInitializeItem(GameObject _go, int _wrapIndex, int _realIndex);

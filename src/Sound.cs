@@ -2,11 +2,9 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>
-	/// Plays the game's music and sound effects (each an ESound under the "Sound" object). The
-	/// music obeys the "BackgroundSound" switch of the settings window, the effects (in ESound)
-	/// the "EffectSound" switch.
-	/// </summary>
+	// Plays the game's music and sound effects (each an ESound under the "Sound" object). The
+	// music obeys the "BackgroundSound" switch of the settings window, the effects (in ESound)
+	// the "EffectSound" switch.
 	public class Sound : MonoBehaviour
 	{
 		public static Sound instance = null;
@@ -28,7 +26,7 @@ namespace com.rg.VeldeTor
 			return instance;
 		}
 
-		/// <summary>Plays a sound effect once.</summary>
+		// Plays a sound effect once.
 		public ESound Play(string _path)
 		{
 			return ESound.Create(gameObject, _path, null);
@@ -55,7 +53,7 @@ namespace com.rg.VeldeTor
 
 		public void RemoveHome() { mHomeESound = Stop(mHomeESound); }
 
-		/// <summary>The music of the scene being entered for the fight.</summary>
+		// The music of the scene being entered for the fight.
 		public void PlayFight()
 		{
 			mFightESound = Stop(mFightESound);
@@ -71,7 +69,7 @@ namespace com.rg.VeldeTor
 
 		public void RemoveFightResult() { mFightResultESound = Stop(mFightResultESound); }
 
-		/// <summary>Pauses (true) or resumes the music.</summary>
+		// Pauses (true) or resumes the music.
 		public void SetBgSoundPause(bool _pause)
 		{
 			foreach (ESound tSound in new ESound[] { mAccountESound, mHomeESound, mFightESound, mFightResultESound })
@@ -88,9 +86,13 @@ namespace com.rg.VeldeTor
 
 		ESound PlayMusic(string _name, bool _loop)
 		{
-			ESound tSound = ESound.Create(gameObject, Cf.SOUND_DIR_RES_EXT + _name, null, _loop);
-			if (PlayerPrefs.GetInt(BG_KEY, 1) == 0 && tSound.audioSource != null) tSound.Pause();
-			return tSound;
+			return ESound.Create(gameObject, Cf.SOUND_DIR_RES_EXT + _name, null, _loop);
+		}
+
+		// Music starts when its clip has loaded (frames later): keep it paused while the switch is off.
+		void LateUpdate()
+		{
+			if (PlayerPrefs.GetInt(BG_KEY, 1) == 0) SetBgSoundPause(true);
 		}
 
 		static ESound Stop(ESound _sound)

@@ -1,6 +1,6 @@
 namespace com.rg.VeldeTor
 {
-	/// <summary>Texture paths named by the shop screen.</summary>
+	// Texture paths named by the shop screen.
 	public class TexPath
 	{
 		public const string panelTexturePath = "externalNGUI/Textures/panel_33";

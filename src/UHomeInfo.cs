@@ -418,6 +418,8 @@ public class UHomeInfo : RgContainer {
 				break;
 			
 			case 3://礼包按钮
+				icon = "home_btn_libao";
+				mClickFunc = () => { RgNetwork.SendHttp(mRt, "saleact", string.Empty, 0); };
 				break;
 				
 			case 4://招财猫按钮

@@ -2,10 +2,8 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>
-	/// The box collider that lets a view take touches (and stops them reaching what lies
-	/// below), sized to the view's widget. It also tells which view the object belongs to.
-	/// </summary>
+	// The box collider that lets a view take touches (and stops them reaching what lies
+	// below), sized to the view's widget. It also tells which view the object belongs to.
 	public class UICollider : MonoBehaviour
 	{
 		public BoxCollider box;
@@ -16,7 +14,7 @@ namespace com.rg.VeldeTor
 			return _coll != null ? _coll.box : null;
 		}
 
-		/// <summary>Sizes the box to the widget on this object (and keeps it so when resized).</summary>
+		// Sizes the box to the widget on this object (and keeps it so when resized).
 		public void Fit()
 		{
 			if (box == null) box = gameObject.GetComponent<BoxCollider>();

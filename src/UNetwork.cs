@@ -3,10 +3,8 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>
-	/// The network layer's screen part: the cover that blocks touches while a request is out,
-	/// the no-network and error prompts, and the count-downs kept while the game runs.
-	/// </summary>
+	// The network layer's screen part: the cover that blocks touches while a request is out,
+	// the no-network and error prompts, and the count-downs kept while the game runs.
 	public class UNetwork : RgContainer
 	{
 		UMain mRt;
@@ -18,10 +16,8 @@ namespace com.rg.VeldeTor
 			mRt = _uMain;
 		}
 
-		/// <summary>
-		/// Shows (true) or takes away (false) the cover of a request; the waiting text appears
-		/// when the reply takes longer than _delay seconds.
-		/// </summary>
+		// Shows (true) or takes away (false) the cover of a request; the waiting text appears
+		// when the reply takes longer than _delay seconds.
 		public void UpdateNetCover(bool _show, float _delay)
 		{
 			mCoverCount = Mathf.Max(0, mCoverCount + (_show ? 1 : -1));
@@ -41,7 +37,7 @@ namespace com.rg.VeldeTor
 			}, _delay);
 		}
 
-		/// <summary>Without network: a prompt whose button checks again and then runs _callback.</summary>
+		// Without network: a prompt whose button checks again and then runs _callback.
 		public void UpdateNetwork(NetworkReachability _state, MDele.MCallback _callback)
 		{
 			if (_state != NetworkReachability.NotReachable)
@@ -52,7 +48,7 @@ namespace com.rg.VeldeTor
 			UWinTool.ShowSubmitAlert(this, Lang.inst().Get(2, 1700), 10, () => RgNetwork.instance.CheckNetwork(_callback), null, 1);
 		}
 
-		/// <summary>Runs _callback once the network is there, looking again every _interval seconds.</summary>
+		// Runs _callback once the network is there, looking again every _interval seconds.
 		public void NetworkReconnection(MDele.MCallback _callback, float _interval)
 		{
 			if (Application.internetReachability != NetworkReachability.NotReachable)
@@ -64,14 +60,14 @@ namespace com.rg.VeldeTor
 			RegisterDelay(() => NetworkReconnection(_callback, _interval), _interval);
 		}
 
-		/// <summary>After a failed download: tells so, and tries again (_callback) in _interval seconds.</summary>
+		// After a failed download: tells so, and tries again (_callback) in _interval seconds.
 		public void NetworkReconnection2(MDele.MCallback _callback, float _interval)
 		{
 			UWinTool.ShowTextPrompt(this, Lang.inst().Get(2, 542), 10);
 			RegisterDelay(() => NetworkReconnection(_callback, _interval), _interval);
 		}
 
-		/// <summary>Shows the text of an error the server answered with.</summary>
+		// Shows the text of an error the server answered with.
 		public void ProcessErrorCode(string _er)
 		{
 			int tCode;
@@ -80,7 +76,7 @@ namespace com.rg.VeldeTor
 			UWinTool.ShowTextPrompt(this, tText, 10);
 		}
 
-		/// <summary>(Re)starts counting down the player's stamina and challenge times each second.</summary>
+		// (Re)starts counting down the player's stamina and challenge times each second.
 		public void TimeDownAll()
 		{
 			UnRegisterTimedUpdate(CubTimeDown);
@@ -95,7 +91,7 @@ namespace com.rg.VeldeTor
 			if (tCub.pt > 0) tCub.pt--;
 		}
 
-		/// <summary>(Re)starts counting down the times of the dungeon cities each second.</summary>
+		// (Re)starts counting down the times of the dungeon cities each second.
 		public void CityTimeDown()
 		{
 			UnRegisterTimedUpdate(CitiesTimeDown);

@@ -113,7 +113,8 @@ namespace com.rg.VeldeTor
 			}
 			
 			//评论3个等级
-			UtilG.Log("this.tf.parent.GetType().Name==================" + this.tf.parent.GetType().Name);
+			// the window's parent is UMain (its own tf is gone once removed)
+			UtilG.Log("this.tf.parent.GetType().Name==================" + mRt.tf.GetType().Name);
 			if(UI.instance.uMain != null){
 
 				// Checks the player's stored level Dt.inst.dCub.l, not the lv passed to

@@ -602,8 +602,9 @@ namespace com.rg.VeldeTor
                 }
                 else if (_Sts.ps[mIdx].f == 1)
                 {
-                    tStateStr = "yilingqu";
-                    tSpriteBarbg2.SetColor(196);
+                    UIEventListener labellis = tSpriteBarbg2.GetEventLis();
+                    labellis.parameter = new object[] { _Sts.ps[mIdx], mIdx };
+                    labellis.onClick += OnClickReceiveBtn;
                 }
                 else if (_Sts.ps[mIdx].f == 2)
                 {

@@ -7,7 +7,7 @@ using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>General helpers: logging, destroying, layers and value conversions.</summary>
+	// General helpers: logging, destroying, layers and value conversions.
 	public static class UtilG
 	{
 		public static bool isBoolDebugLog = true;
@@ -45,12 +45,12 @@ namespace com.rg.VeldeTor
 		public static T Destory<T>(this T _obj) where T : class
 		{
 			RgView tView = _obj as RgView;
-			if (tView != null) tView.OnDestory();
+			if ((object)tView != null) tView.OnDestory();
 			else if (_obj as UnityEngine.Object != null) UnityEngine.Object.Destroy(_obj as UnityEngine.Object);
 			return null;
 		}
 
-		/// <summary>Puts _tf and everything under it on the layer named _layerName.</summary>
+		// Puts _tf and everything under it on the layer named _layerName.
 		public static void SetTreeLayer(this Transform _tf, string _layerName)
 		{
 			int tLayer = LayerMask.NameToLayer(_layerName);
@@ -69,7 +69,7 @@ namespace com.rg.VeldeTor
 			return RgView.GetListener(_go);
 		}
 
-		/// <summary>A field-by-field copy of _obj (same type).</summary>
+		// A field-by-field copy of _obj (same type).
 		public static object Clone(object _obj)
 		{
 			if (_obj == null) return null;
@@ -105,7 +105,7 @@ namespace com.rg.VeldeTor
 			return float.TryParse(tStr.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out tFloat) ? tFloat : 0f;
 		}
 
-		/// <summary>The value rounded to _digits decimals.</summary>
+		// The value rounded to _digits decimals.
 		public static float Float(object _value, int _digits)
 		{
 			return (float)Math.Round(Float(_value), _digits);
@@ -119,7 +119,7 @@ namespace com.rg.VeldeTor
 			return _value == null || _value is DBNull ? string.Empty : _value.ToString();
 		}
 
-		/// <summary>True for true, "true" or a number other than 0.</summary>
+		// True for true, "true" or a number other than 0.
 		public static bool ConvertToBool(object _value)
 		{
 			if (_value is bool) return (bool)_value;
@@ -129,7 +129,7 @@ namespace com.rg.VeldeTor
 			return Float(tStr) != 0f;
 		}
 
-		/// <summary>For columns holding an enum: 1 (or true) is true, anything else false.</summary>
+		// For columns holding an enum: 1 (or true) is true, anything else false.
 		public static bool ConvertToBoolFromEmun(object _value)
 		{
 			if (_value is bool) return (bool)_value;
@@ -137,7 +137,7 @@ namespace com.rg.VeldeTor
 			return tStr == "1" || tStr.Equals("true", StringComparison.OrdinalIgnoreCase);
 		}
 
-		/// <summary>The digits of _str, e.g. "s12" gives "12".</summary>
+		// The digits of _str, e.g. "s12" gives "12".
 		public static string GetNumbers(string _str)
 		{
 			StringBuilder tSb = new StringBuilder();
@@ -145,7 +145,7 @@ namespace com.rg.VeldeTor
 			return tSb.ToString();
 		}
 
-		/// <summary>"x,y,z" (brackets allowed) to a Vector3.</summary>
+		// "x,y,z" (brackets allowed) to a Vector3.
 		public static Vector3 GetVector3FromString(string _str)
 		{
 			string[] tParts = (_str ?? string.Empty).Trim('(', ')', ' ').Split(',');
@@ -181,7 +181,7 @@ namespace com.rg.VeldeTor
 			return mClipBoard;
 		}
 
-		/// <summary>Whether the installed app's version code differs from the one seen last run.</summary>
+		// Whether the installed app's version code differs from the one seen last run.
 		public static bool ChkApkChanged()
 		{
 			if (TheSDK.instance == null) return false;

@@ -3,7 +3,7 @@ using System.Text;
 
 namespace com.rg.VeldeTor
 {
-	/// <summary>Hashes of downloaded files (MD5, lower-case hex) to compare with the server's list.</summary>
+	// Hashes of downloaded files (MD5, lower-case hex) to compare with the server's list.
 	public class UtilHash
 	{
 		public static string GetFileHash(string _path)

@@ -87,37 +87,48 @@ public partial class Game {
 		return new { sguid = tPlayer.sguid, sgusk = tPlayer.sgusk, sgtype = tNew, needuseragree = 0, cub = Cub(tPlayer) };
 	}
 
+	// Each job area may fill or replace parts of the home reply from its own record fields.
+	readonly List<Action<Dictionary<string, object>, Player>> mHomeParts = new List<Action<Dictionary<string, object>, Player>>();
+
 	object Home(NameValueCollection _q, Player _p) {
 		object[] tNone = new object[0];
-		return new {
-			cub = Cub(_p),
-			csb = new { g = 0, gt = 0, s = 0, st = 0 },
-			map = new { blocks = tNone, city = tNone, bnum = "", cnum = "" },
-			pet = new { slot = 20, ts = tNone },
-			witchwish = new { ts = tNone },
-			activitynews = new { ts = tNone },
-			gdata = new { isopen = 0 },
-			essence = new { ts = tNone },
-			rune = new { ts = tNone },
-			pub = new { cd = 0, g = 0, i = 0, num = 0 },
-			build = new { ts = tNone },
-			guide = new { guides = "" },
-			bag = new { ts = tNone },
+		Dictionary<string, object> tHome = new Dictionary<string, object> {
+			{ "cub", Cub(_p) },
+			{ "csb", new { g = 0, gt = 0, s = 0, st = 0 } },
+			{ "map", new { blocks = tNone, city = tNone, bnum = "", cnum = "" } },
+			{ "pet", new { slot = 20, ts = tNone } },
+			{ "witchwish", new { ts = tNone } },
+			{ "activitynews", new { ts = tNone } },
+			{ "gdata", new { isopen = 0 } },
+			{ "essence", new { ts = tNone } },
+			{ "rune", new { ts = tNone } },
+			{ "pub", new { cd = 0, g = 0, i = 0, num = 0 } },
+			{ "build", new { ts = tNone } },
+			{ "guide", new { guides = "" } },
+			{ "bag", new { ts = tNone } },
 		};
+		foreach(Action<Dictionary<string, object>, Player> tPart in mHomeParts) tPart(tHome, _p);
+		return tHome;
 	}
 
 	// The player's summary (MCub): numbers the home screen shows, "cur/max" strings, tips "flag,count" without red dots,
 	// taskguide "map,checkpoint" of a new player.
-	object Cub(Player _p) {
+	public object Cub(Player _p) {
 		Dictionary<string, object> tTips = new Dictionary<string, object>();
 		for(int i = 1; i <= 27; i++) tTips["tip" + i.ToString("00")] = "0,0";
+		foreach(KeyValuePair<string, string> tTip in _p.tips) tTips[tTip.Key] = tTip.Value;
 		int tImg = mRes.Column("DB_Unit", "SELECT kindId FROM config_base WHERE kindId > 0 ORDER BY kindId LIMIT 1").Select(int.Parse).FirstOrDefault();
-		return new Dictionary<string, object> {
+		Dictionary<string, object> tCub = new Dictionary<string, object> {
 			{ "i", _p.sguid }, { "n", _p.name }, { "img", tImg }, { "l", _p.lvl }, { "e", "0/100" }, { "p", "50/50" }, { "pp", "5/5" },
 			{ "t", 0 }, { "pt", 0 }, { "g", _p.gem }, { "s", _p.gold }, { "v", 0 }, { "pow", 50 }, { "powmax", 50 }, { "guildid", "" },
 			{ "taskguide", "1,0" }, { "md", "" }, { "tips", tTips },
 		};
+		foreach(Action<Dictionary<string, object>, Player> tPart in mCubParts) tPart(tCub, _p);
+		return tCub;
 	}
+
+	// Each job area may fill or replace fields of the player's summary from its own record fields.
+	readonly List<Action<Dictionary<string, object>, Player>> mCubParts = new List<Action<Dictionary<string, object>, Player>>();
 
 	static string Json(object _o) { return LitJson.JsonMapper.ToJson(_o); }
 }

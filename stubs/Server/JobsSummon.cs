@@ -1,9 +1,153 @@
 // Stand-in for the game server's part for summon, gacha and the tavern: the handlers of these requests.
+// A summon gives companions picked plainly from config_base (unawakened, sellable kinds) and adds them to the
+// player's units (Units area: AddUnit); prices are taken from the record's gems, gold or friend points (Friends: frd).
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Linq;
 
 public partial class Game {
+	public partial class Player {
+		public DateTime summonFreeAt, pubFreeDay;
+		public int rankPt, feverPt, stepDone, pubLast;
+		public int[] plusRest;
+	}
+
+	// gems for the hall's gem summon, friend points for its friend summon (×10 at 90 %), gems for the ranked, fever and
+	// treasure gachas as their windows print them (one, ten), gems for a tavern spin; the free summon's wait as the hall draws it
+	const int SUMMON_GEM = 10, SUMMON_FRD = 10, GACHA_ONE = 200, GACHA_TEN = 1800, PUB_GEM = 10, FREE_SECONDS = 79200;
+	// point awards of the ranked and fever gachas and the treasure gacha's prizes: item id (1002 gold, 1003 gems), amount, points or stock
+	static readonly int[][] PT_AWARDS = { new[] { 1002, 5000, 20 }, new[] { 1003, 50, 60 }, new[] { 1003, 100, 100 } };
+	static readonly int[][] PLUS_PRIZES = { new[] { 1003, 100, 5 }, new[] { 1003, 20, 50 }, new[] { 1002, 1000, 0 } };
+	// step-up steps: units, usual price, price (gems)
+	static readonly int[][] STEPS = { new[] { 1, 100, 50 }, new[] { 3, 600, 500 }, new[] { 10, 2000, 1500 } };
+	static readonly Random mRandom = new Random();
+
 	void AddSummon() {
+		mHomeParts.Add((home, p) => home["pub"] = Pub(p));
+		mHandlers["summon"] = (q, p) => new { summon = SummonInfo(p), cub = Cub(p) };
+		mHandlers["action.c1"] = (q, p) => {
+			int tNum = q["c"] == "1" ? 10 : 1, tCost = tNum == 10 ? tNum * 9 / 10 : 1;
+			if(q["a"] == "11") {
+				if(p.summonFreeAt > DateTime.UtcNow) return new { er = "the free summon is not ready" };
+				p.summonFreeAt = DateTime.UtcNow.AddSeconds(FREE_SECONDS);
+				tNum = 1;
+			} else if(q["a"] == "1") {
+				if(p.gem < tCost * SUMMON_GEM) return new { er = "not enough gems" };
+				p.gem -= tCost * SUMMON_GEM;
+			} else if(q["a"] == "2") {
+				if(p.frd < tCost * SUMMON_FRD) return new { er = "not enough friend points" };
+				p.frd -= tCost * SUMMON_FRD;
+			} else return new { er = "-1" };
+			object tGot = Receive(p, tNum);
+			return new { summon = SummonInfo(p), receive = tGot, cub = Cub(p) };
+		};
+		mHandlers["rankgacha"] = (q, p) => new { rankgacha = Gacha(1, p), cub = Cub(p) };
+		mHandlers["fevergacha"] = (q, p) => new { fevergacha = Gacha(2, p), cub = Cub(p) };
+		mHandlers["stagegacha"] = (q, p) => new { stagegacha = Gacha(3, p), cub = Cub(p) };
+		mHandlers["plusgacha"] = (q, p) => new { plusgacha = Gacha(4, p), cub = Cub(p) };
+		for(int tId = 1; tId <= 4; tId++) {
+			int tGacha = tId;
+			mHandlers["action.u" + tId] = (q, p) => GachaSummon(tGacha, q, p);
+		}
+		mHandlers["pub"] = (q, p) => new { pub = Pub(p), cub = Cub(p) };
+		mHandlers["action.h2"] = (q, p) => {
+			if(p.pubFreeDay < DateTime.UtcNow.Date) p.pubFreeDay = DateTime.UtcNow.Date;
+			else if(p.gem < PUB_GEM) return new { er = "not enough gems" };
+			else p.gem -= PUB_GEM;
+			// one of config_pub's awards; the game shows ids 1-5 as gold, 9-11 as gems, 16 as a companion
+			string[] tAward = mRes.Column("DB", "SELECT id||','||cntStr FROM config_pub WHERE id > 0").OrderBy(_r => mRandom.Next()).First().Split(',');
+			int tAmount;
+			int.TryParse(tAward[1], out tAmount);
+			p.pubLast = int.Parse(tAward[0]);
+			if(p.pubLast >= 1 && p.pubLast <= 5) p.gold += tAmount;
+			if(p.pubLast >= 9 && p.pubLast <= 11) p.gem += tAmount;
+			return new { pub = Pub(p), receive = p.pubLast == 16 ? Receive(p, 1) : null, cub = Cub(p) };
+		};
+	}
+
+	// _n companions picked plainly from config_base, added to the player's units
+	object Receive(Player _p, int _n) {
+		List<int> tPool = SummonPool();
+		return new { pet = Enumerable.Range(0, _n).Select(_i => AddUnit(_p, tPool[mRandom.Next(tPool.Count)])).ToList() };
+	}
+
+	List<int> SummonPool() {
+		return mRes.Column("DB_Unit", "SELECT kindId FROM config_base WHERE wakeFromId = 0 AND sell > 0 ORDER BY kindId").Select(int.Parse).ToList();
+	}
+
+	object SummonInfo(Player _p) {
+		return new {
+			timejesu = Math.Max(0, (int)(_p.summonFreeAt - DateTime.UtcNow).TotalSeconds), lvjesu = "3,5", numjesu = 0, ngold = 0,
+			costgold = SUMMON_GEM, lvgold = "3,4", numgold = 0, numfrd = 0, costfrd = SUMMON_FRD, lvfrd = "3,4",
+			book = new object[0], scroll = new object[0], gacha = Enumerable.Range(1, 4).Select(i => new { name = "", type = i }).ToArray(),
+		};
+	}
+
+	object Pub(Player _p) {
+		DateTime tNow = DateTime.UtcNow;
+		return new { cd = (int)(tNow.Date.AddDays(1) - tNow).TotalSeconds, g = PUB_GEM, i = _p.pubLast, num = _p.pubFreeDay < tNow.Date ? 1 : 0 };
+	}
+
+	// An activity gacha (1 ranked, 2 fever, 3 step-up, 4 treasure) as its window reads it; each runs for a week begun yesterday.
+	Dictionary<string, object> Gacha(int _id, Player _p) {
+		int tNow = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(), tStart = tNow - 86400;
+		Dictionary<string, object> tGacha = new Dictionary<string, object> { { "gachaid", _id }, { "start", tStart }, { "end", tStart + 7 * 86400 }, { "etime", tStart + 7 * 86400 - tNow } };
+		object tPets = SummonPool().Take(4).Select(_k => new { cid = _k }).ToList();
+		if(_id <= 2) {
+			tGacha["cts"] = tPets;
+			tGacha["userpt"] = _id == 1 ? _p.rankPt : _p.feverPt;
+			tGacha["clear"] = 100;
+			tGacha["rts"] = PT_AWARDS.Select(_a => new { type = 0, iid = _a[0], num = _a[1], pt = _a[2] }).ToList();
+		} else if(_id == 3) {
+			tGacha["cts"] = tPets;
+			tGacha["userstage"] = Math.Min(_p.stepDone, STEPS.Length - 1);
+			tGacha["istake"] = _p.stepDone < STEPS.Length ? 1 : 0;
+			tGacha["sts"] = STEPS.Select((_s, i) => new { seq = i + 1, count = _s[0], oldprice = _s[1], realprice = _s[2], times = i + 1,
+				rts = new[] { new { type = 0, iid = PT_AWARDS[i][0], num = PT_AWARDS[i][1] } } }).ToList();
+		} else {
+			if(_p.plusRest == null) _p.plusRest = PLUS_PRIZES.Select(_a => _a[2]).ToArray();
+			tGacha["once"] = 1;
+			tGacha["ten"] = 10;
+			tGacha["rts"] = PLUS_PRIZES.Select((_a, i) => new { seq = i + 1, type = 0, iid = _a[0], num = _a[1], count = _a[2], rest = _p.plusRest[i] }).ToList();
+		}
+		return tGacha;
+	}
+
+	// u1-u4: a=1 or 10 pulls (step-up: a = the step), c = gachaid. Points (2 a pull) reaching an award, a cleared step and
+	// the treasure prizes (one a pull) add their gold or gems, listed in grlist.
+	object GachaSummon(int _id, NameValueCollection _q, Player _p) {
+		if(_q["c"] != _id.ToString()) return new { stat = "this event is over" };
+		int tNum = _q["a"] == "10" ? 10 : 1, tCost = tNum == 10 ? GACHA_TEN : GACHA_ONE;
+		if(_id == 3) {
+			if(_p.stepDone >= STEPS.Length || _q["a"] != (_p.stepDone + 1).ToString()) return new { stat = "this step is not open" };
+			tNum = STEPS[_p.stepDone][0];
+			tCost = STEPS[_p.stepDone][2];
+		}
+		if(_p.gem < tCost) return new { stat = "not enough gems" };
+		_p.gem -= tCost;
+		List<int[]> tAwards = new List<int[]>();
+		if(_id <= 2) {
+			int tOld = _id == 1 ? _p.rankPt : _p.feverPt, tPt = tOld + 2 * tNum;
+			if(_id == 1) _p.rankPt = tPt; else _p.feverPt = tPt;
+			tAwards.AddRange(PT_AWARDS.Where(_a => tOld < _a[2] && tPt >= _a[2]));
+		} else if(_id == 3) {
+			tAwards.Add(PT_AWARDS[_p.stepDone++]);
+		} else {
+			Gacha(4, _p);
+			for(int n = 0; n < tNum; n++) {
+				int[] tLeft = Enumerable.Range(0, PLUS_PRIZES.Length).Where(i => PLUS_PRIZES[i][2] == 0 || _p.plusRest[i] > 0).ToArray();
+				int tPick = tLeft[mRandom.Next(tLeft.Length)];
+				if(PLUS_PRIZES[tPick][2] > 0) _p.plusRest[tPick]--;
+				tAwards.Add(PLUS_PRIZES[tPick]);
+			}
+		}
+		int tGold = tAwards.Where(_a => _a[0] == 1002).Sum(_a => _a[1]), tGem = tAwards.Where(_a => _a[0] == 1003).Sum(_a => _a[1]);
+		_p.gold += tGold;
+		_p.gem += tGem;
+		Dictionary<string, object> tReply = new Dictionary<string, object> { { "receive", Receive(_p, tNum) }, { "cub", Cub(_p) } };
+		tReply[new[] { "", "rankgacha", "fevergacha", "stagegacha", "plusgacha" }[_id]] = Gacha(_id, _p);
+		if(tAwards.Count > 0) tReply["grlist"] = new { s = tGold > 0 ? tGold.ToString() : "", g = tGem > 0 ? tGem.ToString() : "" };
+		return tReply;
 	}
 }

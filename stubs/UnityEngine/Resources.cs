@@ -41,7 +41,12 @@ namespace UnityEngine
 		internal static Object Placeholder(string path, Type type)
 		{
 			string name = path.Substring(path.LastIndexOf('/') + 1);
-			if (type == typeof(Object) || type == typeof(GameObject)) return new GameObject(name, false);
+			if (type == typeof(Object) || type == typeof(GameObject))
+			{
+				GameObject g = new GameObject(name, false);
+				if (path.StartsWith("Model/")) g.AddComponent<Animator>();   // an animated model prefab
+				return g;
+			}
 			if (typeof(Component).IsAssignableFrom(type))
 			{
 				GameObject g = new GameObject(name, false);

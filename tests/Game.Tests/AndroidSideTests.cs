@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using com.rg.VeldeTor;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests {
+	// The Android side stand-in as the game's JPAndroid (UNITY_ANDROID build) meets it.
+	public class AndroidSideTests {
+		// A fresh start of the boot scene: "Root" with VeldeTor, whose Awake creates JPAndroid through TheSDK.Init.
+		static void Boot() {
+			PlayerLoop.Reset();
+			Dt.inst = null;
+			TestData.UseDatabases();
+			Player.Program.Boot();
+		}
+
+		[Fact]
+		public void TheGamesSignInGetsTheSignedInUserAndItsServer() {
+			Boot();
+			// the version check's answer starts the game, whose asset start ends in the sign-in call
+			for(int i = 0; i < 100 && Dt.inst.dSdkUserId == ""; i++) PlayerLoop.Step();
+			Assert.NotEmpty(Dt.inst.dSdkUserId);
+			Assert.Equal(TheSDK.instance.GetSDKUid(), Dt.inst.dSdkUserId);
+			Assert.Equal(StandIn.ServerAddress, ((JPAndroid)TheSDK.instance).ServerAddress);
+		}
+
+		[Fact]
+		public void PaymentIsAnsweredUnpaidSoTheGameNeverAsksForThePaidOrder() {
+			string tOldAddress = StandIn.ServerAddress;
+			TcpListener tPort = new TcpListener(IPAddress.Loopback, 0);
+			tPort.Start();
+			StandIn.ServerAddress = "127.0.0.1:" + ((IPEndPoint)tPort.LocalEndpoint).Port;
+			tPort.Stop();
+			HttpListener tServer = new HttpListener();
+			tServer.Prefixes.Add("http://" + StandIn.ServerAddress + "/");
+			tServer.Start();
+			List<string> tSeen = new List<string>(); // the queries of the game's requests, as its server would get them
+			new Thread(() => {
+				try {
+					while(true) {
+						HttpListenerContext tCtx = tServer.GetContext();
+						lock(tSeen) tSeen.Add(tCtx.Request.Url.Query);
+						tCtx.Response.StatusCode = 404;
+						tCtx.Response.Close();
+					}
+				} catch { } // closed at the end
+			}) { IsBackground = true }.Start();
+			try {
+				Boot();
+				for(int i = 0; i < 100 && Dt.inst.dSdkUserId == ""; i++) PlayerLoop.Step();
+				// the signed-in role and its game server, as the game's server login leaves them
+				Dt.inst.dCub = new MCub { i = "1", n = "player" };
+				Dt.inst.dServerURL = "http://" + StandIn.ServerAddress + "/";
+				TheSDK.instance.ZalvaliaPayAction();
+				TheSDK.instance.PayStart("1", "player", "1", "0", "0", "", "Server 1", "gems", "order1", "1", "120", "gems", "1", 60);
+				for(int i = 0; i < 5; i++) PlayerLoop.Step();
+				lock(tSeen) Assert.DoesNotContain(tSeen, _q => _q.Contains("ac=payQuery") || _q.Contains("key=p4"));
+				// the paid answers (not the stand-in's) do reach the game's paid requests
+				TheSDK.instance.ZalvaliaPayCallback("paid");
+				TheSDK.instance.PayCallback("0" + TheSDK.SPLIT_FLAG + "gems" + TheSDK.PAY_FLAG + "120");
+				for(int i = 0; i < 2; i++) PlayerLoop.Step();
+				lock(tSeen) {
+					Assert.Contains(tSeen, _q => _q.Contains("ac=payQuery"));
+					Assert.Contains(tSeen, _q => _q.Contains("key=p4"));
+				}
+			} finally {
+				tServer.Close();
+				StandIn.ServerAddress = tOldAddress;
+			}
+		}
+	}
+}
