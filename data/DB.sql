@@ -8,7 +8,9 @@ INSERT INTO config_item VALUES (1003, 3, 'Gem', 'Gem', 'Premium currency.', 0, 0
 INSERT INTO config_item VALUES (1004, 4, 'PVPPoint', 'Arena point', 'Earned in the arena.', 0, 0, 0, 0);
 INSERT INTO config_item VALUES (11001, 10, 'Essence', 'Water essence I', 'Awakening material.', 1, 10, 0, 0);
 INSERT INTO config_item VALUES (11002, 10, 'Essence', 'Water essence II', 'Awakening material.', 1, 30, 0, 0);
+INSERT INTO config_item VALUES (11003, 10, 'Essence', 'Water essence III', 'Awakening material.', 1, 90, 0, 0);
 INSERT INTO config_item VALUES (12001, 10, 'Essence', 'Fire essence I', 'Awakening material.', 1, 10, 0, 0);
+INSERT INTO config_item VALUES (12002, 10, 'Essence', 'Fire essence II', 'Awakening material.', 1, 30, 0, 0);
 INSERT INTO config_item VALUES (20001, 7, 'Potion', 'Double drop', 'Doubles stage drops.', 0, 0, 0, 10);
 INSERT INTO config_item VALUES (20002, 7, 'Potion', 'Double exp', 'Doubles stage exp.', 0, 0, 0, 10);
 INSERT INTO config_item VALUES (20003, 7, 'Potion', 'Attack up', 'Attack +10% for one fight.', 0, 0, 0, 10);
@@ -68,8 +70,10 @@ INSERT INTO config_lv_up VALUES (3, 10, 1000, 64);
 -- Essences (RDEssence): kind = Cf.EssenceEnum, toId = essence made by compounding compCnt of this one for compMny gold.
 CREATE TABLE config_essence (id INTEGER PRIMARY KEY, name TEXT, desc TEXT, kind INTEGER, lv INTEGER, compCnt INTEGER, compMny INTEGER, toId INTEGER);
 INSERT INTO config_essence VALUES (11001, 'Water essence I', 'Awakening material.', 1, 1, 3, 500, 11002);
-INSERT INTO config_essence VALUES (11002, 'Water essence II', 'Awakening material.', 1, 2, 0, 0, 0);
-INSERT INTO config_essence VALUES (12001, 'Fire essence I', 'Awakening material.', 2, 1, 0, 0, 0);
+INSERT INTO config_essence VALUES (11002, 'Water essence II', 'Awakening material.', 1, 2, 3, 2000, 11003);
+INSERT INTO config_essence VALUES (11003, 'Water essence III', 'Awakening material.', 1, 3, 0, 0, 0);
+INSERT INTO config_essence VALUES (12001, 'Fire essence I', 'Awakening material.', 2, 1, 3, 500, 12002);
+INSERT INTO config_essence VALUES (12002, 'Fire essence II', 'Awakening material.', 2, 2, 0, 0, 0);
 
 -- Map chapters (RDMap.Block): level id lists separated by ';'.
 CREATE TABLE config_block (id INTEGER PRIMARY KEY, name TEXT, levelsNor TEXT, levelsHard TEXT, levelsHell TEXT);
@@ -121,9 +125,9 @@ INSERT INTO config_task_guide VALUES (2, 'Summon', 'Summon a companion in the su
 -- VIP levels (RDVIP): box = VIP gift "kind,id,num;..." and its price.
 CREATE TABLE config_vip (lv INTEGER PRIMARY KEY, openGold INTEGER, powerNum INTEGER, pubNum INTEGER, waterBuyNum INTEGER, yushentanUpdateNum INTEGER, yushoubaoxiangBuyNum INTEGER, zhaocaimaoNum INTEGER, activityCityNum INTEGER, blockNum INTEGER, gemAddSpeed REAL, gemMax INTEGER, goldAddSpeed REAL, goldMax INTEGER, boxContent TEXT, boxPrice INTEGER);
 INSERT INTO config_vip VALUES (0, 0, 1, 1, 1, 1, 1, 1, 1, 1, 0.0, 100, 0.0, 10000, '', 0);
-INSERT INTO config_vip VALUES (1, 60, 2, 2, 2, 2, 2, 2, 2, 2, 0.05, 120, 0.05, 12000, '8,20001,2', 30);
-INSERT INTO config_vip VALUES (2, 300, 3, 3, 3, 3, 3, 3, 3, 3, 0.1, 150, 0.1, 15000, '8,20002,3', 60);
-INSERT INTO config_vip VALUES (3, 1000, 4, 4, 4, 4, 4, 4, 4, 4, 0.15, 200, 0.15, 20000, '8,20008,1', 120);
+INSERT INTO config_vip VALUES (1, 60, 2, 2, 2, 2, 2, 2, 2, 2, 0.05, 120, 0.05, 12000, '20001,2', 30);
+INSERT INTO config_vip VALUES (2, 300, 3, 3, 3, 3, 3, 3, 3, 3, 0.1, 150, 0.1, 15000, '20002,3', 60);
+INSERT INTO config_vip VALUES (3, 1000, 4, 4, 4, 4, 4, 4, 4, 4, 0.15, 200, 0.15, 20000, '20008,1', 120);
 
 -- Arena win-streak bonus (RDPVPUser.GetById): id = streak count, rates in %.
 CREATE TABLE config_pvp_buff (id INTEGER PRIMARY KEY, desc TEXT, point INTEGER, hpRate REAL, atkRate REAL, defRate REAL, spdRate REAL, critRate REAL, critHurtRate REAL, hitRate REAL, hitOffsetRate REAL);
@@ -134,10 +138,11 @@ INSERT INTO config_pvp_buff VALUES (3, 'Streak 3: all +5%', 3, 5, 5, 5, 5, 5, 5,
 
 -- Tavern prizes (RDPub / RDPubItem), in display order.
 CREATE TABLE config_pub (id INTEGER PRIMARY KEY, name TEXT, desc TEXT, atlasName TEXT, iconName TEXT, cntStr TEXT);
-INSERT INTO config_pub VALUES (11, 'Gold', '1000 gold.', 'Base', 'icon_gold', '1000');
+INSERT INTO config_pub VALUES (1, 'Gold', '1000 gold.', 'Base', 'icon_gold', '1000');
+INSERT INTO config_pub VALUES (11, 'Gems', '10 gems.', 'Base', 'icon_gem', '10');
 INSERT INTO config_pub VALUES (12, 'Potion', 'A double drop potion.', 'IconItem', 'icon_20001', '1');
-INSERT INTO config_pub VALUES (13, 'Gems', '10 gems.', 'Base', 'icon_gem', '10');
-INSERT INTO config_pub VALUES (14, 'Essence', 'A water essence.', 'IconItem', 'icon_ess_1_1', '1');
+INSERT INTO config_pub VALUES (13, 'Arena points', '10 arena points.', 'Base', 'icon_pvp', '10');
+INSERT INTO config_pub VALUES (14, 'Potion', 'A double exp potion.', 'IconItem', 'icon_20002', '1');
 INSERT INTO config_pub VALUES (15, 'Rune', 'A rune.', 'IconItem', 'icon_rune', '1');
 INSERT INTO config_pub VALUES (16, 'Companion', 'A companion.', 'Base', 'icon_unit', '1');
 
@@ -161,3 +166,20 @@ WITH RECURSIVE n(i) AS (SELECT 4 UNION ALL SELECT i + 1 FROM n WHERE i < 30) INS
 
 -- fights: the enemy side of the stage fields stands where the guild-fight field puts it (UnitBox: point1)
 UPDATE config_scene SET point1 = '1.3,6.3,36' WHERE id IN (2, 10);
+
+-- units: two more runes for a new player's rune bag (slots 2 and 3)
+INSERT INTO config_rune VALUES (2, 'Rune of might', 'Raises attack.', 90102, 1, 2, 0, 1, 1, 100, 50, '2,20', '', '', '', '', '');
+INSERT INTO config_rune VALUES (3, 'Rune of guard', 'Raises defence.', 90103, 1, 3, 0, 1, 1, 100, 50, '3,20', '', '', '', '', '');
+
+-- summon: the rules of the fever, step-up and treasure gachas (UWinAwardRule rows 2-4; row 1 is the ranked gacha's)
+INSERT INTO config_gacha_help VALUES (2, 'Fever summon', 'Every summon gives one companion and 2 points; points reach the listed awards.');
+INSERT INTO config_gacha_help VALUES (3, 'Step-up summon', 'Each step summons its number of companions at its price and adds its extra award.');
+INSERT INTO config_gacha_help VALUES (4, 'Treasure summon', 'Every summon gives one companion and one prize while the prize stock lasts.');
+-- fights: the weekly arena award gives no unit (awardUnit, declared INTEGER, is read as a list of kindId and count)
+UPDATE config_pvp_weekly_award SET awardUnit = NULL WHERE id = 1;
+-- units: the exchange shop's stones (got by dismissing units) and its refresh ticket
+INSERT INTO config_item VALUES (40005, 13, 'Stone', 'Spirit stone', 'Exchanged for awakening items.', 0, 0, 0, 0);
+INSERT INTO config_item VALUES (40011, 13, 'Ticket', 'Refresh ticket', 'Refreshes the exchange shop.', 0, 0, 0, 0);
+
+-- fights: trial tower floor 1, ten stages (ids 8FFFLL: floor FFF, level LL; UWinShiLianTa), each with monster team 1 and a potion (item "id,count,kind")
+WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 10) INSERT INTO config_levels SELECT 800100 + i, '1-' || i || ' trial', 2 + i, 5, 0, -1, 5, 1, 2, '1', 0, '20006,1,8', 1 FROM n;

@@ -69,3 +69,9 @@ INSERT INTO config_sound VALUES (1, 'externalSound/Effect/hit_1');
 
 CREATE TABLE config_fight_say (id INTEGER PRIMARY KEY, name TEXT, skillSay1 TEXT, skillSay2 TEXT, skillSay3 TEXT, deathSay1 TEXT, deathSay2 TEXT, deathSay3 TEXT);
 INSERT INTO config_fight_say VALUES (100001, 'Aqua', 'Wave!', 'Tide!', 'Flood!', 'Sorry...', 'Too strong...', 'I fall...');
+
+-- units: exp to the next level for levels 4 to 99, growing as levels 1 to 3 do
+WITH RECURSIVE n(i) AS (SELECT 4 UNION ALL SELECT i + 1 FROM n WHERE i < 99) INSERT OR IGNORE INTO config_unit_exp SELECT i, 10 * i, 15 * i, 20 * i, 30 * i, 40 * i, 50 * i, 60 * i FROM n;
+
+-- units: a one-star companion already at its top level, a new player gets two of (one evolves with the other)
+INSERT INTO config_base VALUES (300002, 'Wisp', 'A small wind spirit.', '0303', 1, 1, 0, 3, 1, 1, 0, 1001, '001', 0.8, 1, 3.0, 500, 20, 50, 2, 40, 2, 1500, 2, 150, 2, 90, 2, 0, 0, 0, '', '1');

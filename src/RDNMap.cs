@@ -61,6 +61,12 @@ namespace com.rg.VeldeTor
 						tNet.dropList = tBase.dropList;
 						tNet.levelsIDList = tBase.levelsIDList;
 						tNet.pkLevelsIDList = tBase.pkLevelsIDList;
+						// UWinUnderCity 用 RDMap.GetCityById 的对象读状态
+						tBase.f = tNet.f;
+						tBase.d = tNet.d;
+						tBase.o = tNet.o;
+						tBase.t = tNet.t;
+						tBase.progress = tNet.progress;
 					}
 					tCitys.cityDic[tNet.id] = tNet;
 					RgAsset.dbCurrent++;

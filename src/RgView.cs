@@ -347,9 +347,6 @@ namespace com.rg.VeldeTor
 		{
 			if (go != null) UnityEngine.Object.Destroy(go);
 			if (mParent != null) mParent.mChidrenList.Remove(this);
-			go = null;
-			tf = null;
-			mWidget = null;
 		}
 
 		public class Ticker : MonoBehaviour

@@ -28,7 +28,7 @@ public partial class Game {
 			{ "server", ServerList },
 			{ "login", Login },
 			{ "home", Home },
-			{ "scroll", (q, p) => new { scroll = new { e = 0, ts = new object[0], cs = new object[0] } } },
+			{ "scroll", (q, p) => new { scroll = Scroll(p) } },
 			{ "running", (q, p) => new { running = new { gid = 0, gs = new object[0], sid = 0, ss = new object[0] } } },
 			{ "action.w1", (q, p) => new { rs = "1" } },
 		};

@@ -12,6 +12,53 @@ public partial class Game {
 		public Dictionary<int, int> blockProgress = new Dictionary<int, int>(), cityProgress = new Dictionary<int, int>(), triesLeft = new Dictionary<int, int>();
 		public int stamina = 50, tickets = 5, xp;
 		public int fightLevel;	// stage started by f3/f4, paid by f1/f2
+		// arena: points, win streak, opponents beaten since the last refresh, NPC challenges done, records of fights
+		public int pvpPoint, pvpStreak, pvpRefreshes;
+		public HashSet<string> pvpBeaten = new HashSet<string>();
+		public HashSet<int> pvpNpcDone = new HashSet<int>();
+		public string pvpFight;	// opponent id (or NPC stage) of the started arena fight
+		public int towerStage, towerBest;	// trial tower: the stage to fight (0 = the first), the highest cleared
+	}
+
+	// Trial tower stages (config_levels ids 8FFFLL) in order; past the last the tower is done (the game: c > 801510).
+	List<int> TowerStages() { return mRes.Column("DB", "SELECT id FROM config_levels WHERE id BETWEEN 800000 AND 899999 ORDER BY id").Select(int.Parse).ToList(); }
+
+	object TowerJson(Player _p) {
+		if(_p.towerStage == 0) _p.towerStage = TowerStages().FirstOrDefault();
+		return new { h = _p.towerBest, c = _p.towerStage, p = 0, t = 86400 };
+	}
+
+	const int PVP_WIN_POINT = 10, PVP_REFRESH_GEMS = 10;
+
+	// The arena overview: opponents (other players of this server), NPC challenges (config_levels with a ticket cost),
+	// star from config_pvp_weekly_award (the game shows row 15 - star), the ranking of the opponents and the player.
+	object PvpUsers(Player _p) {
+		return new { cnt = _p.pvpStreak, bufftime = 0, rfgold = _p.pvpRefreshes > 0 ? PVP_REFRESH_GEMS : 0, rftime = _p.pvpRefreshes > 0 ? 1 : 0,
+			ts = Others().Skip(_p.pvpRefreshes % 2 * 3).Take(3).Select(_o => new { id = _o.id, name = _o.name, lv = _o.lv, headid = _o.headid,
+				honor = 5, point = _o.lv * 10, power = 1, atk = _p.pvpBeaten.Contains(_o.id) ? 0 : 1 }).ToArray() };
+	}
+
+	object PvpSys(Player _p) {
+		// the boss: the first unit kind of the stage's first monster team (config_team "kindId,lv,x,y;...")
+		Func<string, int> tBoss = _teams => int.Parse((mRes.Column("DB_Unit", "SELECT monsters FROM config_team WHERE id = " + int.Parse(_teams.Split(';')[0])).FirstOrDefault() ?? "0").Split(',')[0]);
+		return new { ts = mRes.Column("DB", "SELECT id||'|'||name||'|'||consumpPVP||'|'||monsters FROM config_levels WHERE consumpPVP > 0 ORDER BY id").Select(_r => _r.Split('|')).Select((_c, i) => new {
+			id = i + 1, pid = int.Parse(_c[0]), bossId = tBoss(_c[3]), bossName = _c[1], awardGem = 5, awardHonor = 10, time = _p.pvpNpcDone.Contains(int.Parse(_c[0])) ? 3600 : 0, power = int.Parse(_c[2]) }).ToArray() };
+	}
+
+	object PvpJson(Player _p) {
+		int tAward = mRes.Column("DB", "SELECT id FROM config_pvp_weekly_award WHERE point <= " + _p.pvpPoint + " ORDER BY point DESC LIMIT 1").Select(int.Parse).FirstOrDefault();
+		var tRank = Others().Select(_o => new { name = _o.name, lv = _o.lv, headid = _o.headid, point = _o.lv * 10 })
+			.Concat(new[] { new { name = _p.name, lv = _p.lvl, headid = 0, point = _p.pvpPoint } }).OrderByDescending(_r => _r.point).ToList();
+		return new { point = _p.pvpPoint, rank = tRank.FindIndex(_r => _r.name == _p.name) + 1, star = 15 - tAward, pvpuser = PvpUsers(_p),
+			pvprecord = new { ts = new object[0] }, pvprank = new { ts = tRank.Select((_r, i) => new { rank = i + 1, _r.name, _r.lv, _r.headid, _r.point }).ToArray() }, pvpsys = PvpSys(_p) };
+	}
+
+	// Takes _n arena tickets (cub pp) for a fight against _what; null when allowed.
+	object StartPvp(Player _p, string _what, int _n) {
+		if(_p.tickets < _n) return new { rs = "0", stat = "not enough tickets" };
+		_p.tickets -= _n;
+		_p.pvpFight = _what;
+		return null;
 	}
 
 	// A stage of config_levels: lv, power, fightNum, doubleNum, item ("itemId,count")
@@ -76,7 +123,7 @@ public partial class Game {
 		List<int> tOpen = OpenBlocks(_p);
 		return new {
 			blocks = tOpen.Select(_id => new { id = _id, f = "0", progress = Progress(_p.blockProgress, _id) }).ToArray(),
-			city = tCities.Keys.Select(_id => new { id = _id, f = "1", d = "", o = 0, t = 0, progress = Progress(_p.cityProgress, _id) }).ToArray(),
+			city = tCities.Keys.Select(_id => new { id = _id, f = "1", d = "", o = 1, t = 0, progress = Progress(_p.cityProgress, _id) }).ToArray(),
 			bnum = Tries(_p, tOpen.SelectMany(_id => tBlocks[_id])),
 			cnum = Tries(_p, tCities.Values.SelectMany(_l => _l)),
 		};
@@ -124,6 +171,7 @@ public partial class Game {
 			Stage tStage = GetStage(_p.fightLevel);
 			return new { rs = "1", cub = Cub(_p), mcid = tStage.item ?? "", overnum = tStage.fightNum >= 0 ? tStage.id + "," + TriesLeft(_p, tStage) : "" };
 		};
+		mHandlers["map"] = (_q, _p) => new { map = MapJson(_p) };
 		mHandlers["action.f3"] = tStart(false);
 		mHandlers["action.f4"] = tStart(true);
 
@@ -141,6 +189,67 @@ public partial class Game {
 		mHandlers["action.f1"] = tWin(false);
 		mHandlers["action.f2"] = tWin(true);
 		// fight report (c = 1 won / 0 lost, e = seconds): a lost fight ends the started one
+		// arena
+		mHandlers["pvp"] = (_q, _p) => new { pvp = PvpJson(_p) };
+		mHandlers["pvpsys"] = (_q, _p) => new { pvpsys = PvpSys(_p) };
+		// g2: new opponents, free the first time, then for gems
+		mHandlers["action.g2"] = (_q, _p) => {
+			if(_p.pvpRefreshes > 0 && _p.gem < PVP_REFRESH_GEMS) return new { stat = "not enough gems" };
+			if(_p.pvpRefreshes > 0) _p.gem -= PVP_REFRESH_GEMS;
+			_p.pvpRefreshes++;
+			_p.pvpBeaten.Clear();
+			return new { cub = Cub(_p), pvpuser = PvpUsers(_p) };
+		};
+		// g9: fight opponent fid; g10: revenge fid; g8: NPC challenge c (its stage)
+		mHandlers["action.g9"] = (_q, _p) => OtherById(_q["fid"]) == null || _p.pvpBeaten.Contains(_q["fid"]) ? new { rs = "0", stat = "no such opponent" } : StartPvp(_p, _q["fid"], 1) ?? new { rs = "1", cub = Cub(_p), mcid = "" };
+		mHandlers["action.g10"] = (_q, _p) => OtherById(_q["fid"]) == null ? new { rs = "0", stat = "no such opponent" } : StartPvp(_p, _q["fid"], 1) ?? new { rs = "1", cub = Cub(_p), mcid = "" };
+		mHandlers["action.g8"] = (_q, _p) => {
+			int tPid;
+			int.TryParse(_q["c"], out tPid);
+			string tCost = mRes.Column("DB", "SELECT consumpPVP FROM config_levels WHERE consumpPVP > 0 AND id = " + tPid).FirstOrDefault();
+			if(tCost == null || _p.pvpNpcDone.Contains(tPid)) return new { rs = "0", stat = "no such challenge" };
+			return StartPvp(_p, "npc" + tPid, int.Parse(tCost)) ?? new { rs = "1", cub = Cub(_p), mcid = "" };
+		};
+		// g4 / g5: result against the started opponent, a = 1 won, 2 lost; g1: won NPC challenge a = stage
+		Func<NameValueCollection, Player, object> tPvpResult = (_q, _p) => {
+			if(_p.pvpFight == null || _p.pvpFight != _q["fid"]) return new { stat = "no such fight" };
+			_p.pvpFight = null;
+			bool tWon = _q["a"] == "1";
+			_p.pvpStreak = tWon ? _p.pvpStreak + 1 : 0;
+			if(tWon) { _p.pvpPoint += PVP_WIN_POINT; _p.pvpBeaten.Add(_q["fid"]); }
+			return new { rs = "1", cub = Cub(_p), receive = new { g = 0, s = 0, p = 0, h = tWon ? 5 : 0, pvp = tWon ? PVP_WIN_POINT : 0 }, pvp = PvpJson(_p) };
+		};
+		mHandlers["action.g4"] = tPvpResult;
+		mHandlers["action.g5"] = tPvpResult;
+		mHandlers["action.g1"] = (_q, _p) => {
+			if(_p.pvpFight == null || _p.pvpFight != "npc" + _q["c"]) return new { stat = "no such fight" };
+			_p.pvpFight = null;
+			_p.pvpNpcDone.Add(int.Parse(_q["c"]));
+			_p.gem += 5;
+			return new { rs = "1", cub = Cub(_p), receive = new { g = 5, s = 0, p = 0, h = 10, pvp = 0 }, pvp = PvpJson(_p) };
+		};
+		// trial tower: floors; q1: the chest of the stage a just won (the game fights tower stages without a request): next stage
+		mHandlers["tower"] = (_q, _p) => new { tower = TowerJson(_p) };
+		mHandlers["stageaward"] = (_q, _p) => new { stageaward = new { ts = TowerStages().Where(_s => _s <= _p.towerBest).Select(_s => new { i = _s, t = 1, g = 10, n = 1, f = 1 }).ToArray() } };
+		mHandlers["action.q1"] = (_q, _p) => {
+			TowerJson(_p);
+			if(_q["a"] != _p.towerStage.ToString()) return new { stat = "no such stage" };
+			List<int> tStages = TowerStages();
+			int tIdx = tStages.IndexOf(_p.towerStage);
+			_p.towerBest = Math.Max(_p.towerBest, _p.towerStage);
+			_p.towerStage = tIdx + 1 < tStages.Count ? tStages[tIdx + 1] : 801511;
+			_p.gem += 10;
+			return new { rs = "1", cub = Cub(_p), tower = TowerJson(_p), receive = new { g = 10 } };
+		};
+		// demon exploration: open for a day; the event window (its three partner units are the player's first units, PT 0, one exchange award);
+		// gmap: no demon on the map
+		mHomeParts.Add((_home, _p) => _home["gdata"] = new { isopen = 1 });
+		mHandlers["ghost"] = (_q, _p) => {
+			int[] tKinds = Units(_p).Select(_u => _u.kindId).Concat(new[] { 0, 0, 0 }).Take(3).ToArray();
+			return new { cub = Cub(_p), ghost = new { stime = 0, etime = 86400, dtime = 0, gattr = 1, cid3 = tKinds[0], cid4 = tKinds[1], cid5 = tKinds[2], tPT = 0, sPT = 0, ph = 1, ri = 1, ranking = 0,
+				ts = new[] { new { presentid = 1, name = "Double drop", PT = 0, type = 8, pid = 20001, star = 1, num = 1, per = 10 } } } };
+		};
+		mHandlers["gmap"] = (_q, _p) => new { gmap = new { map = 1, isopen = 0, gtaskid = 0, ghosttaskid = 0, cards = "", hurt = "", time = 0, jxghosttaskid = 0, isopenjx = 0, jxtime = 0, isshow = 0 } };
 		mHandlers["action.f9"] = (_q, _p) => {
 			if(_q["c"] == "0") _p.fightLevel = 0;
 			return new { rs = "1" };

@@ -13,6 +13,11 @@ public partial class Game {
 		public int frd;
 		// guild: id (0 none), role (1 member, 2 vice leader, 3 leader), guild applied to, guild shop coins
 		public int guildId, guildRole, applied, guildCoins = 100;
+		// guild war: 0 sign-up open, 1 signed up (members in warMembers), 2 fighting the other guild's towers
+		public int warState;
+		public List<string> warMembers = new List<string>();
+		// own guild-war defense: six slots of unit ids, -1 empty
+		public int[] warDef = { -1, -1, -1, -1, -1, -1 };
 	}
 
 	// A guild: members' ids (other players or the player's sguid) with their roles, applicants' ids.
@@ -23,6 +28,8 @@ public partial class Game {
 		public List<string> applicants = new List<string>();
 	}
 
+	// s of a member: the window draws the PvP title of config_pvp_weekly_award id 15 - s (data has id 1)
+	const int TITLE = 14;
 	const int GUILD_MAX = 30, GUILD_GOLD = 300000, GUILD_LEVEL = 10;
 	List<Guild> mGuilds;
 	public Player PlayerNamed(string _name) { return mPlayers.Values.FirstOrDefault(_p => _p.name == _name); }
@@ -91,7 +98,7 @@ public partial class Game {
 	object GuildJson(Guild _g) {
 		string tLeader = _g.roles.First(_r => _r.Value == 3).Key;
 		return new { gi = _g.gi, gn = _g.gn, gd = _g.gd, gnotice = _g.gnotice, hc = _g.roles.Count, tc = GUILD_MAX, pn = Member(tLeader)[0], plv = Member(tLeader)[1], gscore = _g.gscore, glvl = _g.glvl,
-			ts = _g.roles.Select((_r, i) => new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], m = _r.Value, s = 1, score = 0, rank = i + 1, d = "" }).ToList() };
+			ts = _g.roles.Select((_r, i) => new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], m = _r.Value, s = TITLE, score = 0, rank = i + 1, d = "" }).ToList() };
 	}
 
 	object Search(Player _p) {
@@ -108,7 +115,7 @@ public partial class Game {
 	}
 
 	object Apply(Guild _g) {
-		return new { num = _g.applicants.Count, ts = _g.applicants.Select(_id => new { u = _id, n = Member(_id)[0], i = Member(_id)[2], l = Member(_id)[1], m = 0, s = 1, score = 0, rank = 0, d = "" }).ToList() };
+		return new { num = _g.applicants.Count, ts = _g.applicants.Select(_id => new { u = _id, n = Member(_id)[0], i = Member(_id)[2], l = Member(_id)[1], m = 0, s = TITLE, score = 0, rank = 0, d = "" }).ToList() };
 	}
 
 	void AddFriends() {
@@ -167,7 +174,78 @@ public partial class Game {
 		};
 	}
 
+	// the guild war map: during sign-up a countdown; once started the other guild's members are the towers
+	object GuildWar(Player _p) {
+		Guild tFoe = Guilds().First(_g => _g.gi != _p.guildId);
+		return new { applytime = _p.warState == 0 ? WAR_SECONDS : 0, isapply = _p.warState > 0 ? 1 : 0, wtime = _p.warState == 2 ? WAR_SECONDS : 0, deadids = "",
+			bid = tFoe.gi, bname = tFoe.gn, bgscore = tFoe.gscore, blom = WAR_SECONDS, blo = WAR_SECONDS, blot = 0, gpknum = "3/3", gpktime = 0, pknum = "0/10", uscore = 0, rank = 0,
+			ts = _p.warState < 2 ? new List<object>() : tFoe.roles.Select(_r => (object)new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], flag = 0, m = _r.Value, s = TITLE, ublom = 0, ublo = 0 }).ToList() };
+	}
+
+	// the own guild's members for the war (m: 1 leader, 6 vice leader, 7 member)
+	object WarUsers(Player _p) {
+		Guild tGuild = GuildOf(_p);
+		return new { isapply = _p.warState > 0 ? 1 : 0, isbeginwar = _p.warState == 2 ? 1 : 0, totalnum = tGuild.roles.Count, surnum = tGuild.roles.Count, tdeknum = 3,
+			ts = tGuild.roles.Select((_r, i) => new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], m = _r.Value == 3 ? 1 : _r.Value == 2 ? 6 : 7, s = TITLE, score = 0, rank = i + 1,
+				defflag = 1, isdek = 0, isdefense = 0, udeknum = 0 }).ToList() };
+	}
+
+	const int WAR_SECONDS = 3600;
+
+	// a player's guild-war defense: six slots of units (null where empty); another player's are its defense kinds
+	object GuildDefense(Player _p, string _fid) {
+		Other tOther = OtherById(_fid);
+		List<object> tSlots = tOther != null
+			? tOther.defence.Split(',').Select((_k, i) => (object)PetJson(new Pet { id = i + 1, kindId = int.Parse(_k) })).Concat(Enumerable.Repeat<object>(null, 3)).ToList()
+			: _p.warDef.Select(_id => (object)Units(_p).Where(_u => _u.id == _id).Select(PetJson).FirstOrDefault()).ToList();
+		object[] tWho = Member(tOther != null ? tOther.id : _p.sguid);
+		return new { u = tOther != null ? tOther.id : _p.sguid, n = tWho[0], i = tWho[2], l = tWho[1], s = TITLE, ts = tSlots };
+	}
+
 	void AddGuild() {
+		mHandlers["guildwar"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { guildwar = GuildWar(p), ctb = Ctb(p) };
+		mHandlers["gwarusers"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwarusers = WarUsers(p) };
+		// defenses: one player's team, its attacks and defences (none fought yet); s1 sets the own team (6 ids, -1 empty)
+		mHandlers["gdefense"] = (q, p) => new { gdefense = GuildDefense(p, q["fid"]) };
+		mHandlers["gwaruserdek"] = (q, p) => new { gwaruserdek = new { ts = new object[0] } };
+		mHandlers["gwaruserdef"] = (q, p) => new { gwaruserdef = new { ts = new object[0] } };
+		mHandlers["action.s1"] = (q, p) => {
+			int[] tIds = (q["b"] ?? "").Split(',').Select(_s => { int tId; return int.TryParse(_s, out tId) ? tId : -2; }).ToArray();
+			if(tIds.Length != 6 || tIds.Any(_id => _id != -1 && Units(p).All(_u => _u.id != _id))) return new { rs = "0", stat = "No such unit." };
+			p.warDef = tIds;
+			return new { rs = "1", gdefense = GuildDefense(p, p.sguid) };
+		};
+		// the war's information tabs: attacks and defences (none fought yet), records, the members' contribution,
+		// the guilds ranked by score and the weekly award of the top guild
+		mHandlers["gwardek"] = (q, p) => new { gwardek = new { gs = new object[0] } };
+		mHandlers["gwardef"] = (q, p) => new { gwardef = new { gs = new object[0] } };
+		mHandlers["gwarrecord"] = (q, p) => new { gwarrecord = new { ts = new object[0] } };
+		mHandlers["gwarcont"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwarcont = new { ts = GuildOf(p).roles.Select((_r, i) =>
+			new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], m = _r.Value, s = TITLE, uscore = 0, cont = "0", contrank = i + 1 }).ToList() } };
+		Func<List<Guild>> tRanked = () => Guilds().OrderByDescending(_g => _g.gscore).ThenBy(_g => _g.gi).ToList();
+		mHandlers["guildranking"] = (q, p) => new { guildranking = new { d = tRanked().FindIndex(_g => _g.gi == p.guildId) + 1,
+			ts = tRanked().Select((_g, i) => new { gid = _g.gi.ToString(), gname = _g.gn, i = Member(_g.roles.First(_r => _r.Value == 3).Key)[2], s = "1", uscore = _g.gscore, ranking = i + 1 }).ToList() } };
+		mHandlers["gwarweekawd"] = (q, p) => new { gwarweekawd = new { usernum = GuildOf(p) == null ? 0 : GuildOf(p).roles.Count,
+			ts = new[] { new { sec = "1", awd = "1,100", ranking = 1, name = tRanked()[0].gn } } } };
+		// s2 the leaders sign members up, s3 start the war, s6 give it up
+		mHandlers["action.s2"] = (q, p) => {
+			Guild tGuild = GuildOf(p);
+			List<string> tIds = (q["b"] ?? "").Split(',').Where(_id => tGuild != null && tGuild.roles.ContainsKey(_id)).ToList();
+			if(tGuild == null || p.guildRole < 2 || p.warState != 0 || tIds.Count == 0) return new { rs = "0", stat = "Cannot sign up." };
+			p.warMembers = tIds;
+			p.warState = 1;
+			return new { rs = "1" };
+		};
+		mHandlers["action.s3"] = (q, p) => {
+			if(GuildOf(p) == null || p.guildRole < 2 || p.warState != 1) return new { rs = "0", stat = "Cannot start." };
+			p.warState = 2;
+			return new { rs = "1" };
+		};
+		mHandlers["action.s6"] = (q, p) => {
+			if(GuildOf(p) == null || p.guildRole < 2 || p.warState != 2) return new { rs = "0", stat = "Cannot give up." };
+			p.warState = 0;
+			return new { rs = "1", guildwar = GuildWar(p), ctb = Ctb(p) };
+		};
 		mHandlers["ctb"] = (q, p) => new { ctb = Ctb(p), cub = Cub(p) };
 		// without a guild: the guilds (ts) and the one applied to (ns); find one by name; apply; take back
 		mHandlers["searchguild"] = (q, p) => new { searchguild = Search(p) };
@@ -220,12 +298,12 @@ public partial class Game {
 		mHandlers["guild"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { guild = GuildJson(GuildOf(p)) };
 		mHandlers["guserslist"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { guserslist = GuildJson(GuildOf(p)), ctb = Ctb(p), cub = Cub(p) };
 		mHandlers["gapply"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gapply = Apply(GuildOf(p)) };
-		// m3 the leader sets the introduction (b) or the notice (d)
+		// m3 the leader sets the notice (b) or the introduction (d)
 		mHandlers["action.m3"] = (q, p) => {
 			Guild tGuild = GuildOf(p);
 			if(tGuild == null || p.guildRole != 3) return new { stat = "Only the leader can do that." };
-			if(!string.IsNullOrEmpty(q["b"])) tGuild.gd = q["b"];
-			if(!string.IsNullOrEmpty(q["d"])) tGuild.gnotice = q["d"];
+			if(!string.IsNullOrEmpty(q["b"])) tGuild.gnotice = q["b"];
+			if(!string.IsNullOrEmpty(q["d"])) tGuild.gd = q["d"];
 			return new { guild = GuildJson(tGuild) };
 		};
 		// members: m6 accept / m7 refuse an applicant, m8 expel, m10 vice leaders (b, d), m11 hand the lead to a member (by name); m14 refuse all

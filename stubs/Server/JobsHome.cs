@@ -11,7 +11,7 @@ public partial class Game {
 		public DateTime poolFrom = DateTime.UtcNow.AddSeconds(-5 * POOL_SECONDS), mineFrom = DateTime.UtcNow.AddSeconds(-600 * MINE_SECONDS);
 		// shown in the HUD's right column: fortune cat, first charge, server award, online award
 		public Dictionary<string, string> tips = new Dictionary<string, string> { { "tip07", "1,0" }, { "tip12", "1,0" }, { "tip18", "1,0" }, { "tip19", "1,0" } };
-		public bool reviewAsked;
+		public bool reviewed;
 	}
 
 	// one crystal an hour, one gold every 15 s (240 an hour), as the game's timers and info panels count them
@@ -24,10 +24,13 @@ public partial class Game {
 		});
 		mHandlers["action.b1"] = (q, p) => { p.gem += Made(p.poolFrom, 5, POOL_SECONDS); p.poolFrom = DateTime.UtcNow; return new { rs = "1", cub = Cub(p), csb = Csb(p) }; };
 		mHandlers["action.b2"] = (q, p) => { p.gold += Made(p.mineFrom, 8, MINE_SECONDS); p.mineFrom = DateTime.UtcNow; return new { rs = "1", cub = Cub(p), csb = Csb(p) }; };
-		// VIP badge: the player's VIP state (no payments on this server)
-		mHandlers["payratio"] = (q, p) => new { payratio = new { vip = 0, vipmax = mRes.Column("DB", "SELECT MAX(lv) FROM config_vip").Select(int.Parse).First(), gold = 0, vflag = "", fs = new object[0] }, cub = Cub(p) };
-		// level-up popup at levels 10/20/30: whether to ask for a store review (once)
-		mHandlers["action.v2"] = (q, p) => { int tYn = p.reviewAsked ? 0 : 1; p.reviewAsked = true; return new { yn = tYn, cub = Cub(p) }; };
+		// level-up popup at levels 10/20/30 (and summons): whether to ask for a store review, until the player went (v1)
+		mHandlers["action.v2"] = (q, p) => new { yn = p.reviewed ? 0 : 1, cub = Cub(p) };
+		mHandlers["action.v1"] = (q, p) => { p.reviewed = true; return new { rs = "1" }; };
+		// task guide: next chapter (h5), rune/summon task box opened (h8: no further task, 10000), guide step done (no steps on this server)
+		mHandlers["action.h5"] = (q, p) => new { rs = "1", cub = Cub(p) };
+		mHandlers["action.h8"] = (q, p) => new Dictionary<string, object> { { q["a"] == "2" ? "guidearea2" : "guidearea1", "10000,0" }, { "cub", Cub(p) } };
+		mHandlers["guide"] = (q, p) => new { guide = new { guides = "" } };
 	}
 
 	// Ready amount of building _id (config_build_lv level 1: "seconds,capacity") made since _from.

@@ -53,6 +53,7 @@ public partial class Game {
 			if(tRow == null) return new { stat = "No such item." };
 			if(!Spend(p, int.Parse(tRow[1]))) return new { stat = "Not enough gems." };
 			p.gold += int.Parse(tRow[3]);
+			p.stamina += int.Parse(tRow[2]);
 			return new { stat = "Purchased.", honorshop = HonorShop(p), receive = new { s = int.Parse(tRow[3]), p = int.Parse(tRow[2]) }, cub = Cub(p) };
 		};
 		mHandlers["action.j6"] = (q, p) => {
@@ -150,7 +151,7 @@ public partial class Game {
 			List<Player> tRank = mPlayers.Values.Where(x => x.paid > 0).OrderByDescending(x => x.paid).ToList();
 			return new { paygoldrank = new { btime = Day(0), etime = Day(7), des = "Awards by gems paid during the event.", mypay = p.paid, myrank = tRank.IndexOf(p) + 1,
 				ts = tRank.Select((x, i) => new { i = i + 1, n = x.name, cnt = x.paid.ToString() }).ToArray(),
-				gs = TIER_AWARDS.Reverse().Select((a, i) => new { i = a, info = "Rank " + (i + 1) }).ToArray() }, cub = Cub(p) };
+				gs = TIER_AWARDS.Reverse().Select((a, i) => new { i = (i + 1).ToString(), info = a }).ToArray() }, cub = Cub(p) };
 		};
 		mHandlers["discountshop"] = (q, p) => new { discountshop = DiscountShop(p), cub = Cub(p) };
 		mHandlers["action.o18"] = (q, p) => {

@@ -21,13 +21,13 @@ public partial class Game {
 	static readonly int[][] PLUS_PRIZES = { new[] { 1003, 100, 5 }, new[] { 1003, 20, 50 }, new[] { 1002, 1000, 0 } };
 	// step-up steps: units, usual price, price (gems)
 	static readonly int[][] STEPS = { new[] { 1, 100, 50 }, new[] { 3, 600, 500 }, new[] { 10, 2000, 1500 } };
-	static readonly Random mRandom = new Random();
+	static readonly Random mSummonRandom = new Random();
 
 	void AddSummon() {
-		mHomeParts.Add((home, p) => home["pub"] = Pub(p));
+		mHomeParts.Add((home, p) => home["pub"] = PubInfo(p));
 		mHandlers["summon"] = (q, p) => new { summon = SummonInfo(p), cub = Cub(p) };
 		mHandlers["action.c1"] = (q, p) => {
-			int tNum = q["c"] == "1" ? 10 : 1, tCost = tNum == 10 ? tNum * 9 / 10 : 1;
+			int tNum = q["c"] == "1" ? 10 : 1, tCost = tNum == 10 ? 9 : 1;
 			if(q["a"] == "11") {
 				if(p.summonFreeAt > DateTime.UtcNow) return new { er = "the free summon is not ready" };
 				p.summonFreeAt = DateTime.UtcNow.AddSeconds(FREE_SECONDS);
@@ -39,37 +39,37 @@ public partial class Game {
 				if(p.frd < tCost * SUMMON_FRD) return new { er = "not enough friend points" };
 				p.frd -= tCost * SUMMON_FRD;
 			} else return new { er = "-1" };
-			object tGot = Receive(p, tNum);
+			object tGot = SummonUnits(p, tNum);
 			return new { summon = SummonInfo(p), receive = tGot, cub = Cub(p) };
 		};
-		mHandlers["rankgacha"] = (q, p) => new { rankgacha = Gacha(1, p), cub = Cub(p) };
-		mHandlers["fevergacha"] = (q, p) => new { fevergacha = Gacha(2, p), cub = Cub(p) };
-		mHandlers["stagegacha"] = (q, p) => new { stagegacha = Gacha(3, p), cub = Cub(p) };
-		mHandlers["plusgacha"] = (q, p) => new { plusgacha = Gacha(4, p), cub = Cub(p) };
+		mHandlers["rankgacha"] = (q, p) => new { rankgacha = GachaInfo(1, p), cub = Cub(p) };
+		mHandlers["fevergacha"] = (q, p) => new { fevergacha = GachaInfo(2, p), cub = Cub(p) };
+		mHandlers["stagegacha"] = (q, p) => new { stagegacha = GachaInfo(3, p), cub = Cub(p) };
+		mHandlers["plusgacha"] = (q, p) => new { plusgacha = GachaInfo(4, p), cub = Cub(p) };
 		for(int tId = 1; tId <= 4; tId++) {
 			int tGacha = tId;
 			mHandlers["action.u" + tId] = (q, p) => GachaSummon(tGacha, q, p);
 		}
-		mHandlers["pub"] = (q, p) => new { pub = Pub(p), cub = Cub(p) };
+		mHandlers["pub"] = (q, p) => new { pub = PubInfo(p), cub = Cub(p) };
 		mHandlers["action.h2"] = (q, p) => {
 			if(p.pubFreeDay < DateTime.UtcNow.Date) p.pubFreeDay = DateTime.UtcNow.Date;
 			else if(p.gem < PUB_GEM) return new { er = "not enough gems" };
 			else p.gem -= PUB_GEM;
 			// one of config_pub's awards; the game shows ids 1-5 as gold, 9-11 as gems, 16 as a companion
-			string[] tAward = mRes.Column("DB", "SELECT id||','||cntStr FROM config_pub WHERE id > 0").OrderBy(_r => mRandom.Next()).First().Split(',');
+			string[] tAward = mRes.Column("DB", "SELECT id||','||cntStr FROM config_pub WHERE id > 0").OrderBy(_r => mSummonRandom.Next()).First().Split(',');
 			int tAmount;
 			int.TryParse(tAward[1], out tAmount);
 			p.pubLast = int.Parse(tAward[0]);
 			if(p.pubLast >= 1 && p.pubLast <= 5) p.gold += tAmount;
 			if(p.pubLast >= 9 && p.pubLast <= 11) p.gem += tAmount;
-			return new { pub = Pub(p), receive = p.pubLast == 16 ? Receive(p, 1) : null, cub = Cub(p) };
+			return new { pub = PubInfo(p), receive = p.pubLast == 16 ? SummonUnits(p, 1) : null, cub = Cub(p) };
 		};
 	}
 
 	// _n companions picked plainly from config_base, added to the player's units
-	object Receive(Player _p, int _n) {
+	object SummonUnits(Player _p, int _n) {
 		List<int> tPool = SummonPool();
-		return new { pet = Enumerable.Range(0, _n).Select(_i => AddUnit(_p, tPool[mRandom.Next(tPool.Count)])).ToList() };
+		return new { pet = Enumerable.Range(0, _n).Select(_i => AddUnit(_p, tPool[mSummonRandom.Next(tPool.Count)])).ToList() };
 	}
 
 	List<int> SummonPool() {
@@ -84,13 +84,13 @@ public partial class Game {
 		};
 	}
 
-	object Pub(Player _p) {
+	object PubInfo(Player _p) {
 		DateTime tNow = DateTime.UtcNow;
 		return new { cd = (int)(tNow.Date.AddDays(1) - tNow).TotalSeconds, g = PUB_GEM, i = _p.pubLast, num = _p.pubFreeDay < tNow.Date ? 1 : 0 };
 	}
 
 	// An activity gacha (1 ranked, 2 fever, 3 step-up, 4 treasure) as its window reads it; each runs for a week begun yesterday.
-	Dictionary<string, object> Gacha(int _id, Player _p) {
+	Dictionary<string, object> GachaInfo(int _id, Player _p) {
 		int tNow = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(), tStart = tNow - 86400;
 		Dictionary<string, object> tGacha = new Dictionary<string, object> { { "gachaid", _id }, { "start", tStart }, { "end", tStart + 7 * 86400 }, { "etime", tStart + 7 * 86400 - tNow } };
 		object tPets = SummonPool().Take(4).Select(_k => new { cid = _k }).ToList();
@@ -106,7 +106,7 @@ public partial class Game {
 			tGacha["sts"] = STEPS.Select((_s, i) => new { seq = i + 1, count = _s[0], oldprice = _s[1], realprice = _s[2], times = i + 1,
 				rts = new[] { new { type = 0, iid = PT_AWARDS[i][0], num = PT_AWARDS[i][1] } } }).ToList();
 		} else {
-			if(_p.plusRest == null) _p.plusRest = PLUS_PRIZES.Select(_a => _a[2]).ToArray();
+			_p.plusRest = _p.plusRest ?? PLUS_PRIZES.Select(_a => _a[2]).ToArray();
 			tGacha["once"] = 1;
 			tGacha["ten"] = 10;
 			tGacha["rts"] = PLUS_PRIZES.Select((_a, i) => new { seq = i + 1, type = 0, iid = _a[0], num = _a[1], count = _a[2], rest = _p.plusRest[i] }).ToList();
@@ -134,10 +134,10 @@ public partial class Game {
 		} else if(_id == 3) {
 			tAwards.Add(PT_AWARDS[_p.stepDone++]);
 		} else {
-			Gacha(4, _p);
+			_p.plusRest = _p.plusRest ?? PLUS_PRIZES.Select(_a => _a[2]).ToArray();
 			for(int n = 0; n < tNum; n++) {
 				int[] tLeft = Enumerable.Range(0, PLUS_PRIZES.Length).Where(i => PLUS_PRIZES[i][2] == 0 || _p.plusRest[i] > 0).ToArray();
-				int tPick = tLeft[mRandom.Next(tLeft.Length)];
+				int tPick = tLeft[mSummonRandom.Next(tLeft.Length)];
 				if(PLUS_PRIZES[tPick][2] > 0) _p.plusRest[tPick]--;
 				tAwards.Add(PLUS_PRIZES[tPick]);
 			}
@@ -145,8 +145,8 @@ public partial class Game {
 		int tGold = tAwards.Where(_a => _a[0] == 1002).Sum(_a => _a[1]), tGem = tAwards.Where(_a => _a[0] == 1003).Sum(_a => _a[1]);
 		_p.gold += tGold;
 		_p.gem += tGem;
-		Dictionary<string, object> tReply = new Dictionary<string, object> { { "receive", Receive(_p, tNum) }, { "cub", Cub(_p) } };
-		tReply[new[] { "", "rankgacha", "fevergacha", "stagegacha", "plusgacha" }[_id]] = Gacha(_id, _p);
+		Dictionary<string, object> tReply = new Dictionary<string, object> { { "receive", SummonUnits(_p, tNum) }, { "cub", Cub(_p) } };
+		tReply[new[] { "", "rankgacha", "fevergacha", "stagegacha", "plusgacha" }[_id]] = GachaInfo(_id, _p);
 		if(tAwards.Count > 0) tReply["grlist"] = new { s = tGold > 0 ? tGold.ToString() : "", g = tGem > 0 ? tGem.ToString() : "" };
 		return tReply;
 	}

@@ -8,7 +8,7 @@ using System.Linq;
 
 public partial class Game {
 	public class Mail { public int id, box, flag, num; public string title, day; }
-	public class TextMail { public int id, status; public string title, content, from; }
+	public class TextMail { public int id, status, ctime = (int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds; public string title, content, from; }
 
 	public partial class Player {
 		// mail boxes: 1 friends, 2 awards (flag 5 gems, 6 gold); text mails
@@ -24,7 +24,6 @@ public partial class Game {
 		public HashSet<int> onlineClaimed = new HashSet<int>(), daysClaimed = new HashSet<int>(), levelClaimed = new HashSet<int>(), growthClaimed = new HashSet<int>(), shared = new HashSet<int>();
 		public HashSet<string> codesUsed = new HashSet<string>();
 		public bool growthBought, firstPayClaimed;
-		public int firstPaid;   // gems bought; set by the pay handler when a purchase is confirmed
 	}
 
 	// awards of the sign-in days, online times (seconds, award), server days, level-up levels, growth-fund levels, share
@@ -56,7 +55,7 @@ public partial class Game {
 			TextMail tMail = p.textMails.FirstOrDefault(_t => _t.id == Int(q["a"]));
 			if(tMail == null) return new { stat = "mail not found" };
 			tMail.status = 1;
-			return (object)new { mcontent = new { id = tMail.id, title = tMail.title, content = tMail.content, ctime = 1767225600, from = tMail.from }, cub = Cub(p) };
+			return new { mcontent = new { id = tMail.id, title = tMail.title, content = tMail.content, ctime = tMail.ctime, from = tMail.from }, cub = Cub(p) };
 		};
 		// tasks (config_task): done unless it is a link task not yet visited; claimed ones are shown as such
 		mHandlers["task"] = (q, p) => {
@@ -114,15 +113,15 @@ public partial class Game {
 			if(p.gem < GROWTH_COST) return new { stat = "not enough gems" };
 			p.gem -= GROWTH_COST;
 			p.growthBought = true;
-			return (object)new { growth = Growth(p), cub = Cub(p) };
+			return new { growth = Growth(p), cub = Cub(p) };
 		};
 		mHandlers["action.o11"] = (q, p) => Claim(p, p.growthClaimed, Int(q["a"]), p.growthBought && LEVELS.Contains(Int(q["a"])) && p.lvl >= Int(q["a"]), () => "1003," + Int(q["a"]) * 20, "growth", () => Growth(p));
-		// first-charge gift: claimable once the player has bought gems
+		// first-charge gift: claimable once the player has bought gems (paid, kept by the shops part)
 		mHandlers["firstpaybag"] = (q, p) => new { firstpaybag = FirstPay(p), cub = Cub(p) };
 		mHandlers["action.o12"] = (q, p) => {
-			if(p.firstPaid <= 0 || p.firstPayClaimed) return new { stat = p.firstPayClaimed ? "already claimed" : "no purchase yet" };
+			if(p.paid <= 0 || p.firstPayClaimed) return new { stat = p.firstPayClaimed ? "already claimed" : "no purchase yet" };
 			p.firstPayClaimed = true;
-			return (object)new { firstpaybag = FirstPay(p), receive = Award(p, FIRST_PAY_AWARD), cub = Cub(p) };
+			return new { firstpaybag = FirstPay(p), receive = Award(p, FIRST_PAY_AWARD), cub = Cub(p) };
 		};
 		// month card (t 2) and supreme card (t 4): none bought on this server (d days left, -1/0 none)
 		mHandlers["paycard"] = (q, p) => new { paycard = new { fs = new[] { new { t = 2, d = -1, g = 300, a = 100 }, new { t = 4, d = 0, g = 980, a = 300 } } }, cub = Cub(p) };
@@ -131,14 +130,14 @@ public partial class Game {
 			string tCode = (q["b"] ?? "").Trim().ToUpperInvariant();
 			if(!CDKEYS.ContainsKey(tCode) || p.codesUsed.Contains(tCode)) return new { stat = p.codesUsed.Contains(tCode) ? "code already used" : "invalid code" };
 			p.codesUsed.Add(tCode);
-			return (object)new { receive = Award(p, CDKEYS[tCode]), cub = Cub(p) };
+			return new { receive = Award(p, CDKEYS[tCode]), cub = Cub(p) };
 		};
 		// share: one entry (platform 1), its award once after a share the SDK reports done
 		mHandlers["share"] = (q, p) => new { share = Share(p), cub = Cub(p) };
 		mHandlers["action.o16"] = (q, p) => {
 			if(q["a"] != "1" || p.shared.Contains(1)) return new { stat = "already shared" };
 			p.shared.Add(1);
-			return (object)new { share = Share(p), receive = Award(p, SHARE_AWARD), stat = "Share award sent", cub = Cub(p) };
+			return new { share = Share(p), receive = Award(p, SHARE_AWARD), stat = "Share award sent", cub = Cub(p) };
 		};
 		// activity news shown at home: the activities running on this server
 		mHomeParts.Add((home, p) => home["activitynews"] = new { ts = new[] {
@@ -229,7 +228,7 @@ public partial class Game {
 		};
 	}
 
-	static object FirstPay(Player _p) { return new { id = FIRST_PAY_AWARD, f = _p.firstPayClaimed ? 2 : _p.firstPaid > 0 ? 1 : 0 }; }
+	static object FirstPay(Player _p) { return new { id = FIRST_PAY_AWARD, f = _p.firstPayClaimed ? 2 : _p.paid > 0 ? 1 : 0 }; }
 
 	static object Share(Player _p) {
 		return new { plat = "1", ts = new[] { new { i = 1, t = "Share the game", c = "Tell your friends about the game.", g = SHARE_AWARD, f = _p.shared.Contains(1) ? 2 : 1 } } };

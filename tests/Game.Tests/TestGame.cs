@@ -35,6 +35,9 @@ namespace Game.Tests {
 		public static void Boot() {
 			StartServer();
 			PlayerLoop.Reset();
+			// A new process: the game's statics start over too.
+			Dt.inst = null;
+			Cf.HOMEMENU_TYPE = Cf.BuildEnum.Undefined;
 			StandIn.ServerAddress = "127.0.0.1:" + mPort;
 			StandIn.PersistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-phone-" + Guid.NewGuid().ToString("N"));
 			Player.Program.Boot();
