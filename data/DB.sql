@@ -27,8 +27,8 @@ INSERT INTO config_task VALUES (3, 'Collector', 'Own 5 companions.', 3, 50, 0, 0
 
 CREATE TABLE config_scene (id INTEGER PRIMARY KEY, name TEXT, desc TEXT, sceneName TEXT, music TEXT, bg TEXT, camRelative TEXT, camRotation TEXT, point0 TEXT, point1 TEXT, point2 TEXT, point3 TEXT, point4 TEXT, point5 TEXT, brightness REAL);
 INSERT INTO config_scene VALUES (1, 'Home', 'Home town', 'Home', 'home_bgm', 'bg_home', '0,10,-10', '30,0,0', '0,0,0', '0,0,0', '0,0,0', '0,0,0', '0,0,0', '0,0,0', 1.0);
-INSERT INTO config_scene VALUES (2, 'Forest', 'Chapter 1 field', 'Fight01', 'fight_bgm', 'bg_fight01', '0,12,-14', '35,0,0', '14.77,5.536,36.18', '0,0,5', '0,0,-5', '5,0,0', '-5,0,0', '0,0,0', 1.0);
-INSERT INTO config_scene VALUES (10, 'Arena', 'Arena field', 'Fight01', 'pvp_bgm', 'bg_pvp', '0,12,-14', '35,0,0', '14.77,5.536,36.18', '0,0,5', '0,0,-5', '5,0,0', '-5,0,0', '0,0,0', 1.0);
+INSERT INTO config_scene VALUES (2, 'Forest', 'Chapter 1 field', 'Fight01', 'fight_bgm', 'bg_fight01', '0,12,-14', '35,0,0', '14.77,5.536,36.18', '1.3,6.3,36', '0,0,-5', '5,0,0', '-5,0,0', '0,0,0', 1.0);
+INSERT INTO config_scene VALUES (10, 'Arena', 'Arena field', 'Fight01', 'pvp_bgm', 'bg_pvp', '0,12,-14', '35,0,0', '14.77,5.536,36.18', '1.3,6.3,36', '0,0,-5', '5,0,0', '-5,0,0', '0,0,0', 1.0);
 
 CREATE TABLE config_loading (id INTEGER PRIMARY KEY, name TEXT, desc TEXT, imgId INTEGER);
 INSERT INTO config_loading VALUES (1, 'Tip', 'Elements beat each other in a circle: water, fire, wind.', 1);
@@ -48,7 +48,7 @@ CREATE TABLE config_giftshop (id INTEGER PRIMARY KEY, typeName TEXT, itemId INTE
 INSERT INTO config_giftshop VALUES (1, 'Gift', 20001, 'Starter pack', 'Potions for a new player.', 60);
 
 CREATE TABLE config_pvp_weekly_award (id INTEGER PRIMARY KEY, titleId INTEGER, lv INTEGER, name TEXT, star INTEGER, desc TEXT, ranking TEXT, point INTEGER, isTop INTEGER, awardPoint INTEGER, awardUnit INTEGER, awardMnyValue INTEGER, awardItem TEXT);
-INSERT INTO config_pvp_weekly_award VALUES (1, 1, 1, 'Bronze', 1, 'Weekly bronze award.', '1-100', 0, 0, 100, 0, 1000, '20001,1');
+INSERT INTO config_pvp_weekly_award VALUES (1, 1, 1, 'Bronze', 1, 'Weekly bronze award.', '1-100', 0, 0, 100, NULL, 1000, '20001,1');
 
 CREATE TABLE config_help (id INTEGER PRIMARY KEY, name TEXT, des TEXT);
 INSERT INTO config_help VALUES (1, 'Fights', 'Tap a skill card when its power is full.');
@@ -164,8 +164,6 @@ INSERT INTO config_task VALUES (4, 'Community', 'Visit the community page.', 3, 
 -- home: level-up popup rewards (RDLvUp) up to level 30, the levels whose close asks for a review (v2)
 WITH RECURSIVE n(i) AS (SELECT 4 UNION ALL SELECT i + 1 FROM n WHERE i < 30) INSERT OR IGNORE INTO config_lv_up SELECT i, 10, 1000, 58 + 2 * i FROM n;
 
--- fights: the enemy side of the stage fields stands where the guild-fight field puts it (UnitBox: point1)
-UPDATE config_scene SET point1 = '1.3,6.3,36' WHERE id IN (2, 10);
 
 -- units: two more runes for a new player's rune bag (slots 2 and 3)
 INSERT INTO config_rune VALUES (2, 'Rune of might', 'Raises attack.', 90102, 1, 2, 0, 1, 1, 100, 50, '2,20', '', '', '', '', '');
@@ -175,8 +173,6 @@ INSERT INTO config_rune VALUES (3, 'Rune of guard', 'Raises defence.', 90103, 1,
 INSERT INTO config_gacha_help VALUES (2, 'Fever summon', 'Every summon gives one companion and 2 points; points reach the listed awards.');
 INSERT INTO config_gacha_help VALUES (3, 'Step-up summon', 'Each step summons its number of companions at its price and adds its extra award.');
 INSERT INTO config_gacha_help VALUES (4, 'Treasure summon', 'Every summon gives one companion and one prize while the prize stock lasts.');
--- fights: the weekly arena award gives no unit (awardUnit, declared INTEGER, is read as a list of kindId and count)
-UPDATE config_pvp_weekly_award SET awardUnit = NULL WHERE id = 1;
 -- units: the exchange shop's stones (got by dismissing units) and its refresh ticket
 INSERT INTO config_item VALUES (40005, 13, 'Stone', 'Spirit stone', 'Exchanged for awakening items.', 0, 0, 0, 0);
 INSERT INTO config_item VALUES (40011, 13, 'Ticket', 'Refresh ticket', 'Refreshes the exchange shop.', 0, 0, 0, 0);

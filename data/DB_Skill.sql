@@ -9,13 +9,10 @@ INSERT INTO config_skill VALUES (2, 'Strike', 'A strong hit on one enemy.', '', 
 INSERT INTO config_skill VALUES (3, 'Lead', 'Leader: the team hits harder.', '', '', '3', '', 0, 3, 3, 1, 3, 0, 0, 0, 0, '', 0, 0, 0, 0, 0, 0, '', 1, 1);
 
 CREATE TABLE config_event (id INTEGER PRIMARY KEY, element INTEGER, unitname TEXT, name TEXT, desc TEXT, desc2 TEXT, conditionValid INTEGER, conditionDispose INTEGER, targetIsSameCamp INTEGER, targetSelectCondition INTEGER, targetCnt INTEGER, property INTEGER, isRate INTEGER, rateBaseKind INTEGER, rateIsMe INTEGER, addValue INTEGER, isMainEvent INTEGER, exePriority INTEGER, timeUpdate TEXT, rollBack INTEGER, kindBuff INTEGER, factorEnterProbability TEXT, factorEnterValue TEXT, factorLeaveValue TEXT, factorProperty TEXT, factorTime TEXT, linkParentSkillEventID INTEGER, updateType INTEGER);
-INSERT INTO config_event VALUES (1, 0, '', 'hit', 'Damage 100% of attack.', '', 0, 0, 0, 0, 1, 0, 1, 0, 1, 0, 1, 1, '', 0, 0, '100', '100', '', '', '0', 0, 0);
-INSERT INTO config_event VALUES (2, 0, '', 'strike', 'Damage 200% of attack.', '', 0, 0, 0, 0, 1, 0, 1, 0, 1, 0, 1, 1, '', 0, 0, '100', '200', '', '', '0', 0, 0);
-INSERT INTO config_event VALUES (3, 0, '', 'lead', 'Team attack +10%.', '', 0, 0, 1, 0, 5, 0, 1, 0, 1, 1, 1, 1, '', 0, 1, '100', '10', '', '', '0', 0, 0);
+INSERT INTO config_event VALUES (1, 0, '', 'hit', 'Damage 100% of attack.', '', 0, 0, 0, 0, 1, 1, 1, 0, 1, 0, 1, 1, '', 0, 0, '100', '100', '', '', '0', 0, 0);
+INSERT INTO config_event VALUES (2, 0, '', 'strike', 'Damage 200% of attack.', '', 0, 0, 0, 0, 1, 1, 1, 0, 1, 0, 1, 1, '', 0, 0, '100', '200', '', '', '0', 0, 0);
+INSERT INTO config_event VALUES (3, 0, '', 'lead', 'Team attack +10%.', '', 0, 0, 1, 0, 5, 4, 1, 0, 1, 1, 1, 1, '', 0, 1, '100', '10', '', '', '0', 0, 0);
 
 CREATE TABLE config_buff (id INTEGER PRIMARY KEY, name TEXT, desc TEXT, iconName TEXT, buffTime REAL, buffType INTEGER, effectName TEXT, ingImmuneDebuff INTEGER, ingHpChange REAL, ingHpChangeByAttackerMaxHpRate REAL, ingHpChangeByTargetMaxHpRate REAL, ingSilence INTEGER, ingAtkChange REAL, ingAtkChangeRate REAL, ingDefenseChange REAL, ingDefenseChangeRate REAL, ingAtkSpeedChangeRate REAL, ingMoveSpeedChangeRate REAL, ingDodgeChangeRate REAL, ingHitChangeRate REAL, ingCureChangeRate REAL, ingCritChangeRate REAL, ingCritDamageChangeRate REAL, ingHypnosis INTEGER, ingVertigo INTEGER, ingPetrifaction INTEGER, ingFear INTEGER, ingReflectRate REAL, ingDamageRate REAL, ingFreeze INTEGER, ingCounterattackByHit REAL, ingCounterattackByCrit REAL, ingImmuneDamage INTEGER, ingAddMaxHpRate REAL);
 INSERT INTO config_buff VALUES (1, 'Power up', 'Attack +10%.', 'buff_atk', 5, 1, '', 0, 0, 0, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 
--- fights: hit and strike take life (SkillProperty.Kind.Hp = 1), lead raises attack (Kind.Atk = 4)
-UPDATE config_event SET property = 1 WHERE id IN (1, 2);
-UPDATE config_event SET property = 4 WHERE id = 3;

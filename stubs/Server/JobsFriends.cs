@@ -179,7 +179,7 @@ public partial class Game {
 		Guild tFoe = Guilds().First(_g => _g.gi != _p.guildId);
 		return new { applytime = _p.warState == 0 ? WAR_SECONDS : 0, isapply = _p.warState > 0 ? 1 : 0, wtime = _p.warState == 2 ? WAR_SECONDS : 0, deadids = "",
 			bid = tFoe.gi, bname = tFoe.gn, bgscore = tFoe.gscore, blom = WAR_SECONDS, blo = WAR_SECONDS, blot = 0, gpknum = "3/3", gpktime = 0, pknum = "0/10", uscore = 0, rank = 0,
-			ts = _p.warState < 2 ? new List<object>() : tFoe.roles.Select(_r => (object)new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], flag = 0, m = _r.Value, s = TITLE, ublom = 0, ublo = 0 }).ToList() };
+			ts = _p.warState < 2 ? new List<object>() : tFoe.roles.Select(_r => (object)new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], flag = 0, m = _r.Value, s = TITLE, ublom = 0, ublo = 1 }).ToList() };
 	}
 
 	// the own guild's members for the war (m: 1 leader, 6 vice leader, 7 member)

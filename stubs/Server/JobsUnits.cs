@@ -3,8 +3,8 @@
 //   public Dictionary<string, object> AddUnit(Player _p, int _kindId)  adds a level-1 unit of that config_base kind,
 //                                                                        returns its JSON (the game's DNetUnit)
 //   public List<Pet> Units(Player _p)                                   the player's units (starter team on first use);
-//                                                                        Pet: id, kindId, lv, star, leader, locked, defence,
-//                                                                        Json() = DNetUnit JSON
+//                                                                        Pet: id, kindId, lv, star, leader, locked, defence
+//   public Dictionary<string, object> PetJson(Pet _u)                   a unit's JSON (DNetUnit)
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;

@@ -19,7 +19,6 @@ namespace Game.Tests {
 		static void Boot() {
 			PlayerLoop.Reset();
 			TestData.UseDatabases();
-			FixDamageEvents();
 			StandIn.ServerAddress = "127.0.0.1:9";
 			Dt.inst = null;
 			((GameObject)Resources.Load("App/ConfigApp")).AddComponent<EditorConfigApp>();
@@ -27,19 +26,6 @@ namespace Game.Tests {
 			for(int i = 0; i < 5 && (World.instance == null || UI.instance == null); i++) PlayerLoop.Step();
 			Dt.inst.dCub = new MCub { i = "7" };
 			PlayerPrefs.DeleteKey("7atuo_fight");	// no saved auto choice (kept on disk): fights start manual
-		}
-
-		// data/DB_Skill.sql gives its hit/strike/lead events property 0 (SkillProperty.Kind.Undefined, no effect):
-		// they are meant as Hp (damage) and Atk.
-		static void FixDamageEvents() {
-			string tDb = Path.Combine(Cf.APP_PERSIST, "RgAssets/AD/DB/DB_Skill.bytes");
-			using(SqliteConnection tCon = new SqliteConnection("URI=file:" + tDb)) {
-				tCon.Open();
-				SqliteCommand tCmd = new SqliteCommand("UPDATE config_event SET property = CASE id WHEN 3 THEN @atk ELSE @hp END WHERE property = 0", tCon);
-				tCmd.Parameters.AddWithValue("@atk", (int)SkillProperty.Kind.Atk);
-				tCmd.Parameters.AddWithValue("@hp", (int)SkillProperty.Kind.Hp);
-				tCmd.ExecuteNonQuery();
-			}
 		}
 
 		// A map stage entered the way UWinTeam.PreDataFinish and ULoading do it, the scene art skipped.

@@ -1,0 +1,229 @@
+using System;
+using System.Linq;
+using com.rg.VeldeTor;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests {
+	// Fights: reached by clicks from the home town of one booted game, the fight run on the battle core in auto.
+	public class FightsJobsTests : IClassFixture<FightsJobsTests.Booted> {
+		public class Booted { public Booted() { TestGame.BootToHome("Fighter"); } }
+
+		const string TEAM = "UI/UMain/UWinTeam/mTeamMain/mTeamMain/mFootContainer/";
+		const string MENU = "UI/UMain/UMenu/infoCont/";
+
+		static UMain Rt { get { return UI.instance.uMain; } }
+
+		static void Until(Func<bool> _done, int _frames, string _what) {
+			Assert.True(TestGame.RunUntil(_done, _frames), _what);
+		}
+
+		// From wherever the last test left the game: the home town with its building menu.
+		static void Home() {
+			if(Rt.uWinGhost != null) TestGame.Click("UI/UMain/UWinGhost/Cont/mTaskMain/close_btn");
+			if(Rt.uWinLvUp != null) TestGame.Click("UI/UMain/UWinLvUp/mWinLvUp/bg_white");
+			if(Rt.uFightResult != null) TestGame.Click("UI/UMain/UFightResult/mFightResultCont/bg_3");
+			Until(() => Rt.uWorldMap != null || Rt.uHomeMenu != null, 600, "left the fight");
+			if(Rt.uWinUnderCity != null) TestGame.Click("UI/UMain/UWinUnderCity/mWinUnderCity/close_btn");
+			if(Rt.uWinShiLianTa != null) TestGame.Click("UI/UMain/UWinShiLianTa/mWinCont/close_btn");
+			if(Rt.uWinSelectLevels != null) TestGame.Click("UI/UMain/UWinSelectLevels/mWinCont/close_btn");
+			if(Rt.uWorldMap != null) TestGame.Click("UI/UMain/UWorldMap/mPanel/close_btn");
+			Until(() => Rt.uHomeMenu != null && TestGame.Find("UI/UMain/UHomeMenu/mHomeMenu/menuListContainer/menuItem") != null, 300, "home menu");
+			TestGame.RunUntil(() => false, 60);	// the menu has come in
+		}
+
+		// Home → the transport gate's "battle" → the world map → chapter 1's stage list.
+		static void OpenChapter() {
+			Home();
+			TestGame.Click("EHomeScene/Build_waiyumen");
+			TestGame.RunUntil(() => false, 90);	// the camera and the gate's menu have come
+			TestGame.Click("UI/UMain/UHomeMenu/mHomeMenu/menuListContainer/menuItem/home_btn_zhandou");
+			Until(() => Rt.uWorldMap != null, 30, "world map");
+			TestGame.Click("UI/UMain/UWorldMap/mPanel/mMapCont/block_1/map_block_1");
+			Until(() => Rt.uWinSelectLevels != null, 10, "stage list");
+		}
+
+		// The team screen: the three units picked, the fight button, until the fight runs; auto switched on.
+		static void Fight() {
+			Until(() => TestGame.Find(TEAM + "tPanelCont/tSubCont/mItem#2/head_frame") != null, 60, "team screen");
+			if(TestGame.Find("UI/UMain/UWinTeam/mTeamMain/mTeamMain/mHeadContainer/mHeadMaskTeam/mItem") == null)
+				foreach(string tItem in new[] { "mItem", "mItem#1", "mItem#2" }) TestGame.Click(TEAM + "tPanelCont/tSubCont/" + tItem + "/head_frame");
+			TestGame.Click(TEAM + "mFootBtnContainer/startContainer/bg_5");
+			// with potions in the bag the team screen asks whether to fight with free slots: start anyway
+			const string ASK = "UI/UMain/UWinTeam/mTeamMain/alertContainer/submitAlertContent/bg_3#1";
+			if(TestGame.RunUntil(() => TestGame.Find(ASK) != null, 5)) TestGame.Click(ASK);
+			Until(() => World.instance.policyCenterWe != null && World.instance.policyCenterWe.teamState == PolicyCenter.TeamState.InBattle, 3000, "fight started");
+			if(World.instance.policyCenterWe.policyCard.policyCardUser.usable) TestGame.Click(MENU + "mAtuoCont/fight_btn_bg_white");
+		}
+
+		[Fact]
+		public void CampaignStageWonInAutoPaysItsGoldAndOpensTheNextStage() {
+			OpenChapter();
+			Assert.NotNull(TestGame.Find("UI/UMain/UWinSelectLevels/mWinCont/mListCont/level_102/lock_1"));
+			int tGold = Dt.inst.dCub.s, tStamina = int.Parse(Dt.inst.dCub.p.Split('/')[0]);
+			TestGame.Click("UI/UMain/UWinSelectLevels/mWinCont/mListCont/level_101/btn_2");
+			Fight();
+			Assert.Equal(tStamina - 6 + "/50", Dt.inst.dCub.p);	// f3 took the stage's 6 stamina
+			Assert.False(World.instance.policyCenterWe.policyCard.policyCardUser.usable);
+			Until(() => Rt.uFightResult != null, 24 * 300, "result screen");
+			Assert.Equal(World.Result.Win, Dt.inst.isWinOrLoser);
+			Assert.NotNull(TestGame.Find("UI/UMain/UFightResult/mFightResultCont/shengli_2"));
+			Assert.Contains("100", TestGame.Texts("UI/UMain/UFightResult"));
+			Assert.Equal(tGold + 100, Dt.inst.dCub.s);
+			Assert.Equal(1, RDBag.GetBagItem(20001).count);	// 1-1's drop
+			TestGame.Click("UI/UMain/UFightResult/mFightResultCont/bg_3");
+			Until(() => Rt.uWorldMap != null, 600, "back on the world map");
+			TestGame.Click("UI/UMain/UWorldMap/mPanel/mMapCont/block_1/map_block_1");
+			Assert.NotNull(TestGame.Find("UI/UMain/UWinSelectLevels/mWinCont/mListCont/level_102/btn_2"));
+		}
+
+		// Speed x2, pause (UWinFightSet) and give up: the fight is lost, f9 reports it and the fail screen shows.
+		[Fact]
+		public void FightControlsSpeedUpPauseAndGiveUpEndInTheFailScreen() {
+			OpenChapter();
+			TestGame.Click("UI/UMain/UWinSelectLevels/mWinCont/mListCont/level_101/btn_2");
+			Fight();
+			TestGame.Click(MENU + "mSpeedUpCont/fight_btn_bg_white");
+			Assert.Contains("x2", TestGame.Texts(MENU + "mSpeedUpCont"));
+			Assert.Equal(2f, Time.timeScale);
+			TestGame.Click(MENU + "mPauseCont/fight_btn_bg_white");
+			Assert.NotNull(Rt.uWinFightSet);
+			Assert.Equal(0f, Time.timeScale);
+			TestGame.Click("UI/UMain/UWinFightSet/mFightSet/tExitCont/fight_btn_bg_white");
+			Until(() => Rt.uFightResult != null, 600, "result screen");
+			Assert.Equal(World.Result.Lose, Dt.inst.isWinOrLoser);
+			Assert.NotNull(TestGame.Find("UI/UMain/UFightResult/mFightResultCont/shibai_2"));
+			Assert.Equal(1f, Time.timeScale);
+			TestGame.Click("UI/UMain/UFightResult/mFightResultCont/bg_3");
+			Until(() => Rt.uWorldMap != null, 600, "back on the world map");
+		}
+
+		const string PK = "UI/UMain/UWinPk/mWinPk/";
+
+		// Home → the arena button: the NPC challenges list comes first.
+		static void OpenArena() {
+			Home();
+			TestGame.Click("UI/UMain/UHomeInfo/mHomeInfo/mLeftMenuCont/mLeftIconMask/mMenuIconCont#2/home_btn_pvp");
+			Until(() => TestGame.Find(PK + "tPanelCont/tSubCont/mItem/tFightCont/bg_4") != null, 60, "arena list");
+			TestGame.RunUntil(() => false, 30);	// the window has come in
+		}
+
+		// An opponent of the list fought in auto: g9 takes a ticket, g4 reports the result; the arena shows the points.
+		[Fact]
+		public void ArenaOpponentFoughtInAutoReportsTheResultAndItsPoints() {
+			OpenArena();
+			TestGame.Click(PK + "bg_white");
+			Until(() => TestGame.Texts(PK + "tPanelCont").Contains("AquaFan1"), 60, "opponents");
+			TestGame.Click(PK + "tPanelCont/tSubCont/mItem/tFightCont/bg_4");
+			Fight();
+			Assert.Equal("4/5", Dt.inst.dCub.pp);
+			Until(() => Rt.uFightResult != null, 24 * 300, "result screen");
+			string tPoints = Dt.inst.isWinOrLoser == World.Result.Win ? "10" : "0";
+			Home();
+			TestGame.Click("UI/UMain/UHomeInfo/mHomeInfo/mLeftMenuCont/mLeftIconMask/mMenuIconCont#2/home_btn_pvp");
+			Until(() => TestGame.Find(PK + "Label#3") != null && TestGame.Find(PK + "Label#3").GetComponent<UILabel>().text == tPoints, 60, "points " + tPoints);
+		}
+
+		// The NPC challenge: g8 takes its two tickets, the won fight's g1 pays 5 gems, shown on the result screen.
+		[Fact]
+		public void ArenaNpcChallengeWonInAutoPaysItsGems() {
+			OpenArena();
+			int tGems = Dt.inst.dCub.g, tTickets = int.Parse(Dt.inst.dCub.pp.Split('/')[0]);
+			TestGame.Click(PK + "tPanelCont/tSubCont/mItem/tFightCont/bg_4");
+			Fight();
+			Assert.Equal(tTickets - 2 + "/5", Dt.inst.dCub.pp);
+			Until(() => Rt.uFightResult != null, 24 * 300, "result screen");
+			Assert.Equal(World.Result.Win, Dt.inst.isWinOrLoser);
+			Assert.Contains("5", TestGame.Texts("UI/UMain/UFightResult"));
+			Assert.Equal(tGems + 5, Dt.inst.dCub.g);
+		}
+
+		// g2: the first refresh of the opponents is free and brings others; the next asks for gems and takes them.
+		[Fact]
+		public void ArenaRefreshIsFreeOnceThenCostsGems() {
+			OpenArena();
+			TestGame.Click(PK + "bg_white");
+			Until(() => TestGame.Texts(PK + "tPanelCont").Contains("AquaFan1"), 60, "opponents");
+			int tGems = Dt.inst.dCub.g;
+			TestGame.Click(PK + "mFightBtn/panel_bg_4#1");
+			Until(() => !TestGame.Texts(PK + "tPanelCont").Contains("AquaFan1"), 60, "new opponents");
+			Assert.Equal(tGems, Dt.inst.dCub.g);
+			TestGame.Click(PK + "mFightBtn/panel_bg_4#1");
+			Assert.Contains("10", TestGame.Texts(PK + "mFightBtn"));	// the price shown
+			TestGame.Click(PK + "alertContainer/submitAlertContent/bg_3");	// confirm
+			Until(() => TestGame.Texts(PK + "tPanelCont").Contains("AquaFan1"), 60, "opponents again");
+			Assert.Equal(tGems - 10, Dt.inst.dCub.g);
+		}
+
+		// World map → the underground city → Cave 1: f4 takes a try, the win's f2 pays its essence and the cave shows 4 tries left.
+		[Fact]
+		public void DungeonCaveWonInAutoTakesATryAndPaysItsDrop() {
+			OpenChapter();
+			TestGame.Click("UI/UMain/UWinSelectLevels/mWinCont/close_btn");
+			TestGame.Click("UI/UMain/UWorldMap/mPanel/map_btn_city");
+			const string CAVE = "UI/UMain/UWinUnderCity/mWinUnderCity/mDragContainer/tPanelCont#1/tSubCont/mCityItem/";
+			Until(() => TestGame.Find(CAVE + "bg_4") != null, 60, "caves");
+			Assert.Contains("残り挑戦回数：[00ff00]5[-]", TestGame.Texts(CAVE.TrimEnd('/')));
+			TestGame.Click(CAVE + "bg_4");
+			Fight();
+			// Cave 1's 100 exp make a new player level 2: the level-up window comes first, its tap shows the result
+			Until(() => Rt.uWinLvUp != null, 24 * 300, "level-up window");
+			Assert.Equal(2, Dt.inst.dCub.l);
+			Assert.Contains("2", TestGame.Texts("UI/UMain/UWinLvUp"));
+			TestGame.Click("UI/UMain/UWinLvUp/mWinLvUp/bg_white");
+			Until(() => Rt.uFightResult != null, 30, "result screen");
+			Assert.Equal(World.Result.Win, Dt.inst.isWinOrLoser);
+			Assert.Equal(1, RDBag.GetBagItem(11001).count);	// Cave 1's water essence
+			TestGame.Click("UI/UMain/UFightResult/mFightResultCont/bg_3");
+			Until(() => Rt.uWorldMap != null, 600, "back on the world map");
+			TestGame.Click("UI/UMain/UWorldMap/mPanel/map_btn_city");
+			Until(() => TestGame.Texts(CAVE.TrimEnd('/')).Contains("残り挑戦回数：[00ff00]4[-]"), 60, "4 tries left");
+		}
+
+		// The tower building's menu → tower (floor 1, stage 1-1 open) → its fight (no start request) won in auto → back in
+		// the tower its chest: q1 pays 10 gems and opens stage 1-2.
+		[Fact]
+		public void TrialTowerStageWonInAutoOpensItsChestAndTheNextStage() {
+			Home();
+			TestGame.Click("EHomeScene/Build_shilianta");
+			TestGame.RunUntil(() => false, 90);	// the camera and the tower's menu have come
+			TestGame.Click("UI/UMain/UHomeMenu/mHomeMenu/menuListContainer/menuItem/home_btn_shilianta");
+			Until(() => Rt.uWinShiLianTa != null, 60, "tower");
+			Assert.Equal(800101, Dt.inst.dTower.c);
+			int tGems = Dt.inst.dCub.g;
+			TestGame.Click("UI/UMain/UWinShiLianTa/mWinCont/mLevelCont/bg_4");
+			Fight();
+			const string CHEST = "UI/UMain/UWinShiLianTa/mWinCont/mWinSmall/mWinCont/tBaoxiangCont/tBaoxiangCont1/victory_baoxiang_1";
+			Until(() => TestGame.Find(CHEST) != null, 24 * 300, "the tower's chest");
+			Assert.Equal(World.Result.Win, Dt.inst.isWinOrLoser);
+			TestGame.Click(CHEST);
+			Until(() => Dt.inst.dTower.c == 800102, 300, "next stage");
+			Assert.Equal(tGems + 10, Dt.inst.dCub.g);
+		}
+
+		// The transport gate's demon button → ghost: the event window shows the three partners and the PT.
+		[Fact]
+		public void DemonExplorationOpensItsEventWindow() {
+			Home();
+			TestGame.Click("EHomeScene/Build_waiyumen");
+			TestGame.RunUntil(() => false, 90);
+			TestGame.Click("UI/UMain/UHomeMenu/mHomeMenu/menuListContainer/menuItem#1/home_btn_ghost1");
+			Until(() => Rt.uWinGhost != null, 60, "demon window");
+			Until(() => TestGame.Texts("UI/UMain/UWinGhost").Contains("所持PT点数：0"), 30, "PT shown");
+			Assert.Contains("lv.1 Aqua", TestGame.Texts("UI/UMain/UWinGhost"));
+		}
+
+		// The server refuses a stage the player has not opened: the team screen shows its text and no fight loads.
+		[Fact]
+		public void LockedStageIsRefusedByTheServerAndTheTeamScreenSaysSo() {
+			OpenChapter();
+			TestGame.Click("UI/UMain/UWinSelectLevels/mWinCont/mListCont/level_101/btn_2");
+			Until(() => Rt.uWinTeam != null, 60, "team screen");
+			RgNetwork.SendHttp(Rt, "action", "&key=f3&a=103&b=1&c=1", 0);
+			Until(() => TestGame.Texts("UI/UMain/UWinTeam").Contains("stage locked"), 300, "refusal shown");
+			Assert.NotNull(Rt.uWinTeam);
+			Assert.Null(Rt.uMenu);
+			TestGame.Click("UI/UMain/UWinTeam/mTeamMain/mTeamMain/mTitleContainer/close_btn");
+		}
+	}
+}
