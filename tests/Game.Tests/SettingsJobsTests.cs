@@ -134,6 +134,8 @@ namespace Game.Tests {
 		// the home strip polls scroll (every 60 s): another player's new message shows as a bubble
 		[Fact]
 		public void ThePollShowsAnotherPlayersMessageOnTheHomeStrip() {
+			UWinChat.lastChat = 0;	// statics: as a new process has them, not as an earlier test's game left them
+			UWinChat.showChat = false;
 			GameRecords.Current.AddChat(1, 0, "900003", "Carol", 9, Dt.inst.dCub.img, "Poll check");
 			Assert.True(TestGame.RunUntil(() => Shows("UI/UMain/UHomeInfo/mHomeInfo/mChat", "[Carol]Poll check"), 2400), "no bubble");
 		}
