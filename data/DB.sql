@@ -179,3 +179,6 @@ INSERT INTO config_item VALUES (40011, 13, 'Ticket', 'Refresh ticket', 'Refreshe
 
 -- fights: trial tower floor 1, ten stages (ids 8FFFLL: floor FFF, level LL; UWinShiLianTa), each with monster team 1 and a potion (item "id,count,kind")
 WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 10) INSERT INTO config_levels SELECT 800100 + i, '1-' || i || ' trial', 2 + i, 5, 0, -1, 5, 1, 2, '1', 0, '20006,1,8', 1 FROM n;
+
+-- demon: the demon of the exploration event (UWorldMap's demon icon, gmap ghosttaskid), monster team 2
+INSERT INTO config_levels VALUES (401, 'Demon', 5, 5, 0, -1, 5, 1, 2, '2', 0, '', 1);

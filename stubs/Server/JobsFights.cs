@@ -18,6 +18,19 @@ public partial class Game {
 		public HashSet<int> pvpNpcDone = new HashSet<int>();
 		public string pvpFight;	// opponent id (or NPC stage) of the started arena fight
 		public int towerStage, towerBest;	// trial tower: the stage to fight (0 = the first), the highest cleared
+		public int ghostPT, ghostSumPT, ghostBoxes;	// demon: PT to exchange, PT earned in all, exchanged chests not opened
+	}
+
+	const int DEMON_STAGE = 401, DEMON_PT = 10;
+
+	public class GhostAward { public int presentid, PT, type, pid, star, num, per; public string name; }
+	static readonly GhostAward[] DEMON_AWARDS = {
+		new GhostAward { presentid = 1, name = "Mystery chest", PT = 10 },
+		new GhostAward { presentid = 2, name = "Potion", PT = 5, type = 2, pid = 20001, star = 1, num = 1, per = 10 } };
+
+	// Players of this server by demon PT earned, the best first
+	List<KeyValuePair<string, int>> GhostRanks(Player _p) {
+		return Others().Select(_o => new KeyValuePair<string, int>(_o.name, 0)).Concat(new[] { new KeyValuePair<string, int>(_p.name, _p.ghostSumPT) }).OrderByDescending(_r => _r.Value).ToList();
 	}
 
 	// Trial tower stages (config_levels ids 8FFFLL) in order; past the last the tower is done (the game: c > 801510).
@@ -241,15 +254,49 @@ public partial class Game {
 			_p.gem += 10;
 			return new { rs = "1", cub = Cub(_p), tower = TowerJson(_p), receive = new { g = 10 } };
 		};
-		// demon exploration: open for a day; the event window (its three partner units are the player's first units, PT 0, one exchange award);
-		// gmap: no demon on the map
+		// demon exploration: open for a day; the event window (its three partner units are the player's first units, PT from demon fights,
+		// exchange rows from DEMON_AWARDS: the mystery chest (pid 0) is opened by t3); gmap: the demon (config_levels 401) on chapter 1,
+		// the partners (cards) dealing hurt = "1,..." more to it
 		mHomeParts.Add((_home, _p) => _home["gdata"] = new { isopen = 1 });
+		Func<Player, int[]> tPartners = _p => Units(_p).Select(_u => _u.kindId).Concat(new[] { 0, 0, 0 }).Take(3).ToArray();
 		mHandlers["ghost"] = (_q, _p) => {
-			int[] tKinds = Units(_p).Select(_u => _u.kindId).Concat(new[] { 0, 0, 0 }).Take(3).ToArray();
-			return new { cub = Cub(_p), ghost = new { stime = 0, etime = 86400, dtime = 0, gattr = 1, cid3 = tKinds[0], cid4 = tKinds[1], cid5 = tKinds[2], tPT = 0, sPT = 0, ph = 1, ri = 1, ranking = 0,
-				ts = new[] { new { presentid = 1, name = "Double drop", PT = 0, type = 8, pid = 20001, star = 1, num = 1, per = 10 } } } };
+			int[] tKinds = tPartners(_p);
+			return new { cub = Cub(_p), ghost = new { stime = 0, etime = 86400, dtime = 0, gattr = 1, cid3 = tKinds[0], cid4 = tKinds[1], cid5 = tKinds[2], tPT = _p.ghostPT, sPT = _p.ghostSumPT, ph = 1, ri = 1,
+				ranking = GhostRanks(_p).FindIndex(_r => _r.Key == _p.name) + 1, ts = DEMON_AWARDS } };
 		};
-		mHandlers["gmap"] = (_q, _p) => new { gmap = new { map = 1, isopen = 0, gtaskid = 0, ghosttaskid = 0, cards = "", hurt = "", time = 0, jxghosttaskid = 0, isopenjx = 0, jxtime = 0, isshow = 0 } };
+		// t1: exchange row a (presentid) for its PT; rs = the PT left
+		mHandlers["action.t1"] = (_q, _p) => {
+			GhostAward tAward = DEMON_AWARDS.FirstOrDefault(_a => _a.presentid.ToString() == _q["a"]);
+			if(tAward == null) return new { stat = "no such award" };
+			if(_p.ghostPT < tAward.PT) return new { stat = "not enough PT" };
+			_p.ghostPT -= tAward.PT;
+			if(tAward.pid == 0) _p.ghostBoxes++;
+			return new { rs = _p.ghostPT.ToString(), cub = Cub(_p) };
+		};
+		// t3: open an exchanged chest: a potion
+		mHandlers["action.t3"] = (_q, _p) => {
+			if(_p.ghostBoxes == 0) return new { stat = "no chest" };
+			_p.ghostBoxes--;
+			return new { cub = Cub(_p), package = new { name = "Potion", type = 2, iid = 20001, num = 1 } };
+		};
+		mHandlers["ptRanking"] = (_q, _p) => new { ptRanking = new {
+			ts = GhostRanks(_p).Select((_r, i) => new { name = _r.Key, PT = _r.Value, ranking = i + 1 }).ToArray(),
+			hs = GhostRanks(_p).Select((_r, i) => new { name = _r.Key, hurt = _r.Value * 100, hrank = i + 1 }).ToArray() } };
+		mHandlers["rankreward"] = (_q, _p) => {
+			var tRanks = new[] { new { r = "1-3", rs = new[] { new { type = 2, iid = 20001, value = 3, star = 1, name = "Potion" } } } };
+			return new { rankreward = new { k = GhostRanks(_p).FindIndex(_r => _r.Key == _p.name) + 1, h = 0, pts = tRanks, hts = tRanks } };
+		};
+		mHandlers["gmap"] = (_q, _p) => new { gmap = new { map = 1, isopen = 1, gtaskid = 0, ghosttaskid = DEMON_STAGE, cards = string.Join(",", tPartners(_p)), hurt = "1,1", time = 86400, jxghosttaskid = 0, isopenjx = 0, jxtime = 0, isshow = 0 } };
+		// t4: fight the demon: takes its stamina; the game reports no demon win, so the fight's PT is counted here
+		mHandlers["action.t4"] = (_q, _p) => {
+			Stage tStage = GetStage(DEMON_STAGE);
+			if(_q["a"] != DEMON_STAGE.ToString()) return new { rs = "0", stat = "no such demon" };
+			if(_p.stamina < tStage.power) return new { rs = "0", stat = "not enough stamina" };
+			_p.stamina -= tStage.power;
+			_p.ghostPT += DEMON_PT;
+			_p.ghostSumPT += DEMON_PT;
+			return new { rs = "1", cub = Cub(_p) };
+		};
 		mHandlers["action.f9"] = (_q, _p) => {
 			if(_q["c"] == "0") _p.fightLevel = 0;
 			return new { rs = "1" };

@@ -18,6 +18,9 @@ public partial class Game {
 		public List<string> warMembers = new List<string>();
 		// own guild-war defense: six slots of unit ids, -1 empty
 		public int[] warDef = { -1, -1, -1, -1, -1, -1 };
+		// guild war attacks left (s4 takes one) and the towers beaten (s5 with both rounds won)
+		public int warAttacks = WAR_ATTACKS;
+		public List<string> warBeaten = new List<string>();
 	}
 
 	// A guild: members' ids (other players or the player's sguid) with their roles, applicants' ids.
@@ -178,8 +181,8 @@ public partial class Game {
 	object GuildWar(Player _p) {
 		Guild tFoe = Guilds().First(_g => _g.gi != _p.guildId);
 		return new { applytime = _p.warState == 0 ? WAR_SECONDS : 0, isapply = _p.warState > 0 ? 1 : 0, wtime = _p.warState == 2 ? WAR_SECONDS : 0, deadids = "",
-			bid = tFoe.gi, bname = tFoe.gn, bgscore = tFoe.gscore, blom = WAR_SECONDS, blo = WAR_SECONDS, blot = 0, gpknum = "3/3", gpktime = 0, pknum = "0/10", uscore = 0, rank = 0,
-			ts = _p.warState < 2 ? new List<object>() : tFoe.roles.Select(_r => (object)new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], flag = 0, m = _r.Value, s = TITLE, ublom = 0, ublo = 1 }).ToList() };
+			bid = tFoe.gi, bname = tFoe.gn, bgscore = tFoe.gscore, blom = WAR_SECONDS, blo = WAR_SECONDS, blot = 0, gpknum = "3/3", gpktime = 0, pknum = _p.warAttacks + "/" + WAR_ATTACKS, uscore = 0, rank = 0,
+			ts = _p.warState < 2 ? new List<object>() : tFoe.roles.Select(_r => (object)new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], flag = _p.warBeaten.Contains(_r.Key) ? 1 : 0, m = _r.Value, s = TITLE, ublom = 0, ublo = 1 }).ToList() };
 	}
 
 	// the own guild's members for the war (m: 1 leader, 6 vice leader, 7 member)
@@ -190,13 +193,13 @@ public partial class Game {
 				defflag = 1, isdek = 0, isdefense = 0, udeknum = 0 }).ToList() };
 	}
 
-	const int WAR_SECONDS = 3600;
+	const int WAR_SECONDS = 3600, WAR_ATTACKS = 10;
 
-	// a player's guild-war defense: six slots of units (null where empty); another player's are its defense kinds
+	// a player's guild-war defense: six slots of units (null where empty); another player's are its defense kinds, in both rounds
 	object GuildDefense(Player _p, string _fid) {
 		Other tOther = OtherById(_fid);
 		List<object> tSlots = tOther != null
-			? tOther.defence.Split(',').Select((_k, i) => (object)PetJson(new Pet { id = i + 1, kindId = int.Parse(_k) })).Concat(Enumerable.Repeat<object>(null, 3)).ToList()
+			? tOther.defence.Split(',').Concat(tOther.defence.Split(',')).Select((_k, i) => (object)PetJson(new Pet { id = i + 1, kindId = int.Parse(_k) })).ToList()
 			: _p.warDef.Select(_id => (object)Units(_p).Where(_u => _u.id == _id).Select(PetJson).FirstOrDefault()).ToList();
 		object[] tWho = Member(tOther != null ? tOther.id : _p.sguid);
 		return new { u = tOther != null ? tOther.id : _p.sguid, n = tWho[0], i = tWho[2], l = tWho[1], s = TITLE, ts = tSlots };
@@ -240,6 +243,22 @@ public partial class Game {
 			if(GuildOf(p) == null || p.guildRole < 2 || p.warState != 1) return new { rs = "0", stat = "Cannot start." };
 			p.warState = 2;
 			return new { rs = "1" };
+		};
+		// s4 attack a tower of the other guild with two teams of own units (b), s5 its result: a, c the two rounds (1 won, 2 lost)
+		mHandlers["action.s4"] = (q, p) => {
+			Guild tFoe = GuildOf(p) == null ? null : Guilds().First(_g => _g.gi != p.guildId);
+			if(tFoe == null || p.warState != 2 || !tFoe.roles.ContainsKey(q["fid"] ?? "") || p.warBeaten.Contains(q["fid"])) return new { rs = "0", stat = "Cannot attack." };
+			if(p.warAttacks <= 0) return new { rs = "0", stat = "No attacks left." };
+			if((q["b"] ?? "").Split(',').Any(_s => Units(p).All(_u => _u.id.ToString() != _s))) return new { rs = "0", stat = "No such unit." };
+			p.warAttacks--;
+			return new { rs = "1", cub = Cub(p) };
+		};
+		mHandlers["action.s5"] = (q, p) => {
+			if(GuildOf(p) == null || p.warState != 2) return new { rs = "0", stat = "Cannot attack." };
+			int[] tRounds = { q["a"] == "1" ? 1 : 2, q["c"] == "1" ? 1 : 2 };
+			if(tRounds.All(_r => _r == 1) && !p.warBeaten.Contains(q["fid"])) p.warBeaten.Add(q["fid"]);
+			return new { rs = "1", guildpkres = new { win = tRounds.All(_r => _r == 1) ? 1 : tRounds.All(_r => _r == 2) ? 0 : -1,
+				ts = tRounds.Select(_r => new { i = 0, r = _r == 1 ? 100 : 0, s = _r == 1 ? 10 : 0, w = _r }).ToList() } };
 		};
 		mHandlers["action.s6"] = (q, p) => {
 			if(GuildOf(p) == null || p.guildRole < 2 || p.warState != 2) return new { rs = "0", stat = "Cannot give up." };
