@@ -243,7 +243,8 @@ public partial class Game {
 		};
 		// trial tower: floors; q1: the chest of the stage a just won (the game fights tower stages without a request): next stage
 		mHandlers["tower"] = (_q, _p) => new { tower = TowerJson(_p) };
-		mHandlers["stageaward"] = (_q, _p) => new { stageaward = new { ts = TowerStages().Where(_s => _s <= _p.towerBest).Select(_s => new { i = _s, t = 1, g = 10, n = 1, f = 1 }).ToArray() } };
+		// stageaward: each stage's award (10 gems), f = cleared
+		mHandlers["stageaward"] = (_q, _p) => new { stageaward = new { ts = TowerStages().Select(_s => new { i = _s, t = 5, g = 0, n = 10, f = _s <= _p.towerBest ? 1 : 0 }).ToArray() } };
 		mHandlers["action.q1"] = (_q, _p) => {
 			TowerJson(_p);
 			if(_q["a"] != _p.towerStage.ToString()) return new { stat = "no such stage" };
@@ -286,7 +287,8 @@ public partial class Game {
 			var tRanks = new[] { new { r = "1-3", rs = new[] { new { type = 2, iid = 20001, value = 3, star = 1, name = "Potion" } } } };
 			return new { rankreward = new { k = GhostRanks(_p).FindIndex(_r => _r.Key == _p.name) + 1, h = 0, pts = tRanks, hts = tRanks } };
 		};
-		mHandlers["gmap"] = (_q, _p) => new { gmap = new { map = 1, isopen = 1, gtaskid = 0, ghosttaskid = DEMON_STAGE, cards = string.Join(",", tPartners(_p)), hurt = "1,1", time = 86400, jxghosttaskid = 0, isopenjx = 0, jxtime = 0, isshow = 0 } };
+		Func<Player, object> tGmap = _p => new { map = 1, isopen = 1, gtaskid = 0, ghosttaskid = DEMON_STAGE, cards = string.Join(",", tPartners(_p)), hurt = "1,1", time = 86400, jxghosttaskid = DEMON_STAGE, isopenjx = _p.ghostSumPT > 0 ? 1 : 0, jxtime = 86400, isshow = 0 };
+		mHandlers["gmap"] = (_q, _p) => new { gmap = tGmap(_p) };
 		// t4: fight the demon: takes its stamina; the game reports no demon win, so the fight's PT is counted here
 		mHandlers["action.t4"] = (_q, _p) => {
 			Stage tStage = GetStage(DEMON_STAGE);
@@ -297,6 +299,15 @@ public partial class Game {
 			_p.ghostSumPT += DEMON_PT;
 			return new { rs = "1", cub = Cub(_p) };
 		};
+		// the awakened demon (open once the demon was beaten; the same stage): t5 takes its stamina, t6 (b = the hurt dealt) ends it
+		mHandlers["action.t5"] = (_q, _p) => {
+			Stage tStage = GetStage(DEMON_STAGE);
+			if(_p.ghostSumPT == 0) return new { rs = "0", stat = "the demon sleeps" };
+			if(_p.stamina < tStage.power) return new { rs = "0", stat = "not enough stamina" };
+			_p.stamina -= tStage.power;
+			return new { rs = "1", cub = Cub(_p), pkskey = "wake" + _p.uid };
+		};
+		mHandlers["action.t6"] = (_q, _p) => new { rs = "1", gmap = tGmap(_p) };
 		mHandlers["action.f9"] = (_q, _p) => {
 			if(_q["c"] == "0") _p.fightLevel = 0;
 			return new { rs = "1" };
