@@ -17,6 +17,7 @@ public partial class Game {
 		public HashSet<string> pvpBeaten = new HashSet<string>();
 		public HashSet<int> pvpNpcDone = new HashSet<int>();
 		public string pvpFight;	// opponent id (or NPC stage) of the started arena fight
+		public Dictionary<int, int> pvpRevenge = new Dictionary<int, int>();	// records revenged: rid -> 1 won, 0 lost
 		public int towerStage, towerBest;	// trial tower: the stage to fight (0 = the first), the highest cleared
 		public int ghostPT, ghostSumPT, ghostBoxes;	// demon: PT to exchange, PT earned in all, exchanged chests not opened
 	}
@@ -51,6 +52,12 @@ public partial class Game {
 				honor = 5, point = _o.lv * 10, power = 1, atk = _p.pvpBeaten.Contains(_o.id) ? 0 : 1 }).ToArray() };
 	}
 
+	// Fights against the player's defense: the last two players of the server won them (rid 1, 2); rev -1 until revenged.
+	object[] PvpRecords(Player _p) {
+		return Others().Skip(4).Select((_o, i) => new { id = _o.id, rid = i + 1, name = _o.name, lv = _o.lv, headid = _o.headid, honor = 5, power = 1, time = "1h", def = 0,
+			rev = _p.pvpRevenge.ContainsKey(i + 1) ? _p.pvpRevenge[i + 1] : -1 }).ToArray();
+	}
+
 	object PvpSys(Player _p) {
 		// the boss: the first unit kind of the stage's first monster team (config_team "kindId,lv,x,y;...")
 		Func<string, int> tBoss = _teams => int.Parse((mRes.Column("DB_Unit", "SELECT monsters FROM config_team WHERE id = " + int.Parse(_teams.Split(';')[0])).FirstOrDefault() ?? "0").Split(',')[0]);
@@ -63,7 +70,7 @@ public partial class Game {
 		var tRank = Others().Select(_o => new { name = _o.name, lv = _o.lv, headid = _o.headid, point = _o.lv * 10 })
 			.Concat(new[] { new { name = _p.name, lv = _p.lvl, headid = 0, point = _p.pvpPoint } }).OrderByDescending(_r => _r.point).ToList();
 		return new { point = _p.pvpPoint, rank = tRank.FindIndex(_r => _r.name == _p.name) + 1, star = 15 - tAward, pvpuser = PvpUsers(_p),
-			pvprecord = new { ts = new object[0] }, pvprank = new { ts = tRank.Select((_r, i) => new { rank = i + 1, _r.name, _r.lv, _r.headid, _r.point }).ToArray() }, pvpsys = PvpSys(_p) };
+			pvprecord = new { ts = PvpRecords(_p) }, pvprank = new { ts = tRank.Select((_r, i) => new { rank = i + 1, _r.name, _r.lv, _r.headid, _r.point }).ToArray() }, pvpsys = PvpSys(_p) };
 	}
 
 	// Takes _n arena tickets (cub pp) for a fight against _what; null when allowed.
@@ -213,9 +220,9 @@ public partial class Game {
 			_p.pvpBeaten.Clear();
 			return new { cub = Cub(_p), pvpuser = PvpUsers(_p) };
 		};
-		// g9: fight opponent fid; g10: revenge fid; g8: NPC challenge c (its stage)
+		// g9: fight opponent fid; g10: revenge on fid, record a; g8: NPC challenge c (its stage)
 		mHandlers["action.g9"] = (_q, _p) => OtherById(_q["fid"]) == null || _p.pvpBeaten.Contains(_q["fid"]) ? new { rs = "0", stat = "no such opponent" } : StartPvp(_p, _q["fid"], 1) ?? new { rs = "1", cub = Cub(_p), mcid = "" };
-		mHandlers["action.g10"] = (_q, _p) => OtherById(_q["fid"]) == null ? new { rs = "0", stat = "no such opponent" } : StartPvp(_p, _q["fid"], 1) ?? new { rs = "1", cub = Cub(_p), mcid = "" };
+		mHandlers["action.g10"] = (_q, _p) => OtherById(_q["fid"]) == null || _p.pvpRevenge.ContainsKey(int.Parse(_q["a"] ?? "0")) ? new { rs = "0", stat = "no such opponent" } : StartPvp(_p, _q["fid"], 1) ?? new { rs = "1", cub = Cub(_p), mcid = "" };
 		mHandlers["action.g8"] = (_q, _p) => {
 			int tPid;
 			int.TryParse(_q["c"], out tPid);
@@ -233,7 +240,11 @@ public partial class Game {
 			return new { rs = "1", cub = Cub(_p), receive = new { g = 0, s = 0, p = 0, h = tWon ? 5 : 0, pvp = tWon ? PVP_WIN_POINT : 0 }, pvp = PvpJson(_p) };
 		};
 		mHandlers["action.g4"] = tPvpResult;
-		mHandlers["action.g5"] = tPvpResult;
+		// g5: c = the record revenged
+		mHandlers["action.g5"] = (_q, _p) => {
+			if(_p.pvpFight != null && _p.pvpFight == _q["fid"]) _p.pvpRevenge[int.Parse(_q["c"])] = _q["a"] == "1" ? 1 : 0;
+			return tPvpResult(_q, _p);
+		};
 		mHandlers["action.g1"] = (_q, _p) => {
 			if(_p.pvpFight == null || _p.pvpFight != "npc" + _q["c"]) return new { stat = "no such fight" };
 			_p.pvpFight = null;

@@ -114,14 +114,34 @@ namespace Game.Tests {
 			OpenArena();
 			TestGame.Click(PK + "bg_white");
 			Until(() => TestGame.Texts(PK + "tPanelCont").Contains("AquaFan1"), 60, "opponents");
+			int tTickets = int.Parse(Dt.inst.dCub.pp.Split('/')[0]), tBefore = Dt.inst.dPVP.point;
 			TestGame.Click(PK + "tPanelCont/tSubCont/mItem/tFightCont/bg_4");
 			Fight();
-			Assert.Equal("4/5", Dt.inst.dCub.pp);
+			Assert.Equal(tTickets - 1 + "/5", Dt.inst.dCub.pp);
 			Until(() => Rt.uFightResult != null, 24 * 300, "result screen");
-			string tPoints = Dt.inst.isWinOrLoser == World.Result.Win ? "10" : "0";
+			string tPoints = (tBefore + (Dt.inst.isWinOrLoser == World.Result.Win ? 10 : 0)).ToString();
 			Home();
 			TestGame.Click("UI/UMain/UHomeInfo/mHomeInfo/mLeftMenuCont/mLeftIconMask/mMenuIconCont#2/home_btn_pvp");
 			Until(() => TestGame.Find(PK + "Label#3") != null && TestGame.Find(PK + "Label#3").GetComponent<UILabel>().text == tPoints, 60, "points " + tPoints);
+		}
+
+		// The fight records: a lost defense offers revenge; g10 takes a ticket, g5 reports it and the record shows its outcome.
+		[Fact]
+		public void ArenaRevengeOnALostDefenseMarksTheRecord() {
+			OpenArena();
+			TestGame.Click(PK + "bg_white#2");
+			Until(() => TestGame.Texts(PK + "tPanelCont").Contains("防衛失敗"), 60, "fight records");
+			int tTickets = int.Parse(Dt.inst.dCub.pp.Split('/')[0]);
+			TestGame.Click(PK + "tPanelCont/tSubCont/mItem/bg_4");
+			Fight();
+			Assert.Equal(tTickets - 1 + "/5", Dt.inst.dCub.pp);
+			Until(() => Rt.uFightResult != null, 24 * 300, "result screen");
+			string tMark = Dt.inst.isWinOrLoser == World.Result.Win ? "fuchouchenggong" : "fuchoushibai";
+			Home();
+			TestGame.Click("UI/UMain/UHomeInfo/mHomeInfo/mLeftMenuCont/mLeftIconMask/mMenuIconCont#2/home_btn_pvp");
+			Until(() => TestGame.Find(PK + "bg_white#2") != null, 60, "arena");
+			TestGame.Click(PK + "bg_white#2");
+			Until(() => TestGame.Find(PK + "tPanelCont/tSubCont/mItem/" + tMark) != null, 60, tMark);
 		}
 
 		// The NPC challenge: g8 takes its two tickets, the won fight's g1 pays 5 gems, shown on the result screen.
