@@ -6,7 +6,7 @@ namespace com.rg.VeldeTor
 	/// <summary>
 	/// The stage list of a campaign chapter (UtilValueClass.tBlock), by difficulty. A cleared stage
 	/// and the next one after the chapter's progress can be fought: the tap opens UWinTeam for a
-	/// campaign fight (fightType 2).
+	/// campaign fight (fightType 2); a cleared stage of a cleared difficulty can be swept.
 	/// </summary>
 	public class UWinSelectLevels : RgContainer
 	{
@@ -110,6 +110,15 @@ namespace com.rg.VeldeTor
 				if (tLevel.id <= UtilValueClass.tBlock.progress)
 				{
 					RgCreator.CreateSprite(tItem, "externalNGUI/Atlas/Base/Base", "flag_pass", 200, 30, 4);
+					// 扫荡 ×1 / ×5
+					for (int j = 0; j < 2; j++)
+					{
+						RgSprite tSweep = RgCreator.CreateSprite(tItem, "externalNGUI/Atlas/Base/Base", "btn_1", 40 + j * 90, 0, 3);
+						RgCreator.CreateText(tItem, j == 0 ? "x1" : "x5", 40 + j * 90, 0, 4, 20);
+						UIEventListener tSweepLis = tSweep.GetEventLis();
+						tSweepLis.parameter = new KeyValuePair<RDMap.Levels, bool>(tLevel, j == 1);
+						tSweepLis.onClick += SweepClick;
+					}
 				}
 				RgSprite tFight = RgCreator.CreateSprite(tItem, "externalNGUI/Atlas/Base/Base", "btn_2", 280, 0, 3);
 				UIEventListener tLis = tFight.GetEventLis();
@@ -120,10 +129,28 @@ namespace com.rg.VeldeTor
 
 		void FightClick(GameObject _go)
 		{
-			RDMap.Levels tLevel = (RDMap.Levels)RgView.GetListener(_go).parameter;
-			UtilValueClass.tLevel = tLevel;
+			OpenTeam((RDMap.Levels)RgView.GetListener(_go).parameter, false, false);
+		}
+
+		/// <summary>扫荡: 只有已通关的难度可扫荡; ×1 不战斗直接结算 (f6), ×5 打一场结算五次 (f7/f8)</summary>
+		void SweepClick(GameObject _go)
+		{
+			KeyValuePair<RDMap.Levels, bool> tSweep = (KeyValuePair<RDMap.Levels, bool>)RgView.GetListener(_go).parameter;
+			List<int> tList = GetList(mDegress);
+			if (tList[tList.Count - 1] > UtilValueClass.tBlock.progress)
+			{
+				UtilUI.CreateInfo(mWinCont, Lang.inst().Get(2, 57));
+				return;
+			}
+			OpenTeam(tSweep.Key, !tSweep.Value, tSweep.Value);
+		}
+
+		void OpenTeam(RDMap.Levels _level, bool _cleanOut, bool _cleanOutFive)
+		{
+			UtilValueClass.tLevel = _level;
 			Dt.inst.mapOrCity = Cf.MapOrCityEnum.Map;
-			Cf.IS_CLEANOUTFIVE = false;
+			Cf.IS_CLEANOUT = _cleanOut;
+			Cf.IS_CLEANOUTFIVE = _cleanOutFive;
 			mRt.RemoveWinSelectLevels();
 			mRt.UpdateWinTeam();
 			mRt.uWinTeam.SetLevel(UtilValueClass.ValueEnum.Block);

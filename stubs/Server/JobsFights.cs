@@ -11,7 +11,7 @@ public partial class Game {
 		// highest stage id cleared per chapter / cave; tries left today of stages with a daily limit
 		public Dictionary<int, int> blockProgress = new Dictionary<int, int>(), cityProgress = new Dictionary<int, int>(), triesLeft = new Dictionary<int, int>();
 		public int stamina = 50, tickets = 5, xp;
-		public int fightLevel;	// stage started by f3/f4, paid by f1/f2
+		public int fightLevel, fightTimes;	// stage started by f3/f4/f7, paid by f1/f2/f8 that many times
 		// arena: points, win streak, opponents beaten since the last refresh, NPC challenges done, records of fights
 		public int pvpPoint, pvpStreak, pvpRefreshes;
 		public HashSet<string> pvpBeaten = new HashSet<string>();
@@ -149,17 +149,19 @@ public partial class Game {
 		};
 	}
 
-	// Takes stamina (cub p) and a try for a stage fight; null when allowed, else the refusal.
-	object StartStage(Player _p, NameValueCollection _q, bool _city) {
-		int tLevelId, tArea;
+	// Takes stamina (cub p) and a try for a stage fight, or for each of _sweeps sweeps of a cleared stage; null when allowed, else the refusal.
+	object StartStage(Player _p, NameValueCollection _q, bool _city, int _sweeps = 0) {
+		int tLevelId, tArea, tTimes = Math.Max(1, _sweeps);
 		int.TryParse(_q["a"], out tLevelId);
 		Stage tStage = GetStage(tLevelId);
 		if(tStage == null || !StageOpen(_p, tLevelId, _city, out tArea)) return new { rs = "0", stat = "stage locked" };
-		if(_p.stamina < tStage.power) return new { rs = "0", stat = "not enough stamina" };
-		if(tStage.fightNum >= 0 && TriesLeft(_p, tStage) <= 0) return new { rs = "0", stat = "no tries left today" };
-		_p.stamina -= tStage.power;
-		if(tStage.fightNum >= 0) _p.triesLeft[tStage.id] = TriesLeft(_p, tStage) - 1;
+		if(_sweeps > 0 && tLevelId > Progress(_city ? _p.cityProgress : _p.blockProgress, tArea)) return new { rs = "0", stat = "stage not cleared" };
+		if(_p.stamina < tStage.power * tTimes) return new { rs = "0", stat = "not enough stamina" };
+		if(tStage.fightNum >= 0 && TriesLeft(_p, tStage) < tTimes) return new { rs = "0", stat = "no tries left today" };
+		_p.stamina -= tStage.power * tTimes;
+		if(tStage.fightNum >= 0) _p.triesLeft[tStage.id] = TriesLeft(_p, tStage) - tTimes;
 		_p.fightLevel = tLevelId;
+		_p.fightTimes = tTimes;
 		return null;
 	}
 
@@ -184,30 +186,45 @@ public partial class Game {
 		mCubParts.Add((_cub, _p) => { _cub["p"] = _p.stamina + "/50"; _cub["pp"] = _p.tickets + "/5"; _cub["e"] = _p.xp + "/" + _p.lvl * 100; _cub["l"] = _p.lvl; });
 		mHomeParts.Add((_home, _p) => _home["map"] = MapJson(_p));
 
-		// campaign / cave fight start: a = stage, b = unit ids, c = double / cave
-		Func<bool, Func<NameValueCollection, Player, object>> tStart = _city => (_q, _p) => {
-			object tRefused = StartStage(_p, _q, _city);
+		// campaign / cave fight start: a = stage, b = unit ids, c = double / cave; f7: the fight of a sweep ×5
+		Func<bool, int, Func<NameValueCollection, Player, object>> tStart = (_city, _sweeps) => (_q, _p) => {
+			object tRefused = StartStage(_p, _q, _city, _sweeps);
 			if(tRefused != null) return tRefused;
 			Stage tStage = GetStage(_p.fightLevel);
 			return new { rs = "1", cub = Cub(_p), mcid = tStage.item ?? "", overnum = tStage.fightNum >= 0 ? tStage.id + "," + TriesLeft(_p, tStage) : "" };
 		};
 		mHandlers["map"] = (_q, _p) => new { map = MapJson(_p) };
-		mHandlers["action.f3"] = tStart(false);
-		mHandlers["action.f4"] = tStart(true);
+		mHandlers["action.f3"] = tStart(false, 0);
+		mHandlers["action.f4"] = tStart(true, 0);
+		mHandlers["action.f7"] = tStart(false, 5);
 
-		// won campaign / cave fight: a = stage (the one started)
+		// won campaign / cave fight, f8 the fight of a sweep ×5: a = stage (the one started)
 		Func<bool, Func<NameValueCollection, Player, object>> tWin = _city => (_q, _p) => {
 			int tLevelId, tArea;
 			int.TryParse(_q["a"], out tLevelId);
 			if(tLevelId == 0 || tLevelId != _p.fightLevel || !StageOpen(_p, tLevelId, _city, out tArea)) return new { rs = "0", stat = "no such fight" };
 			_p.fightLevel = 0;
-			Dictionary<string, object> tReply = WinStage(_p, GetStage(tLevelId), _city, tArea, 1);
+			Dictionary<string, object> tReply = WinStage(_p, GetStage(tLevelId), _city, tArea, _p.fightTimes);
 			tReply["cub"] = Cub(_p);
 			tReply["map"] = MapJson(_p);
 			return tReply;
 		};
 		mHandlers["action.f1"] = tWin(false);
 		mHandlers["action.f2"] = tWin(true);
+		mHandlers["action.f8"] = tWin(false);
+		// sweep ×1 (a = stage): paid at once without a fight, its one pay also as the cleanout list
+		mHandlers["action.f6"] = (_q, _p) => {
+			object tRefused = StartStage(_p, _q, false, 1);
+			if(tRefused != null) return tRefused;
+			_p.fightLevel = 0;
+			int tArea;
+			StageOpen(_p, int.Parse(_q["a"]), false, out tArea);
+			Dictionary<string, object> tReply = WinStage(_p, GetStage(int.Parse(_q["a"])), false, tArea, 1);
+			tReply["cleanout"] = new { ts = new[] { new { receive = tReply["receive"] } } };
+			tReply["cub"] = Cub(_p);
+			tReply["map"] = MapJson(_p);
+			return tReply;
+		};
 		// fight report (c = 1 won / 0 lost, e = seconds): a lost fight ends the started one
 		// arena
 		mHandlers["pvp"] = (_q, _p) => new { pvp = PvpJson(_p) };

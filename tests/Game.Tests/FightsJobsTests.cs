@@ -12,14 +12,14 @@ namespace Game.Tests {
 		const string TEAM = "UI/UMain/UWinTeam/mTeamMain/mTeamMain/mFootContainer/";
 		const string MENU = "UI/UMain/UMenu/infoCont/";
 
-		static UMain Rt { get { return UI.instance.uMain; } }
+		internal static UMain Rt { get { return UI.instance.uMain; } }
 
-		static void Until(Func<bool> _done, int _frames, string _what) {
+		internal static void Until(Func<bool> _done, int _frames, string _what) {
 			Assert.True(TestGame.RunUntil(_done, _frames), _what);
 		}
 
 		// From wherever the last test left the game: the home town with its building menu.
-		static void Home() {
+		internal static void Home() {
 			if(Rt.uWinGhost != null) TestGame.Click("UI/UMain/UWinGhost/Cont/mTaskMain/close_btn");
 			if(Rt.uWinLvUp != null) TestGame.Click("UI/UMain/UWinLvUp/mWinLvUp/bg_white");
 			if(Rt.uFightResult != null) TestGame.Click("UI/UMain/UFightResult/mFightResultCont/bg_3");
@@ -33,7 +33,7 @@ namespace Game.Tests {
 		}
 
 		// Home → the transport gate's "battle" → the world map → chapter 1's stage list.
-		static void OpenChapter() {
+		internal static void OpenChapter() {
 			Home();
 			TestGame.Click("EHomeScene/Build_waiyumen");
 			TestGame.RunUntil(() => false, 90);	// the camera and the gate's menu have come
@@ -43,17 +43,22 @@ namespace Game.Tests {
 			Until(() => Rt.uWinSelectLevels != null, 10, "stage list");
 		}
 
-		// The team screen: the three units picked, the fight button, until the fight runs; auto switched on.
-		static void Fight() {
+		// The team screen: the three units picked, the fight button (then _confirm, where it asks), until the fight runs; auto switched on.
+		internal static void Fight(string _confirm = null) {
+			StartFight(_confirm);
+			Until(() => World.instance.policyCenterWe != null && World.instance.policyCenterWe.teamState == PolicyCenter.TeamState.InBattle, 3000, "fight started");
+			if(World.instance.policyCenterWe.policyCard.policyCardUser.usable) TestGame.Click(MENU + "mAtuoCont/fight_btn_bg_white");
+		}
+
+		internal static void StartFight(string _confirm = null) {
 			Until(() => TestGame.Find(TEAM + "tPanelCont/tSubCont/mItem#2/head_frame") != null, 60, "team screen");
 			if(TestGame.Find("UI/UMain/UWinTeam/mTeamMain/mTeamMain/mHeadContainer/mHeadMaskTeam/mItem") == null)
 				foreach(string tItem in new[] { "mItem", "mItem#1", "mItem#2" }) TestGame.Click(TEAM + "tPanelCont/tSubCont/" + tItem + "/head_frame");
 			TestGame.Click(TEAM + "mFootBtnContainer/startContainer/bg_5");
+			if(_confirm != null) TestGame.Click(_confirm);
 			// with potions in the bag the team screen asks whether to fight with free slots: start anyway
 			const string ASK = "UI/UMain/UWinTeam/mTeamMain/alertContainer/submitAlertContent/bg_3#1";
 			if(TestGame.RunUntil(() => TestGame.Find(ASK) != null, 5)) TestGame.Click(ASK);
-			Until(() => World.instance.policyCenterWe != null && World.instance.policyCenterWe.teamState == PolicyCenter.TeamState.InBattle, 3000, "fight started");
-			if(World.instance.policyCenterWe.policyCard.policyCardUser.usable) TestGame.Click(MENU + "mAtuoCont/fight_btn_bg_white");
 		}
 
 		[Fact]
@@ -123,6 +128,18 @@ namespace Game.Tests {
 			Home();
 			TestGame.Click("UI/UMain/UHomeInfo/mHomeInfo/mLeftMenuCont/mLeftIconMask/mMenuIconCont#2/home_btn_pvp");
 			Until(() => TestGame.Find(PK + "Label#3") != null && TestGame.Find(PK + "Label#3").GetComponent<UILabel>().text == tPoints, 60, "points " + tPoints);
+		}
+
+		// An opponent's head: fdefence shows the three units of that player's defense team.
+		[Fact]
+		public void ArenaOpponentHeadShowsItsDefenseTeam() {
+			OpenArena();
+			TestGame.Click(PK + "bg_white");
+			Until(() => TestGame.Texts(PK + "tPanelCont").Contains("AquaFan1"), 60, "opponents");
+			TestGame.Click(PK + "tPanelCont/tSubCont/mItem/mPlayerInfo/head_frame");
+			Until(() => TestGame.Find(PK + "tPanelCont/tSubCont/mContPlayerMask/tIconCont#2") != null, 60, "defense team");
+			TestGame.Click(PK + "tPanelCont/tSubCont/mContPlayerMask/bg_white");
+			Until(() => TestGame.Find(PK + "tPanelCont/tSubCont/mContPlayerMask") == null, 5, "closed");
 		}
 
 		// The fight records: a lost defense offers revenge; g10 takes a ticket, g5 reports it and the record shows its outcome.
