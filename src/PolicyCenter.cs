@@ -214,7 +214,14 @@ namespace com.rg.VeldeTor
         {
         }
 
-        public virtual void OnBeenAttacked() { }
+        // A team out of battle that is attacked fights on, while the fight has no result yet.
+        public virtual void OnBeenAttacked()
+        {
+            if ((teamState == TeamState.OutOfBattle || teamState == TeamState.ToOutOfBattle) && Dt.inst.isWinOrLoser == World.Result.Undefined)
+            {
+                StartNextBattle();
+            }
+        }
 
         public virtual Unit frontUnit
         {

@@ -81,13 +81,6 @@ namespace com.rg.VeldeTor
 			ProcessCommand(CommandEnum.EnterBattle);
 		}
 
-		public override void OnBeenAttacked()
-		{
-			if ((teamState == TeamState.OutOfBattle || teamState == TeamState.ToOutOfBattle) && Dt.inst.isWinOrLoser == World.Result.Undefined) {
-				StartNextBattle();
-			}
-		}
-
 		protected override void OnUnitDeath(object _obj)
 		{
 			ProcessUnitDeath(this, (Unit)_obj);

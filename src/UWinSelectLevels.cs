@@ -76,8 +76,13 @@ namespace com.rg.VeldeTor
 			{
 				return true;
 			}
-			List<int> tPrev = GetList(mDegress - 1);
-			return tPrev.Count > 0 && tPrev[tPrev.Count - 1] <= tProgress;
+			return IsCleared(GetList(mDegress - 1));
+		}
+
+		/// <summary>难度已通关: 其最后一关不超过进度</summary>
+		bool IsCleared(List<int> _list)
+		{
+			return _list.Count > 0 && _list[_list.Count - 1] <= UtilValueClass.tBlock.progress;
 		}
 
 		void UpdateList()
@@ -136,8 +141,7 @@ namespace com.rg.VeldeTor
 		void SweepClick(GameObject _go)
 		{
 			KeyValuePair<RDMap.Levels, bool> tSweep = (KeyValuePair<RDMap.Levels, bool>)RgView.GetListener(_go).parameter;
-			List<int> tList = GetList(mDegress);
-			if (tList[tList.Count - 1] > UtilValueClass.tBlock.progress)
+			if (!IsCleared(GetList(mDegress)))
 			{
 				UtilUI.CreateInfo(mWinCont, Lang.inst().Get(2, 57));
 				return;

@@ -212,17 +212,12 @@ public partial class Game {
 		mHandlers["action.f1"] = tWin(false);
 		mHandlers["action.f2"] = tWin(true);
 		mHandlers["action.f8"] = tWin(false);
-		// sweep ×1 (a = stage): paid at once without a fight, its one pay also as the cleanout list
+		// sweep ×1 (a = stage): started and won at once without a fight, its one pay also as the cleanout list
 		mHandlers["action.f6"] = (_q, _p) => {
 			object tRefused = StartStage(_p, _q, false, 1);
 			if(tRefused != null) return tRefused;
-			_p.fightLevel = 0;
-			int tArea;
-			StageOpen(_p, int.Parse(_q["a"]), false, out tArea);
-			Dictionary<string, object> tReply = WinStage(_p, GetStage(int.Parse(_q["a"])), false, tArea, 1);
+			Dictionary<string, object> tReply = (Dictionary<string, object>)tWin(false)(_q, _p);
 			tReply["cleanout"] = new { ts = new[] { new { receive = tReply["receive"] } } };
-			tReply["cub"] = Cub(_p);
-			tReply["map"] = MapJson(_p);
 			return tReply;
 		};
 		// fight report (c = 1 won / 0 lost, e = seconds): a lost fight ends the started one
