@@ -38,6 +38,9 @@ namespace Game.Tests {
 			// A new process: the game's statics start over too.
 			Dt.inst = null;
 			Cf.HOMEMENU_TYPE = Cf.BuildEnum.Undefined;
+			Cf.isShowTalkPanel = false;
+			// the same draws in every run, so that a fight in auto ends the same way
+			UnityEngine.Random.seed = 1;
 			StandIn.ServerAddress = "127.0.0.1:" + mPort;
 			StandIn.PersistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-phone-" + Guid.NewGuid().ToString("N"));
 			Player.Program.Boot();
