@@ -121,7 +121,8 @@ public partial class Game {
 	// The area (chapter or cave) a stage belongs to, and whether the player may fight it: cleared, or the next one.
 	bool StageOpen(Player _p, int _levelId, bool _city, out int _area) {
 		_area = 0;
-		foreach(KeyValuePair<int, List<int>> tArea in _city ? Cities(_p) : Blocks().Where(_b => OpenBlocks(_p).Contains(_b.Key)).ToDictionary(_b => _b.Key, _b => _b.Value)) {
+		List<int> tOpen = _city ? null : OpenBlocks(_p);
+		foreach(KeyValuePair<int, List<int>> tArea in _city ? Cities(_p) : Blocks().Where(_b => tOpen.Contains(_b.Key)).ToDictionary(_b => _b.Key, _b => _b.Value)) {
 			int tIdx = tArea.Value.IndexOf(_levelId);
 			if(tIdx < 0) continue;
 			_area = tArea.Key;
