@@ -78,6 +78,7 @@ namespace com.rg.VeldeTor
 			// 地面 / 水面 / 云: 纹理滚动
 			GameObject tGround = CreateProp("Ground", Vector3.zero);
 			tGround.AddComponent<DropBoxClick>();
+			UIEventListener.Get(tGround).onClick += ClickGround;
 			CreateProp("Water", new Vector3(-120, -2, -160)).AddComponent<EShadeUVMotion>();
 			// 云的美术带 MeshRenderer, uv 每帧滚动它的材质
 			GameObject tCloud = CreateProp("Cloud", new Vector3(-100, 180, 0));
@@ -134,6 +135,15 @@ namespace com.rg.VeldeTor
 			else
 			{
 				tShow();
+			}
+		}
+
+		/// <summary>点击地面: 离开选中的建筑</summary>
+		void ClickGround(GameObject _go)
+		{
+			if (mSelectedBuild != null)
+			{
+				mSelectedBuild.UpLeave(mRt);
 			}
 		}
 

@@ -1,5 +1,6 @@
 // Stand-in for the boot scene and the phone's screen and touch: creates "Root" with VeldeTor as Unity's boot scene
-// would, runs the engine stand-in's player loop, and reads typed lines as touches (click, type, tree, quit).
+// would, runs the engine stand-in's player loop, and reads typed lines as touches and keys (click, press, release,
+// type, tap, key, tree, quit).
 // Usage: Player.exe [--server 127.0.0.1:PORT] [--data PERSISTENT_DIR] [--frames N]
 using System;
 using System.Collections.Concurrent;
@@ -59,7 +60,8 @@ namespace Player {
 			return tRoot;
 		}
 
-		// One typed line: a touch on an object, text typed into an input, the screen's tree, or quit.
+		// One typed line: a touch on an object (a tap is press, release, click; or a press held until its release), text
+		// typed into an input, a tap on the screen or a key for the next frame, the screen's tree, or quit.
 		public static string Command(string _line) {
 			string[] tParts = _line.Trim().Split(new[] { ' ' }, 3);
 			GameObject tGo = tParts.Length > 1 ? Find(tParts[1]) : null;
@@ -67,9 +69,21 @@ namespace Player {
 				case "":
 					return "";
 				case "click":
+				case "press":
+				case "release":
 					if(tGo == null) return "no object " + _line;
-					UICamera.Notify(tGo, "OnClick", null);
-					return "clicked " + tParts[1];
+					if(tParts[0] != "release") UICamera.Notify(tGo, "OnPress", true);
+					if(tParts[0] != "press") UICamera.Notify(tGo, "OnPress", false);
+					if(tParts[0] == "click") UICamera.Notify(tGo, "OnClick", null);
+					return tParts[0].TrimEnd('e') + "ed " + tParts[1];
+				case "tap":
+					StandIn.MouseDown = true;
+					return "tapped";
+				case "key":
+					KeyCode tKey;
+					if(tParts.Length < 2 || !Enum.TryParse(tParts[1], true, out tKey)) return "no key " + _line;
+					StandIn.KeyDown = tKey;
+					return "key " + tKey;
 				case "type":
 					UIInput tInput = tGo == null ? null : tGo.GetComponentInChildren<UIInput>();
 					if(tInput == null) return "no input " + _line;
@@ -79,12 +93,20 @@ namespace Player {
 					StringBuilder tSb = new StringBuilder();
 					GameObject tUI = GameObject.Find("UI");
 					if(tUI != null) Tree(tUI.transform, "UI", tSb);
+					// the town's buildings and ground, with the building's name over it
+					if(EHomeScene.instance != null && EHomeScene.instance.gameObject.activeInHierarchy)
+						foreach(Transform tChild in EHomeScene.instance.tf) {
+							if(tChild.GetComponent<UIEventListener>() == null) continue;
+							EHomeAIHouse tHouse = tChild.GetComponent<EHomeAIHouse>();
+							UILabel tName = tHouse == null ? null : tHouse.cont.tf.GetComponentInChildren<UILabel>();
+							tSb.Append("EHomeScene/").Append(tChild.name).Append(tName == null ? "" : "  \"" + tName.text + "\"").AppendLine("  (click)");
+						}
 					return tSb.ToString();
 				case "quit":
 					Application.Quit();
 					return "quit";
 			}
-			return "unknown: " + _line + " (click <path> | type <path> <text> | tree | quit)";
+			return "unknown: " + _line + " (click|press|release <path> | type <path> <text> | tap | key <name> | tree | quit)";
 		}
 
 		// An object by the path "tree" prints: from the object "UI", "name#n" being the n-th later sibling of that name;

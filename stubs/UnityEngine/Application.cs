@@ -110,10 +110,10 @@ namespace UnityEngine
 	public sealed class Input
 	{
 		public static Vector3 mousePosition { get { return Vector3.zero; } }
-		public static bool GetKeyDown(KeyCode key) { return false; }
+		public static bool GetKeyDown(KeyCode key) { return key != KeyCode.None && key == StandIn.KeyDown; }
 		public static bool GetKeyDown(string name) { return false; }
 		public static bool GetKey(KeyCode key) { return false; }
-		public static bool GetMouseButtonDown(int button) { return false; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && StandIn.MouseDown; }
 		public static bool GetMouseButton(int button) { return false; }
 		public static bool GetMouseButtonUp(int button) { return false; }
 	}

@@ -18,6 +18,9 @@ namespace UnityEngine
 		public static string StreamingAssetsPath = Path.Combine(sBase, "streaming");
 		// Scenes are not rebuilt: the start may hook here to rebuild a level after Application.LoadLevel.
 		public static Action<string> LevelLoaded;
+		// The start's key press and screen tap: Input answers them during the next frame, then they are cleared.
+		public static KeyCode KeyDown = KeyCode.None;
+		public static bool MouseDown;
 	}
 
 	public static class PlayerLoop
@@ -133,6 +136,8 @@ namespace UnityEngine
 			foreach (AsyncOperation op in sAsync.ToArray()) { op.Tick(); if (op.mDone) sAsync.Remove(op); }
 			sObjects.RemoveAll(g => g.mDestroyed);
 			sBehaviours.RemoveAll(b => b.mDestroyed);
+			StandIn.KeyDown = KeyCode.None;
+			StandIn.MouseDown = false;
 		}
 
 		static void Phase(string message)

@@ -133,6 +133,15 @@ namespace Game.Tests {
 		}
 
 		[Fact]
+		public void ATapOnTheGroundLeavesTheBuildingForTheSquaresMenu() {
+			TapBuilding(Cf.BuildEnum.Summon);
+			MenuItem("home_btn_zhaohuan");
+			TestGame.Click("EHomeScene/Ground");
+			Assert.Null(EHomeScene.instance.mSelectedBuild);
+			MenuItem("home_btn_zhandou");
+		}
+
+		[Fact]
 		public void EachBuildingsInfoItemShowsItsPanelAndItsCloseReturnsHome() {
 			Func<RgView>[] tPanels = { () => Rt.uWinMingshenhaoMes, () => Rt.uWinWaiyumenMes, () => Rt.uWinSummonMes, () => Rt.uWinMagicShopMes,
 				() => Rt.uWinZhaocaimaoMes, () => Rt.uWinJulingtaMes, () => Rt.uWinTavernMes, () => Rt.uWinJubaoxiangMes,

@@ -1,4 +1,5 @@
 using com.rg.VeldeTor;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests {
@@ -21,6 +22,17 @@ namespace Game.Tests {
 			Assert.True(TestGame.RunUntil(() => TestGame.Texts().Contains("name required"), 600));
 			TestGame.RunUntil(() => false, 100);
 			Assert.Null(UI.instance.uMain.uHomeInfo);
+		}
+
+		[Fact]
+		public void TheBackKeyAsksToQuitAndItsConfirmQuits() {
+			TestGame.Boot();
+			Assert.True(TestGame.RunUntil(() => TestGame.Find("UI/UMain/UWinNotice/mWinCont/bg_3") != null, 3000));
+			Assert.Equal("key Escape", Player.Program.Command("key escape"));
+			Assert.True(TestGame.RunUntil(() => UI.instance.uMain.uQuitGame != null, 60), "no exit dialog");
+			Assert.False(PlayerLoop.QuitRequested);
+			TestGame.Click("UI/UMain/mInfoPanelCont/bg_3");
+			Assert.True(PlayerLoop.QuitRequested);
 		}
 	}
 }
