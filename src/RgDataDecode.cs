@@ -321,6 +321,11 @@ namespace com.rg.VeldeTor
 			{
 				UtilG.Log("回复没有处理方法 ac=" + tAc + " key=" + tKey);
 			}
+			// 符文/召唤任务框 (guidearea1/2) 可以随任何回复 (主城, 召唤, 装符文) 来: 按 h8 的处理方法更新
+			if (_uMain != null && tName != "h8" && (tModel.guidearea1 != null || tModel.guidearea2 != null))
+			{
+				RgDataGet.SetActionH8(_uMain, new RgModel() { guidearea1 = tModel.guidearea1, guidearea2 = tModel.guidearea2 }, tActionCode);
+			}
 			// 每个回复里的 cub 都刷新玩家信息 (在处理方法之后, 处理方法要比较新旧 cub)
 			if (_uMain != null)
 			{

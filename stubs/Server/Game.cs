@@ -12,9 +12,12 @@ public partial class Game {
 	public partial class Player {
 		public string uid, usk, sguid, sgusk, name;
 		public int lvl = 1, gold = 10000, gem = 100;
+		public bool homeEntered;	// until then the summary's idfa is 1: the banner ad shows on the first home entry
 	}
 
 	const string SERVER_ID = "1", SERVER_NAME = "Server 1";
+	// What happened on this server, in order, for the marquee (running: ss from the sid the game has seen on)
+	readonly List<string> mNews = new List<string>();
 	readonly string mBase;
 	readonly Res mRes;
 	readonly Dictionary<string, Player> mPlayers = new Dictionary<string, Player>();
@@ -29,7 +32,7 @@ public partial class Game {
 			{ "login", Login },
 			{ "home", Home },
 			{ "scroll", (q, p) => new { scroll = Scroll(p) } },
-			{ "running", (q, p) => new { running = new { gid = 0, gs = new object[0], sid = 0, ss = new object[0] } } },
+			{ "running", (q, p) => new { running = new { gid = 0, gs = new object[0], sid = mNews.Count, ss = mNews.Skip(Int(q["sid"])).Select(_c => new { c = _c }).ToArray() } } },
 			{ "action.w1", (q, p) => new { rs = "1" } },
 		};
 		AddHome(); AddUnits(); AddSummon(); AddShops(); AddTasks(); AddFriends(); AddFights(); AddSettings();
@@ -108,11 +111,11 @@ public partial class Game {
 			{ "bag", new { ts = tNone } },
 		};
 		foreach(Action<Dictionary<string, object>, Player> tPart in mHomeParts) tPart(tHome, _p);
+		_p.homeEntered = true;
 		return tHome;
 	}
 
-	// The player's summary (MCub): numbers the home screen shows, "cur/max" strings, tips "flag,count" without red dots,
-	// taskguide "map,checkpoint" of a new player.
+	// The player's summary (MCub): numbers the home screen shows, "cur/max" strings, tips "flag,count" without red dots.
 	public object Cub(Player _p) {
 		Dictionary<string, object> tTips = new Dictionary<string, object>();
 		for(int i = 1; i <= 27; i++) tTips["tip" + i.ToString("00")] = "0,0";
@@ -120,8 +123,8 @@ public partial class Game {
 		int tImg = mRes.Column("DB_Unit", "SELECT kindId FROM config_base WHERE kindId > 0 ORDER BY kindId LIMIT 1").Select(int.Parse).FirstOrDefault();
 		Dictionary<string, object> tCub = new Dictionary<string, object> {
 			{ "i", _p.sguid }, { "n", _p.name }, { "img", tImg }, { "l", _p.lvl }, { "e", "0/100" }, { "p", "50/50" }, { "pp", "5/5" },
-			{ "t", 0 }, { "pt", 0 }, { "g", _p.gem }, { "s", _p.gold }, { "v", 0 }, { "pow", 50 }, { "powmax", 50 }, { "guildid", "" },
-			{ "taskguide", "1,0" }, { "md", "" }, { "tips", tTips },
+			{ "t", 0 }, { "pt", 0 }, { "g", _p.gem }, { "s", _p.gold }, { "v", 0 }, { "pow", 50 }, { "powmax", 50 }, { "guildid", "0" },
+			{ "idfa", _p.homeEntered ? 0 : 1 }, { "md", "" }, { "tips", tTips },
 		};
 		foreach(Action<Dictionary<string, object>, Player> tPart in mCubParts) tPart(tCub, _p);
 		return tCub;

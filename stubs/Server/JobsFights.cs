@@ -11,9 +11,11 @@ public partial class Game {
 		// highest stage id cleared per chapter / cave; tries left today of stages with a daily limit
 		public Dictionary<int, int> blockProgress = new Dictionary<int, int>(), cityProgress = new Dictionary<int, int>(), triesLeft = new Dictionary<int, int>();
 		public int stamina = 50, tickets = 5, xp;
+		public int guideMap = 1;	// the chapter of the home's task bar (taskguide), moved on by h5 once cleared
 		public int fightLevel, fightTimes;	// stage started by f3/f4/f7, paid by f1/f2/f8 that many times
 		// arena: points, win streak, opponents beaten since the last refresh, NPC challenges done, records of fights
 		public int pvpPoint, pvpStreak, pvpRefreshes;
+		public DateTime pvpFreeRefreshAt;	// till then a refresh costs gems
 		public HashSet<string> pvpBeaten = new HashSet<string>();
 		public HashSet<int> pvpNpcDone = new HashSet<int>();
 		public string pvpFight;	// opponent id (or NPC stage) of the started arena fight
@@ -42,12 +44,14 @@ public partial class Game {
 		return new { h = _p.towerBest, c = _p.towerStage, p = 0, t = 86400 };
 	}
 
-	const int PVP_WIN_POINT = 10, PVP_REFRESH_GEMS = 10;
+	const int PVP_WIN_POINT = 10, PVP_REFRESH_GEMS = 10, PVP_REFRESH_SECONDS = 3600;
+
+	static int PvpRefreshWait(Player _p) { return Math.Max(0, (int)Math.Ceiling((_p.pvpFreeRefreshAt - DateTime.UtcNow).TotalSeconds)); }
 
 	// The arena overview: opponents (other players of this server), NPC challenges (config_levels with a ticket cost),
 	// star from config_pvp_weekly_award (the game shows row 15 - star), the ranking of the opponents and the player.
 	object PvpUsers(Player _p) {
-		return new { cnt = _p.pvpStreak, bufftime = 0, rfgold = _p.pvpRefreshes > 0 ? PVP_REFRESH_GEMS : 0, rftime = _p.pvpRefreshes > 0 ? 1 : 0,
+		return new { cnt = _p.pvpStreak, bufftime = 0, rfgold = PVP_REFRESH_GEMS, rftime = PvpRefreshWait(_p),
 			ts = Others().Skip(_p.pvpRefreshes % 2 * 3).Take(3).Select(_o => new { id = _o.id, name = _o.name, lv = _o.lv, headid = _o.headid,
 				honor = 5, point = _o.lv * 10, power = 1, atk = _p.pvpBeaten.Contains(_o.id) ? 0 : 1 }).ToArray() };
 	}
@@ -106,16 +110,27 @@ public partial class Game {
 
 	static int Progress(Dictionary<int, int> _dic, int _id) { int tP; return _dic.TryGetValue(_id, out tP) ? tP : 0; }
 
+	// The normal stages of a chapter, in order (none for a chapter not in config_block).
+	List<int> NormalStages(int _block) {
+		string[] tRow = Row("SELECT id||'|'||levelsNor FROM config_block", _block, "DB");
+		return tRow == null ? new List<int>() : tRow[0].Split(';').Where(_s => _s != "").Select(int.Parse).ToList();
+	}
+
 	// Open chapters: the first, then each after a chapter whose last normal stage is cleared.
 	List<int> OpenBlocks(Player _p) {
 		List<int> tOpen = new List<int>();
 		foreach(KeyValuePair<int, List<int>> tBlock in Blocks()) {
 			tOpen.Add(tBlock.Key);
-			string tNor = mRes.Column("DB", "SELECT levelsNor FROM config_block WHERE id = " + tBlock.Key).FirstOrDefault() ?? "";
-			int tLast = tNor.Split(';').Where(_s => _s != "").Select(int.Parse).LastOrDefault();
-			if(Progress(_p.blockProgress, tBlock.Key) < tLast) break;
+			if(Progress(_p.blockProgress, tBlock.Key) < NormalStages(tBlock.Key).LastOrDefault()) break;
 		}
 		return tOpen;
+	}
+
+	// The task bar's checkpoint: normal stages cleared in the guide's chapter, 7 (the game's "chapter done") once all are.
+	int GuideCheckpoint(Player _p) {
+		List<int> tStages = NormalStages(_p.guideMap);
+		int tCleared = tStages.Count(_id => _id <= Progress(_p.blockProgress, _p.guideMap));
+		return tStages.Count > 0 && tCleared == tStages.Count ? 7 : tCleared;
 	}
 
 	// The area (chapter or cave) a stage belongs to, and whether the player may fight it: cleared, or the next one.
@@ -166,10 +181,14 @@ public partial class Game {
 		return null;
 	}
 
-	// A won stage: progress, its drop item, gold and exp (a level-up every 100 exp per level); the reply's receive/lv.
+	// A won stage: progress (a chapter cleared is news), its drop item, gold and exp (a level-up every 100 exp per level); the reply's receive/lv.
 	Dictionary<string, object> WinStage(Player _p, Stage _stage, bool _city, int _area, int _times) {
 		Dictionary<int, int> tProgress = _city ? _p.cityProgress : _p.blockProgress;
-		tProgress[_area] = Math.Max(Progress(tProgress, _area), _stage.id);
+		int tBefore = Progress(tProgress, _area), tLast = _city ? 0 : NormalStages(_area).LastOrDefault();
+		if(!_city && tBefore < tLast && _stage.id >= tLast) mNews.Add(_p.name + " cleared " + Row("SELECT id||'|'||name FROM config_block", _area, "DB")[0] + "!");
+		tProgress[_area] = Math.Max(tBefore, _stage.id);
+		if(_p.winsOn != DateTime.UtcNow.Date) { _p.winsOn = DateTime.UtcNow.Date; _p.winsToday = 0; }
+		_p.winsToday += _times;
 		int tGold = _stage.lv * 100 * _times, tLv = 0;
 		_p.gold += tGold;
 		_p.xp += _stage.lv * 20 * _times;
@@ -184,7 +203,7 @@ public partial class Game {
 	}
 
 	void AddFights() {
-		mCubParts.Add((_cub, _p) => { _cub["p"] = _p.stamina + "/50"; _cub["pp"] = _p.tickets + "/5"; _cub["e"] = _p.xp + "/" + _p.lvl * 100; _cub["l"] = _p.lvl; });
+		mCubParts.Add((_cub, _p) => { _cub["p"] = _p.stamina + "/50"; _cub["pp"] = _p.tickets + "/5"; _cub["e"] = _p.xp + "/" + _p.lvl * 100; _cub["l"] = _p.lvl; _cub["taskguide"] = _p.guideMap + "," + GuideCheckpoint(_p); });
 		mHomeParts.Add((_home, _p) => _home["map"] = MapJson(_p));
 
 		// campaign / cave fight start: a = stage, b = unit ids, c = double / cave; f7: the fight of a sweep ×5
@@ -225,10 +244,12 @@ public partial class Game {
 		// arena
 		mHandlers["pvp"] = (_q, _p) => new { pvp = PvpJson(_p) };
 		mHandlers["pvpsys"] = (_q, _p) => new { pvpsys = PvpSys(_p) };
-		// g2: new opponents, free the first time, then for gems
+		// g2: new opponents, free once the countdown of the last refresh is over, for gems before
 		mHandlers["action.g2"] = (_q, _p) => {
-			if(_p.pvpRefreshes > 0 && _p.gem < PVP_REFRESH_GEMS) return new { stat = "not enough gems" };
-			if(_p.pvpRefreshes > 0) _p.gem -= PVP_REFRESH_GEMS;
+			bool tPaid = PvpRefreshWait(_p) > 0;
+			if(tPaid && _p.gem < PVP_REFRESH_GEMS) return new { stat = "not enough gems" };
+			if(tPaid) _p.gem -= PVP_REFRESH_GEMS;
+			else _p.pvpFreeRefreshAt = DateTime.UtcNow.AddSeconds(PVP_REFRESH_SECONDS);
 			_p.pvpRefreshes++;
 			_p.pvpBeaten.Clear();
 			return new { cub = Cub(_p), pvpuser = PvpUsers(_p) };

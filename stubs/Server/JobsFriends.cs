@@ -123,7 +123,7 @@ public partial class Game {
 
 	void AddFriends() {
 		GameRecords.Current = this;
-		mCubParts.Add((cub, p) => { cub["frd"] = p.frd; cub["guildid"] = p.guildId == 0 ? "" : p.guildId.ToString(); cub["guildlvl"] = p.guildRole; });
+		mCubParts.Add((cub, p) => { cub["frd"] = p.frd; cub["guildid"] = p.guildId.ToString(); cub["guildlvl"] = p.guildRole; });
 		AddGuild();
 		mHandlers["friendlist"] = (q, p) => new { friendlist = FriendList(p), cub = Cub(p) };
 		mHandlers["friendinvite"] = (q, p) => new { friendinvite = FriendInvite(p), cub = Cub(p) };

@@ -12,25 +12,43 @@ public partial class Game {
 		// shown in the HUD's right column: fortune cat, first charge, server award, online award
 		public Dictionary<string, string> tips = new Dictionary<string, string> { { "tip07", "1,0" }, { "tip12", "1,0" }, { "tip18", "1,0" }, { "tip19", "1,0" } };
 		public bool reviewed;
+		public HashSet<int> guidesOpened = new HashSet<int>();	// rune (1) and summon (2) task boxes opened (h8)
 	}
 
 	// one crystal an hour, one gold every 15 s (240 an hour), as the game's timers and info panels count them
 	const int POOL_SECONDS = 3600, MINE_SECONDS = 15;
+	const string GUIDE_TASK_AWARD = "1003,20";
 
 	void AddHome() {
 		mHomeParts.Add((home, p) => {
 			home["build"] = new { ts = Enumerable.Range(1, 11).Select(i => new { id = i, lv = 1 }).ToArray() };
 			home["csb"] = Csb(p);
+			home["guidearea1"] = GuideArea(p, 1);
+			home["guidearea2"] = GuideArea(p, 2);
 		});
 		mHandlers["action.b1"] = (q, p) => { p.gem += Made(p.poolFrom, 5, POOL_SECONDS); p.poolFrom = DateTime.UtcNow; return new { rs = "1", cub = Cub(p), csb = Csb(p) }; };
 		mHandlers["action.b2"] = (q, p) => { p.gold += Made(p.mineFrom, 8, MINE_SECONDS); p.mineFrom = DateTime.UtcNow; return new { rs = "1", cub = Cub(p), csb = Csb(p) }; };
 		// level-up popup at levels 10/20/30 (and summons): whether to ask for a store review, until the player went (v1)
 		mHandlers["action.v2"] = (q, p) => new { yn = p.reviewed ? 0 : 1, cub = Cub(p) };
 		mHandlers["action.v1"] = (q, p) => { p.reviewed = true; return new { rs = "1" }; };
-		// task guide: next chapter (h5), rune/summon task box opened (h8: no further task, 10000), guide step done (no steps on this server)
-		mHandlers["action.h5"] = (q, p) => new { rs = "1", cub = Cub(p) };
-		mHandlers["action.h8"] = (q, p) => new Dictionary<string, object> { { q["a"] == "2" ? "guidearea2" : "guidearea1", "10000,0" }, { "cub", Cub(p) } };
+		// task guide: on to the next of the game's 8 chapters once the guide's chapter is cleared (h5); a done rune (a=1) or
+		// summon (a=2) task box c opened for its award (h8); guide step done (no steps on this server)
+		mHandlers["action.h5"] = (q, p) => {
+			if(GuideCheckpoint(p) >= 7 && p.guideMap < 8) p.guideMap++;
+			return new { rs = "1", map = MapJson(p), cub = Cub(p) };
+		};
+		mHandlers["action.h8"] = (q, p) => {
+			if(q["a"] != q["c"] || !(q["a"] == "1" || q["a"] == "2") || GuideArea(p, Int(q["a"])) != q["a"] + ",1") return new { stat = "task not complete" };
+			p.guidesOpened.Add(Int(q["a"]));
+			return new { guidearea1 = GuideArea(p, 1), guidearea2 = GuideArea(p, 2), receive = Award(p, GUIDE_TASK_AWARD), cub = Cub(p) };
+		};
 		mHandlers["guide"] = (q, p) => new { guide = new { guides = "" } };
+	}
+
+	// The rune (1) and summon (2) task boxes (config_task_guide ids): "id,0" to do, "id,1" done, 10000 + id once opened.
+	string GuideArea(Player _p, int _id) {
+		if(_p.guidesOpened.Contains(_id)) return (10000 + _id) + ",0";
+		return _id + "," + ((_id == 1 ? Units(_p).Any(_u => _u.runes.Count > 0) : _p.hallSummons > 0) ? 1 : 0);
 	}
 
 	// Ready amount of building _id (config_build_lv level 1: "seconds,capacity") made since _from.

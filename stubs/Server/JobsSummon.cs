@@ -9,7 +9,7 @@ using System.Linq;
 public partial class Game {
 	public partial class Player {
 		public DateTime summonFreeAt, pubFreeDay;
-		public int rankPt, feverPt, stepDone, pubLast;
+		public int rankPt, feverPt, stepDone, pubLast, hallSummons;
 		public int[] plusRest;
 	}
 
@@ -40,7 +40,8 @@ public partial class Game {
 				p.frd -= tCost * SUMMON_FRD;
 			} else return new { er = "-1" };
 			object tGot = SummonUnits(p, tNum);
-			return new { summon = SummonInfo(p), receive = tGot, cub = Cub(p) };
+			p.hallSummons += tNum;
+			return new { summon = SummonInfo(p), receive = tGot, cub = Cub(p), guidearea2 = GuideArea(p, 2) };
 		};
 		mHandlers["rankgacha"] = (q, p) => new { rankgacha = GachaInfo(1, p), cub = Cub(p) };
 		mHandlers["fevergacha"] = (q, p) => new { fevergacha = GachaInfo(2, p), cub = Cub(p) };
@@ -66,10 +67,15 @@ public partial class Game {
 		};
 	}
 
-	// _n companions picked plainly from config_base, added to the player's units
+	const int RARE_STAR = 4;
+
+	// _n companions picked plainly from config_base, added to the player's units; a rare one (RARE_STAR or more) is news
 	object SummonUnits(Player _p, int _n) {
 		List<int> tPool = SummonPool();
-		return new { pet = Enumerable.Range(0, _n).Select(_i => AddUnit(_p, tPool[mSummonRandom.Next(tPool.Count)])).ToList() };
+		List<int> tKinds = Enumerable.Range(0, _n).Select(_i => tPool[mSummonRandom.Next(tPool.Count)]).ToList();
+		foreach(int tKind in tKinds.Where(_k => int.Parse(Base(_k)[0]) >= RARE_STAR))
+			mNews.Add(_p.name + " summoned " + Row("SELECT kindId||'|'||name FROM config_base WHERE kindId > 0", tKind)[0] + "!");
+		return new { pet = tKinds.Select(_k => AddUnit(_p, _k)).ToList() };
 	}
 
 	List<int> SummonPool() {

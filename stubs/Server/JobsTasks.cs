@@ -19,6 +19,8 @@ public partial class Game {
 		};
 		public List<TextMail> textMails = new List<TextMail> { new TextMail { id = 1, title = "Welcome", content = "Welcome to the local server.", from = "GM" } };
 		public HashSet<int> tasksClaimed = new HashSet<int>(), tasksVisited = new HashSet<int>();
+		public int winsToday;	// stages won on winsOn (UTC day)
+		public DateTime winsOn;
 		public int signDays;
 		public DateTime firstDay = DateTime.UtcNow.Date, signedOn, onlineFrom = DateTime.UtcNow, timingNext;
 		public HashSet<int> onlineClaimed = new HashSet<int>(), daysClaimed = new HashSet<int>(), levelClaimed = new HashSet<int>(), growthClaimed = new HashSet<int>(), shared = new HashSet<int>();
@@ -57,7 +59,7 @@ public partial class Game {
 			tMail.status = 1;
 			return new { mcontent = new { id = tMail.id, title = tMail.title, content = tMail.content, ctime = tMail.ctime, from = tMail.from }, cub = Cub(p) };
 		};
-		// tasks (config_task): done unless it is a link task not yet visited; claimed ones are shown as such
+		// tasks (config_task): done once the record's count reaches needNum, a link task once visited; claimed ones are shown as such
 		mHandlers["task"] = (q, p) => {
 			var tAll = new { daily = Tasks(p, 1), challenge = Tasks(p, 2), honor = Tasks(p, 3) };
 			return new { task = tAll, tAll.daily, tAll.challenge, tAll.honor, cub = Cub(p) };
@@ -184,12 +186,22 @@ public partial class Game {
 		return mRes.Column("DB", "SELECT id||'|'||kind||'|'||awardGold||'|'||awardSilver||'|'||needNum||'|'||url FROM config_task WHERE id > 0").Select(_r => _r.Split('|')).ToList();
 	}
 
-	static int TaskFlag(Player _p, string[] _row) {
-		return _p.tasksClaimed.Contains(Int(_row[0])) ? 2 : _row[5] != "" && !_p.tasksVisited.Contains(Int(_row[0])) ? 0 : 1;
+	// What a task counts, by config_task id: 1 stages won today, 2 chapters cleared, 3 companions owned; a link task its visit.
+	int TaskCount(Player _p, string[] _row) {
+		switch(Int(_row[0])) {
+			case 1: return _p.winsOn == DateTime.UtcNow.Date ? _p.winsToday : 0;
+			case 2: return Blocks().Keys.Count(_b => NormalStages(_b).Count > 0 && Progress(_p.blockProgress, _b) >= NormalStages(_b).Last());
+			case 3: return Units(_p).Count;
+		}
+		return _p.tasksVisited.Contains(Int(_row[0])) ? Int(_row[4]) : 0;
+	}
+
+	int TaskFlag(Player _p, string[] _row) {
+		return _p.tasksClaimed.Contains(Int(_row[0])) ? 2 : _row[5] != "" ? (_p.tasksVisited.Contains(Int(_row[0])) ? 1 : 0) : TaskCount(_p, _row) >= Int(_row[4]) ? 1 : 0;
 	}
 
 	object Tasks(Player _p, int _kind) {
-		var tTs = TaskRows().Where(_r => Int(_r[1]) == _kind).Select(_r => new { i = Int(_r[0]), num = TaskFlag(_p, _r) == 0 ? 0 : Int(_r[4]), flag = TaskFlag(_p, _r) }).ToArray();
+		var tTs = TaskRows().Where(_r => Int(_r[1]) == _kind).Select(_r => new { i = Int(_r[0]), num = Math.Min(TaskCount(_p, _r), Int(_r[4])), flag = TaskFlag(_p, _r) }).ToArray();
 		return new { cnt = tTs.Length, ts = tTs };
 	}
 

@@ -167,8 +167,8 @@ public partial class Game {
 	object BagJson(Player _p) { return new { ts = _p.shopItems.Where(_i => _i.Value > 0).Select(_i => new { id = _i.Key, num = _i.Value }).ToList() }; }
 
 	// strengthened / evolved / rune-changed unit: the reply handlers take it from receive.pet
-	object UnitReply(Player _p, Pet _u) {
-		return new { rs = "1", cub = Cub(_p), pet = PetList(_p), rune = RuneBag(_p), receive = new { pet = new[] { PetJson(_u) } } };
+	object UnitReply(Player _p, Pet _u, string _guidearea1 = null) {
+		return new { rs = "1", cub = Cub(_p), pet = PetList(_p), rune = RuneBag(_p), receive = new { pet = new[] { PetJson(_u) } }, guidearea1 = _guidearea1 };
 	}
 
 	// fuse recipes: each 4-star kind from one of each 3-star kind (level 1 or more) for FUSE_GOLD
@@ -245,7 +245,7 @@ public partial class Game {
 			tPet.runes.RemoveAll(_r => _r.idx == tRune.idx);
 			p.runes.Remove(tRune);
 			tPet.runes.Add(tRune);
-			return UnitReply(p, tPet);
+			return UnitReply(p, tPet, GuideArea(p, 1));
 		};
 		mHandlers["action.i2"] = (q, p) => {
 			Pet tPet = FindPet(p, q);

@@ -175,7 +175,7 @@ namespace Game.Tests {
 			Assert.Equal(tGems + 5, Dt.inst.dCub.g);
 		}
 
-		// g2: the first refresh of the opponents is free and brings others; the next asks for gems and takes them.
+		// g2: the first refresh of the opponents is free and brings others and an hour's countdown; the next, within it, asks for gems and takes them.
 		[Fact]
 		public void ArenaRefreshIsFreeOnceThenCostsGems() {
 			OpenArena();
@@ -185,6 +185,7 @@ namespace Game.Tests {
 			TestGame.Click(PK + "mFightBtn/panel_bg_4#1");
 			Until(() => !TestGame.Texts(PK + "tPanelCont").Contains("AquaFan1"), 60, "new opponents");
 			Assert.Equal(tGems, Dt.inst.dCub.g);
+			Assert.InRange(Dt.inst.dPVP.pvpuser.rftime, 3590, 3600);
 			TestGame.Click(PK + "mFightBtn/panel_bg_4#1");
 			Assert.Contains("10", TestGame.Texts(PK + "mFightBtn"));	// the price shown
 			TestGame.Click(PK + "alertContainer/submitAlertContent/bg_3");	// confirm

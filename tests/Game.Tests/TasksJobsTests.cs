@@ -211,15 +211,13 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void ShareThatTheSdkReportsFailedSendsNothingAndADoneShareClaimsItsAward() {
+		public void ShareThatThePhoneReportsPostedClaimsItsAward() {
 			OpenHub(UWinActivity.Kind.Share);
 			Assert.True(TestGame.RunUntil(() => Dt.inst.dShare != null, 300));
-			Tap(HUB + "mActCont/", "bg_3");
-			Tap("UI/UMain/UWinActivity/mShareWin/", "share_plat_1");
-			Frames(10);   // the SDK stand-in answers the share failed
 			Assert.Equal(1, Dt.inst.dShare.ts[0].f);
 			int tGem = Dt.inst.dCub.g;
-			TheSDK.instance.EfShareCallbackTw("1");   // the SDK's share-done callback
+			Tap(HUB + "mActCont/", "bg_3");
+			Tap("UI/UMain/UWinActivity/mShareWin/", "share_plat_1");
 			Assert.True(TestGame.RunUntil(() => Dt.inst.dShare.ts[0].f == 2, 300));
 			Assert.Equal(tGem + 20, Dt.inst.dCub.g);
 			Assert.Equal("Share award sent", UI.instance.uMain.uWinActivity.mFromServerTip);

@@ -21,7 +21,7 @@ namespace Game.Tests {
 			mPort = tPort;
 		}
 
-		// A fresh phone and server: new persistent folder, boot, the notice closed, the role name typed, "enter game", home reached.
+		// A fresh phone and server: new persistent folder, boot, the notice closed, the role name typed, "enter game", home reached, the ad closed.
 		public static void BootToHome(string _name = "Alice") {
 			Boot();
 			Assert.True(RunUntil(() => Find("UI/UMain/UWinNotice/mWinCont/bg_3") != null, 3000), "notice not shown");
@@ -30,6 +30,14 @@ namespace Game.Tests {
 			Player.Program.Command("type UI/UMain/UAccount/mStart/mCont/Label#1 " + _name);
 			Click("UI/UMain/UAccount/mStart/mCont/bg_3");
 			Assert.True(RunUntil(() => UI.instance != null && UI.instance.uMain.uHomeInfo != null && UI.instance.uMain.uHomeMenu != null, 3000), "home not reached");
+			// a new player's first home entry shows the banner ad, with the home's icons of that mode; the player closes it
+			// and looks at the mail, and home comes back with all its icons
+			Assert.True(RunUntil(() => Find("UI/UMain/UWinAd/mWinCont/close_btn") != null, 300), "no banner ad");
+			Click("UI/UMain/UWinAd/mWinCont/close_btn");
+			Click("UI/UMain/UHomeInfo/mHomeInfo/mLeftMenuCont/mLeftIconMask/mMenuIconCont/home_icon_email");
+			Assert.True(RunUntil(() => Dt.inst.dMailAward != null && Find("UI/UMain/UWinMail/mMailMain/close_btn") != null, 300), "no mail");
+			Click("UI/UMain/UWinMail/mMailMain/close_btn");
+			Assert.True(RunUntil(() => UI.instance.uMain.uHomeInfo != null && UI.instance.uMain.uWinMail == null, 300), "home not back");
 		}
 
 		public static void Boot() {

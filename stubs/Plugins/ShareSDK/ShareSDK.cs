@@ -1,6 +1,6 @@
 // Stand-in for ShareSDK (cn.sharesdk.unity3d.ShareSDK), the component on the "App/ShareSDK" prefab: nothing is
 // shared. The game only subscribes to shareHandler and requests no share through this component, so the handler is
-// never called with Success; the phone build's share goes through the Android side (stand-in answers failed).
+// never called; the phone build's share goes through the Android side (its stand-in answers posted).
 using System.Collections;
 using UnityEngine;
 

@@ -1,8 +1,8 @@
-// Stand-in for the Android side (the phone's Java activity): a sign-in and billing stand-in and no more.
+// Stand-in for the Android side (the phone's Java activity): a sign-in, billing and sharing stand-in and no more.
 // It answers the calls of BaseAndroid/JPAndroid: calls with a return value get a plain value (device id,
 // version code, ...); the others are answered, as the phone does, by messages to the GameObject "VeldeTor"
 // one frame later (AndroidActivityHost). The version check passes; sign-in gives one user whose server
-// entry's address is StandIn.ServerAddress; payment always answers cancelled (unpaid); a share answers failed.
+// entry's address is StandIn.ServerAddress; payment always answers cancelled (unpaid); a share answers posted.
 using System;
 
 namespace UnityEngine
@@ -67,8 +67,9 @@ namespace UnityEngine
 				case "ZalmeviaPayAction":
 					AndroidActivityHost.Send("ZalvaliaPayCallback", string.Empty);
 					break;
+				// sharing is not billing: a share is posted
 				case "ZalmeviaFbShareAction":
-					AndroidActivityHost.Send("EfShareCallbackTw", "-1");
+					AndroidActivityHost.Send("EfShareCallbackTw", "1");
 					break;
 				case "SDKExitApp":
 					// no exit dialog on this side: the game shows its own
