@@ -131,6 +131,15 @@ namespace Game.Tests {
 			CloseChat();
 		}
 
+		// without a guild (the summary's guildid "0") the chat's guild tab says so instead of opening
+		[Fact]
+		public void TheGuildTabWithoutAGuildSaysSo() {
+			OpenChat();
+			UICamera.Notify(Main.uWinChat.tf.GetComponentsInChildren<UIEventListener>().First(_l => UWinChat.ChatTagEnum.Sociaty.Equals(_l.parameter)).gameObject, "OnClick", null);
+			Wait(() => TestGame.Find(CHAT + "mInfoPanelCont") != null, "no notice of the missing guild");
+			CloseChat();
+		}
+
 		// the home strip polls scroll (every 60 s): another player's new message shows as a bubble
 		[Fact]
 		public void ThePollShowsAnotherPlayersMessageOnTheHomeStrip() {

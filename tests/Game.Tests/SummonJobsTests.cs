@@ -41,6 +41,7 @@ namespace Game.Tests {
 			Assert.Single(Dt.inst.dReceive.unitList);
 			Assert.Equal(Dt.inst.dReceive.unitList[0].name, TestGame.Find(SHOW + "Label").GetComponent<UILabel>().text);
 			Assert.Equal(tUnits + 1, Dt.inst.dPetTest.unitList.Count);
+			Assert.Equal(new[] { 2, 1 }, Cf.SummonTaskListData);	// the summon task box: done, to be opened
 			TestGame.Click(SHOW + "bg_3");
 			Assert.True(TestGame.RunUntil(() => Shown(HALL + "mUpdateCont/bg_5"), 60), "the free summon is not covered while waiting");
 		}

@@ -95,19 +95,22 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void TasksClaimADoneTaskAndALinkTaskBecomesDoneOnceVisited() {
+		public void TasksCountTheRecordAndALinkTaskBecomesDoneOnceVisited() {
 			Tap("UI/UMain/UHomeMenu/mHomeMenu/menuListContainer/", "home_btn_tiaozhanrenwu");
 			Assert.True(TestGame.RunUntil(() => Dt.inst.dAllTask != null && Dt.inst.dAllTask.daily.list.Count == 1, 300));
-			int tGold = Dt.inst.dCub.s;
-			Tap("UI/UMain/UWinTask/Cont/mEveryTaskCont/", "bg_3");
-			Assert.True(TestGame.RunUntil(() => Dt.inst.dAllTask.daily.list[0].flag == 2, 300));
-			Assert.Equal(tGold + 1000, Dt.inst.dCub.s);
-			Assert.NotNull(TestGame.Find("UI/UMain/UWinTask/mSonWinGetCont/TaskGetWin"));
-			Tap("UI/UMain/UWinTask/mSonWinGetCont/TaskGetWin/", "close_btn");
-			// achievements: the community task is open until its page is visited (w2), then claimable
+			// a new player has won no stage today; the chapter is not cleared
+			Assert.Equal(new[] { 0, 0 }, new[] { Dt.inst.dAllTask.daily.list[0].num, Dt.inst.dAllTask.daily.list[0].flag });
+			Assert.Equal(0, Dt.inst.dAllTask.challenge.list[0].flag);
+			// achievements: the six starting companions make "own 5" done; the community task is open until its page is visited (w2)
 			TestGame.Click("UI/UMain/UWinTask/Cont/mTypeCont/bg_10#1");
 			Frames(10);
+			Assert.Equal(1, Dt.inst.dAllTask.honor.list.First(_t => _t.url == "").flag);
 			Assert.Equal(0, Dt.inst.dAllTask.honor.list.First(_t => _t.url == "LOBI").flag);
+			int tGem = Dt.inst.dCub.g;
+			Tap("UI/UMain/UWinTask/Cont/mEveryTaskCont/", "bg_3");
+			Assert.True(TestGame.RunUntil(() => Dt.inst.dAllTask.honor.list.First(_t => _t.url == "").flag == 2, 300));
+			Assert.Equal(tGem + 50, Dt.inst.dCub.g);
+			Tap("UI/UMain/UWinTask/mSonWinGetCont/TaskGetWin/", "close_btn");
 			Tap("UI/UMain/UWinTask/Cont/mEveryTaskCont/tPanelCont/tSubCont/mTaskBarCont#1/", "panel_bg_2");
 			Tap("UI/UMain/UWinTask/mSonWinCont/", "bg_3");
 			Assert.True(TestGame.RunUntil(() => Dt.inst.dAllTask.honor.list.First(_t => _t.url == "LOBI").flag == 1, 300));
