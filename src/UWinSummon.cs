@@ -877,7 +877,7 @@ namespace com.rg.VeldeTor
                         {
                             string[] _lvs = mRDSummon.lvgold.Split(new char[] { ',' });
                             UWinTool.ShowSubmitAlert(mWinSummon, Lang.inst().Get(2, 153, oneOrTen == 1 ? Dt.inst.dSummon.costgold : Dt.inst.dSummon.costgold * oneOrTen * 0.9f, _way, _lvs[0], _lvs[1]),
-                                10, _finish, () => { if (mRt.uRunHorse != null && mRt.uRunHorse.mCont != null) { mRt.uRunHorse.mCont.active = true; Cf.IS_SHOWRUNHORSE_FORSUMMON = true; } },
+                                10, _finish, () => { Cf.IS_SHOWRUNHORSE_FORSUMMON = true; if (mRt.uRunHorse != null && mRt.uRunHorse.mCont != null) { mRt.uRunHorse.mCont.active = true; } },
                                 2);
                         }
                         else
@@ -890,13 +890,13 @@ namespace com.rg.VeldeTor
                         if (_way.Equals(Lang.inst().Get(1, 1)))
                         {
                             UWinTool.ShowSubmitAlert(mWinSummon, Lang.inst().Get(2, 103),
-                                10, () => { TheSDK.instance.ZalvaliaPayAction(); }, () => { if (mRt.uRunHorse != null && mRt.uRunHorse.mCont != null) { mRt.uRunHorse.mCont.active = true; Cf.IS_SHOWRUNHORSE_FORSUMMON = true; } },
+                                10, () => { TheSDK.instance.ZalvaliaPayAction(); }, () => { Cf.IS_SHOWRUNHORSE_FORSUMMON = true; if (mRt.uRunHorse != null && mRt.uRunHorse.mCont != null) { mRt.uRunHorse.mCont.active = true; } },
                                 5);
                         }
                         else
                         {
                             UWinTool.ShowSubmitAlert(mWinSummon, Lang.inst().Get(2, 154, _way),
-                                10, () => { if (mRt.uRunHorse != null && mRt.uRunHorse.mCont != null) { mRt.uRunHorse.mCont.active = true; Cf.IS_SHOWRUNHORSE_FORSUMMON = true; } });
+                                10, () => { Cf.IS_SHOWRUNHORSE_FORSUMMON = true; if (mRt.uRunHorse != null && mRt.uRunHorse.mCont != null) { mRt.uRunHorse.mCont.active = true; } });
                         }
                     }
                 }
@@ -1205,10 +1205,10 @@ namespace com.rg.VeldeTor
                                         return;
                                     }
                                 }
+                                Cf.IS_SHOWRUNHORSE_FORSUMMON = true;
                                 if (mRt.uRunHorse != null && mRt.uRunHorse.mCont != null)
                                 {
                                     mRt.uRunHorse.mCont.active = true;
-                                    Cf.IS_SHOWRUNHORSE_FORSUMMON = true;
                                 }
 
                                 Cam.instance.MoveOutCameraScene(false);
@@ -1650,9 +1650,9 @@ namespace com.rg.VeldeTor
                         return;
                     }
                     
-                } if (mRt.uRunHorse != null && mRt.uRunHorse.mCont != null)
+                } Cf.IS_SHOWRUNHORSE_FORSUMMON = true;
+                if (mRt.uRunHorse != null && mRt.uRunHorse.mCont != null)
                 {
-                    Cf.IS_SHOWRUNHORSE_FORSUMMON = true;
                     mRt.uRunHorse.AddRunHorse();
                     mRt.uRunHorse.UpdateRunMess();
                 }

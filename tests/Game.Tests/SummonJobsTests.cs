@@ -60,6 +60,8 @@ namespace Game.Tests {
 			Assert.Equal(10, Dt.inst.dCub.g);
 			TestGame.Click("UI/UMain/UWinSummon/mSummonScene/tPetCont/bg_3");
 			Assert.True(TestGame.RunUntil(() => Shown(HALL + "mUpdateCont"), 60));
+			// a rare (4-star) companion among the ten is the server's news on the marquee, which asks every 30 s
+			Assert.True(TestGame.RunUntil(() => TestGame.Texts("UI/UMain/URunHorse").Any(_t => _t.StartsWith("Alice summoned ")), 3000), "no news on the marquee");
 			TestGame.Click(HALL + "bg_5#1");
 			TestGame.RunUntil(() => false, 30);
 			Assert.Contains(Lang.inst().Get(2, 103), TestGame.Texts(HALL + "alertContainer"));
