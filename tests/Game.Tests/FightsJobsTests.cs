@@ -263,5 +263,28 @@ namespace Game.Tests {
 			Assert.Null(Rt.uMenu);
 			TestGame.Click("UI/UMain/UWinTeam/mTeamMain/mTeamMain/mTitleContainer/close_btn");
 		}
+
+		// A player of its own: the chapter cleared would open stages that the fights above expect locked.
+		public class ChapterClear {
+			// Chapter 1 won stage by stage: the marquee tells the server, the task bar's chapter reads done ("1,7"), the bar points on, the rune task box comes and the next step (h5) moves the chapter on.
+			[Fact]
+			public void ClearingChapterOneIsNewsAndTheTaskBarMovesOnToChapterTwo() {
+				TestGame.BootToHome("Fighter");
+				while(Dt.inst.dCub.taskguide != "1,7") {
+					OpenChapter();
+					TestGame.Click("UI/UMain/UWinSelectLevels/mWinCont/mListCont/level_" + (101 + int.Parse(Dt.inst.dCub.taskguide.Split(',')[1])) + "/btn_2");
+					Fight();
+					Until(() => Rt.uFightResult != null || Rt.uWinLvUp != null, 24 * 300, "result screen");
+					if(Rt.uWinLvUp != null) TestGame.Click("UI/UMain/UWinLvUp/mWinLvUp/bg_white");
+					Until(() => Rt.uFightResult != null, 300, "result screen");
+				}
+				Home();
+				Until(() => TestGame.Texts("UI/UMain/URunHorse").Contains("Fighter cleared Chapter 1!"), 3000, "no news on the marquee");
+				Assert.NotNull(TestGame.Find("UI/UMain/UHomeInfo/mHomeInfo/mLeftMenuCont/mLeftIconMask/mMenuIconCont#1/mTaskInfoCont"));	// the bar to the next chapter
+				Assert.Contains("/home_btn_rune_2 ", Player.Program.Command("tree"));	// and the rune task box, to do
+				RgNetwork.SendHttp(Rt, "action", "&key=h5", 0);	// as the guide's task icon sends it
+				Until(() => Dt.inst.dCub.taskguide == "2,0", 300, "the task bar did not move on");
+			}
+		}
 	}
 }
