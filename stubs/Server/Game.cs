@@ -17,12 +17,15 @@ public partial class Game {
 	const string SERVER_ID = "1", SERVER_NAME = "Server 1";
 	readonly string mBase;
 	readonly Res mRes;
+	// a new player's level and gold
+	readonly Player mStart;
 	readonly Dictionary<string, Player> mPlayers = new Dictionary<string, Player>();
 	readonly Dictionary<string, Func<NameValueCollection, Player, object>> mHandlers;
 
-	public Game(string _base, Res _res) {
+	public Game(string _base, Res _res, Player _start) {
 		mBase = _base;
 		mRes = _res;
+		mStart = _start;
 		mHandlers = new Dictionary<string, Func<NameValueCollection, Player, object>> {
 			{ "getGateway", Gateway },
 			{ "server", ServerList },
@@ -47,6 +50,7 @@ public partial class Game {
 		if(_file == "ac.php" || _file == "an.php") {
 			tPlayer = mPlayers.Values.FirstOrDefault(_p => _p.sguid == _q["uid"] && _p.sgusk == _q["usk"]);
 			if(tPlayer == null) return Json(new { STATUS = 301 });
+			Membership(tPlayer);
 		}
 		return Json(tHandler(_q, tPlayer));
 	}
@@ -65,7 +69,7 @@ public partial class Game {
 		if(string.IsNullOrEmpty(tSdkUid)) return new { stat = "no user" };
 		Player tPlayer;
 		if(!mPlayers.TryGetValue(tSdkUid, out tPlayer)) {
-			tPlayer = new Player { uid = (100000 + mPlayers.Count + 1).ToString(), usk = Guid.NewGuid().ToString("N") };
+			tPlayer = new Player { uid = (100000 + mPlayers.Count + 1).ToString(), usk = Guid.NewGuid().ToString("N"), lvl = mStart.lvl, gold = mStart.gold };
 			mPlayers[tSdkUid] = tPlayer;
 		}
 		var tServer = new { i = SERVER_ID, f = "2", n = SERVER_NAME, w = mBase, t = "", o = "1", name = tPlayer.name ?? "", lvl = tPlayer.lvl.ToString() };

@@ -13,23 +13,30 @@ public partial class Game {
 		public int frd;
 		// guild: id (0 none), role (1 member, 2 vice leader, 3 leader), guild applied to, guild shop coins
 		public int guildId, guildRole, applied, guildCoins = 100;
-		// guild war: 0 sign-up open, 1 signed up (members in warMembers), 2 fighting the other guild's towers
-		public int warState;
-		public List<string> warMembers = new List<string>();
 		// own guild-war defense: six slots of unit ids, -1 empty
 		public int[] warDef = { -1, -1, -1, -1, -1, -1 };
-		// guild war attacks left (s4 takes one) and the towers beaten (s5 with both rounds won)
+		// guild war attacks left (s4 takes one) and the towers beaten (s5 with both rounds won); the guild's towers beaten
+		// are those of its members
 		public int warAttacks = WAR_ATTACKS;
 		public List<string> warBeaten = new List<string>();
 	}
 
-	// A guild: members' ids (other players or the player's sguid) with their roles, applicants' ids.
+	// A guild: members' ids (other players or players' sguid) with their roles, applicants' ids; its war: 0 sign-up open,
+	// 1 signed up (members in warMembers), 2 fighting the other guild's towers.
 	public class Guild {
-		public int gi, glvl = 1, gscore;
+		public int gi, glvl = 1, gscore, warState;
 		public string gn, gd, gnotice = "";
 		public Dictionary<string, int> roles = new Dictionary<string, int>();
-		public List<string> applicants = new List<string>();
+		public List<string> applicants = new List<string>(), warMembers = new List<string>();
 	}
+
+	// A fight of the guild war (s5): attacker and defender, their guilds, the attack's result (1 won, 0 lost, -1 one round
+	// each), the attacker's score and the time.
+	public class WarFight {
+		public string dek, def, time;
+		public int dekGuild, defGuild, res, score;
+	}
+	readonly List<WarFight> mWarFights = new List<WarFight>();
 
 	// s of a member: the window draws the PvP title of config_pvp_weekly_award id 15 - s (data has id 1)
 	const int TITLE = 14;
@@ -89,6 +96,22 @@ public partial class Game {
 	}
 
 	Guild GuildOf(Player _p) { return Guilds().FirstOrDefault(_g => _g.gi == _p.guildId); }
+
+	// a player's guild and role as its guild's members hold them: a leader may have accepted, expelled or promoted it
+	void Membership(Player _p) {
+		Guild tGuild = Guilds().FirstOrDefault(_g => _g.roles.ContainsKey(_p.sguid));
+		_p.guildId = tGuild == null ? 0 : tGuild.gi;
+		_p.guildRole = tGuild == null ? 0 : tGuild.roles[_p.sguid];
+		if(tGuild != null) _p.applied = 0;
+	}
+
+	// the leader of a guild of the other players answers an application when the applicant looks again: accepted
+	void Answer(Player _p) {
+		Guild tGuild = Guilds().FirstOrDefault(_g => _g.gi == _p.applied && OtherById(_g.roles.First(_r => _r.Value == 3).Key) != null);
+		if(tGuild == null || tGuild.roles.Count >= GUILD_MAX || !tGuild.applicants.Remove(_p.sguid)) return;
+		tGuild.roles[_p.sguid] = 1;
+		Membership(_p);
+	}
 
 	// name, level, head of a member id
 	object[] Member(string _id) {
@@ -177,95 +200,146 @@ public partial class Game {
 		};
 	}
 
+	// the guild a guild fights in the war: the first other one
+	Guild Foe(Guild _g) { return Guilds().First(_f => _f.gi != _g.gi); }
+
+	// the other guild's members beaten by the guild's members
+	List<string> Beaten(Guild _g) { return mPlayers.Values.Where(_x => _x.sguid != null && _g.roles.ContainsKey(_x.sguid)).SelectMany(_x => _x.warBeaten).ToList(); }
+
+	// a member's war score (its attacks' scores) and the guild's members by it
+	int Score(string _id) { return mWarFights.Where(_f => _f.dek == _id).Sum(_f => _f.score); }
+	List<string> Ranked(Guild _g) { return _g.roles.Keys.OrderByDescending(Score).ToList(); }
+
 	// the guild war map: during sign-up a countdown; once started the other guild's members are the towers
 	object GuildWar(Player _p) {
-		Guild tFoe = Guilds().First(_g => _g.gi != _p.guildId);
-		return new { applytime = _p.warState == 0 ? WAR_SECONDS : 0, isapply = _p.warState > 0 ? 1 : 0, wtime = _p.warState == 2 ? WAR_SECONDS : 0, deadids = "",
-			bid = tFoe.gi, bname = tFoe.gn, bgscore = tFoe.gscore, blom = WAR_SECONDS, blo = WAR_SECONDS, blot = 0, gpknum = "3/3", gpktime = 0, pknum = _p.warAttacks + "/" + WAR_ATTACKS, uscore = 0, rank = 0,
-			ts = _p.warState < 2 ? new List<object>() : tFoe.roles.Select(_r => (object)new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], flag = _p.warBeaten.Contains(_r.Key) ? 1 : 0, m = _r.Value, s = TITLE, ublom = 0, ublo = 1 }).ToList() };
+		Guild tGuild = GuildOf(_p), tFoe = Foe(tGuild);
+		return new { applytime = tGuild.warState == 0 ? WAR_SECONDS : 0, isapply = tGuild.warState > 0 ? 1 : 0, wtime = tGuild.warState == 2 ? WAR_SECONDS : 0, deadids = "",
+			bid = tFoe.gi, bname = tFoe.gn, bgscore = tFoe.gscore, blom = WAR_SECONDS, blo = WAR_SECONDS, blot = 0, gpknum = _p.warAttacks + "/" + WAR_ATTACKS, gpktime = 0, pknum = _p.warAttacks + "/" + WAR_ATTACKS,
+			uscore = Score(_p.sguid), rank = Ranked(tGuild).IndexOf(_p.sguid) + 1,
+			ts = tGuild.warState < 2 ? new List<object>() : tFoe.roles.Select(_r => (object)new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], flag = Beaten(tGuild).Contains(_r.Key) ? 1 : 0, m = _r.Value, s = TITLE, ublom = 0, ublo = 1 }).ToList() };
 	}
 
 	// the own guild's members for the war (m: 1 leader, 6 vice leader, 7 member)
 	object WarUsers(Player _p) {
 		Guild tGuild = GuildOf(_p);
-		return new { isapply = _p.warState > 0 ? 1 : 0, isbeginwar = _p.warState == 2 ? 1 : 0, totalnum = tGuild.roles.Count, surnum = tGuild.roles.Count, tdeknum = 3,
-			ts = tGuild.roles.Select((_r, i) => new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], m = _r.Value == 3 ? 1 : _r.Value == 2 ? 6 : 7, s = TITLE, score = 0, rank = i + 1,
+		return new { isapply = tGuild.warState > 0 ? 1 : 0, isbeginwar = tGuild.warState == 2 ? 1 : 0, totalnum = tGuild.roles.Count, surnum = tGuild.roles.Count, tdeknum = 3,
+			ts = tGuild.roles.Select(_r => new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], m = _r.Value == 3 ? 1 : _r.Value == 2 ? 6 : 7, s = TITLE, score = Score(_r.Key), rank = Ranked(tGuild).IndexOf(_r.Key) + 1,
 				defflag = 1, isdek = 0, isdefense = 0, udeknum = 0 }).ToList() };
 	}
 
-	const int WAR_SECONDS = 3600, WAR_ATTACKS = 10;
+	// a guild's name and image (its leader's head)
+	object[] GuildSide(int _gi) {
+		Guild tGuild = Guilds().FirstOrDefault(_g => _g.gi == _gi);
+		return tGuild == null ? new object[] { "", 0 } : new object[] { tGuild.gn, Member(tGuild.roles.First(_r => _r.Value == 3).Key)[2] };
+	}
 
-	// a player's guild-war defense: six slots of units (null where empty); another player's are its defense kinds, in both rounds
+	// the guild's war fights on one side (attacks or defences), by the guild on the other side
+	object WarFights(Guild _g, bool _attacks) {
+		return mWarFights.Where(_f => (_attacks ? _f.dekGuild : _f.defGuild) == _g.gi).GroupBy(_f => _attacks ? _f.defGuild : _f.dekGuild).Select(_s => new {
+			gdekimg = GuildSide(_s.First().dekGuild)[1], gdekname = GuildSide(_s.First().dekGuild)[0], gdefimg = GuildSide(_s.First().defGuild)[1], gdefname = GuildSide(_s.First().defGuild)[0],
+			ts = _s.Select(_f => new { udefimg = Member(_f.def)[2], udeflvl = Member(_f.def)[1], udefname = Member(_f.def)[0], udekimg = Member(_f.dek)[2], udeklvl = Member(_f.dek)[1], udekname = Member(_f.dek)[0],
+				dektime = _f.time, dekres = _f.res }).ToList() }).ToList();
+	}
+
+	// the guild's war records: one a fight, against the other guild; d 1 where the guild attacked, f 1 where it won
+	object WarRecords(Guild _g) {
+		return mWarFights.Where(_f => _f.dekGuild == _g.gi || _f.defGuild == _g.gi).Select(_f => {
+			bool tAttacked = _f.dekGuild == _g.gi;
+			object[] tOther = GuildSide(tAttacked ? _f.defGuild : _f.dekGuild);
+			return new { limg = tOther[1], gname = tOther[0], d = tAttacked ? 1 : 0, f = _f.res == (tAttacked ? 1 : 0) ? 1 : 0, t = _f.time, s = _f.score };
+		}).ToList();
+	}
+
+	// a won round's score; the weekly award of the first guild, of the others by rank a share of it
+	const int WAR_SECONDS = 3600, WAR_ATTACKS = 10, ROUND_SCORE = 10, WEEK_AWARD = 100;
+
+	// a player's guild-war defense (the own one, or that of the player _fid): six slots of units (null where empty); another
+	// player's of the stand-in are its defense kinds, in both rounds
 	object GuildDefense(Player _p, string _fid) {
 		Other tOther = OtherById(_fid);
+		Player tPlayer = tOther != null ? null : mPlayers.Values.FirstOrDefault(_x => _x.sguid == _fid) ?? _p;
 		List<object> tSlots = tOther != null
 			? tOther.defence.Split(',').Concat(tOther.defence.Split(',')).Select((_k, i) => (object)PetJson(new Pet { id = i + 1, kindId = int.Parse(_k) })).ToList()
-			: _p.warDef.Select(_id => (object)Units(_p).Where(_u => _u.id == _id).Select(PetJson).FirstOrDefault()).ToList();
-		object[] tWho = Member(tOther != null ? tOther.id : _p.sguid);
-		return new { u = tOther != null ? tOther.id : _p.sguid, n = tWho[0], i = tWho[2], l = tWho[1], s = TITLE, ts = tSlots };
+			: tPlayer.warDef.Select(_id => (object)Units(tPlayer).Where(_u => _u.id == _id).Select(PetJson).FirstOrDefault()).ToList();
+		object[] tWho = Member(tOther != null ? tOther.id : tPlayer.sguid);
+		return new { u = tOther != null ? tOther.id : tPlayer.sguid, n = tWho[0], i = tWho[2], l = tWho[1], s = TITLE, ts = tSlots };
+	}
+
+	// a player's own war fights: its attacks (the defenders) or its defences (the attackers)
+	object UserFights(Player _p, bool _attacks) {
+		return mWarFights.Where(_f => (_attacks ? _f.dek : _f.def) == _p.sguid).Select(_f => {
+			string tOther = _attacks ? _f.def : _f.dek;
+			string tGuild = (string)GuildSide(_attacks ? _f.defGuild : _f.dekGuild)[0];
+			return _attacks ? (object)new { udefname = Member(tOther)[0], udefimg = Member(tOther)[2], udeflvl = Member(tOther)[1], gdefname = tGuild, dekres = _f.res, score = _f.score }
+				: new { udekname = Member(tOther)[0], udekimg = Member(tOther)[2], udeklvl = Member(tOther)[1], gdekname = tGuild, dekres = _f.res, score = _f.score };
+		}).ToList();
 	}
 
 	void AddGuild() {
 		mHandlers["guildwar"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { guildwar = GuildWar(p), ctb = Ctb(p) };
 		mHandlers["gwarusers"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwarusers = WarUsers(p) };
-		// defenses: one player's team, its attacks and defences (none fought yet); s1 sets the own team (6 ids, -1 empty)
+		// defenses: one player's team, its attacks and defences; s1 sets the own team (6 ids, -1 empty)
 		mHandlers["gdefense"] = (q, p) => new { gdefense = GuildDefense(p, q["fid"]) };
-		mHandlers["gwaruserdek"] = (q, p) => new { gwaruserdek = new { ts = new object[0] } };
-		mHandlers["gwaruserdef"] = (q, p) => new { gwaruserdef = new { ts = new object[0] } };
+		mHandlers["gwaruserdek"] = (q, p) => new { gwaruserdek = new { ts = UserFights(p, true) } };
+		mHandlers["gwaruserdef"] = (q, p) => new { gwaruserdef = new { ts = UserFights(p, false) } };
 		mHandlers["action.s1"] = (q, p) => {
 			int[] tIds = (q["b"] ?? "").Split(',').Select(_s => { int tId; return int.TryParse(_s, out tId) ? tId : -2; }).ToArray();
 			if(tIds.Length != 6 || tIds.Any(_id => _id != -1 && Units(p).All(_u => _u.id != _id))) return new { rs = "0", stat = "No such unit." };
 			p.warDef = tIds;
 			return new { rs = "1", gdefense = GuildDefense(p, p.sguid) };
 		};
-		// the war's information tabs: attacks and defences (none fought yet), records, the members' contribution,
-		// the guilds ranked by score and the weekly award of the top guild
-		mHandlers["gwardek"] = (q, p) => new { gwardek = new { gs = new object[0] } };
-		mHandlers["gwardef"] = (q, p) => new { gwardef = new { gs = new object[0] } };
-		mHandlers["gwarrecord"] = (q, p) => new { gwarrecord = new { ts = new object[0] } };
-		mHandlers["gwarcont"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwarcont = new { ts = GuildOf(p).roles.Select((_r, i) =>
-			new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], m = _r.Value, s = TITLE, uscore = 0, cont = "0", contrank = i + 1 }).ToList() } };
+		// the war's information tabs: the guild's attacks and defences, records, the members' contribution (their war
+		// scores), the guilds ranked by score and the weekly award of each rank
+		mHandlers["gwardek"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwardek = new { gs = WarFights(GuildOf(p), true) } };
+		mHandlers["gwardef"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwardef = new { gs = WarFights(GuildOf(p), false) } };
+		mHandlers["gwarrecord"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwarrecord = new { ts = WarRecords(GuildOf(p)) } };
+		mHandlers["gwarcont"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwarcont = new { ts = Ranked(GuildOf(p)).Select((_id, i) =>
+			new { u = _id, n = Member(_id)[0], i = Member(_id)[2], l = Member(_id)[1], m = GuildOf(p).roles[_id], s = TITLE, uscore = Score(_id), cont = Score(_id).ToString(), contrank = i + 1 }).ToList() } };
 		Func<List<Guild>> tRanked = () => Guilds().OrderByDescending(_g => _g.gscore).ThenBy(_g => _g.gi).ToList();
 		mHandlers["guildranking"] = (q, p) => new { guildranking = new { d = tRanked().FindIndex(_g => _g.gi == p.guildId) + 1,
 			ts = tRanked().Select((_g, i) => new { gid = _g.gi.ToString(), gname = _g.gn, i = Member(_g.roles.First(_r => _r.Value == 3).Key)[2], s = "1", uscore = _g.gscore, ranking = i + 1 }).ToList() } };
 		mHandlers["gwarweekawd"] = (q, p) => new { gwarweekawd = new { usernum = GuildOf(p) == null ? 0 : GuildOf(p).roles.Count,
-			ts = new[] { new { sec = "1", awd = "1,100", ranking = 1, name = tRanked()[0].gn } } } };
+			ts = tRanked().Select((_g, i) => new { sec = (i + 1).ToString(), awd = "1," + WEEK_AWARD / (i + 1), ranking = i + 1, name = _g.gn }).ToList() } };
 		// s2 the leaders sign members up, s3 start the war, s6 give it up
 		mHandlers["action.s2"] = (q, p) => {
 			Guild tGuild = GuildOf(p);
 			List<string> tIds = (q["b"] ?? "").Split(',').Where(_id => tGuild != null && tGuild.roles.ContainsKey(_id)).ToList();
-			if(tGuild == null || p.guildRole < 2 || p.warState != 0 || tIds.Count == 0) return new { rs = "0", stat = "Cannot sign up." };
-			p.warMembers = tIds;
-			p.warState = 1;
+			if(tGuild == null || p.guildRole < 2 || tGuild.warState != 0 || tIds.Count == 0) return new { rs = "0", stat = "Cannot sign up." };
+			tGuild.warMembers = tIds;
+			tGuild.warState = 1;
 			return new { rs = "1" };
 		};
 		mHandlers["action.s3"] = (q, p) => {
-			if(GuildOf(p) == null || p.guildRole < 2 || p.warState != 1) return new { rs = "0", stat = "Cannot start." };
-			p.warState = 2;
+			if(GuildOf(p) == null || p.guildRole < 2 || GuildOf(p).warState != 1) return new { rs = "0", stat = "Cannot start." };
+			GuildOf(p).warState = 2;
 			return new { rs = "1" };
 		};
 		// s4 attack a tower of the other guild with two teams of own units (b), s5 its result: a, c the two rounds (1 won, 2 lost)
 		mHandlers["action.s4"] = (q, p) => {
-			Guild tFoe = GuildOf(p) == null ? null : Guilds().First(_g => _g.gi != p.guildId);
-			if(tFoe == null || p.warState != 2 || !tFoe.roles.ContainsKey(q["fid"] ?? "") || p.warBeaten.Contains(q["fid"])) return new { rs = "0", stat = "Cannot attack." };
+			Guild tFoe = GuildOf(p) == null ? null : Foe(GuildOf(p));
+			if(tFoe == null || GuildOf(p).warState != 2 || !tFoe.roles.ContainsKey(q["fid"] ?? "") || Beaten(GuildOf(p)).Contains(q["fid"])) return new { rs = "0", stat = "Cannot attack." };
 			if(p.warAttacks <= 0) return new { rs = "0", stat = "No attacks left." };
 			if((q["b"] ?? "").Split(',').Any(_s => Units(p).All(_u => _u.id.ToString() != _s))) return new { rs = "0", stat = "No such unit." };
 			p.warAttacks--;
 			return new { rs = "1", cub = Cub(p) };
 		};
 		mHandlers["action.s5"] = (q, p) => {
-			if(GuildOf(p) == null || p.warState != 2) return new { rs = "0", stat = "Cannot attack." };
+			if(GuildOf(p) == null || GuildOf(p).warState != 2) return new { rs = "0", stat = "Cannot attack." };
 			int[] tRounds = { q["a"] == "1" ? 1 : 2, q["c"] == "1" ? 1 : 2 };
 			if(tRounds.All(_r => _r == 1) && !p.warBeaten.Contains(q["fid"])) p.warBeaten.Add(q["fid"]);
-			return new { rs = "1", guildpkres = new { win = tRounds.All(_r => _r == 1) ? 1 : tRounds.All(_r => _r == 2) ? 0 : -1,
-				ts = tRounds.Select(_r => new { i = 0, r = _r == 1 ? 100 : 0, s = _r == 1 ? 10 : 0, w = _r }).ToList() } };
+			Guild tFoe = Guilds().FirstOrDefault(_g => _g.roles.ContainsKey(q["fid"] ?? ""));
+			WarFight tFight = new WarFight { dek = p.sguid, def = q["fid"], dekGuild = p.guildId, defGuild = tFoe == null ? 0 : tFoe.gi, time = DateTime.Now.ToString("MM-dd HH:mm"),
+				res = tRounds.All(_r => _r == 1) ? 1 : tRounds.All(_r => _r == 2) ? 0 : -1, score = tRounds.Count(_r => _r == 1) * ROUND_SCORE };
+			mWarFights.Add(tFight);
+			GuildOf(p).gscore += tFight.score;
+			return new { rs = "1", guildpkres = new { win = tFight.res, ts = tRounds.Select(_r => new { i = 0, r = _r == 1 ? 100 : 0, s = _r == 1 ? ROUND_SCORE : 0, w = _r }).ToList() } };
 		};
 		mHandlers["action.s6"] = (q, p) => {
-			if(GuildOf(p) == null || p.guildRole < 2 || p.warState != 2) return new { rs = "0", stat = "Cannot give up." };
-			p.warState = 0;
+			if(GuildOf(p) == null || p.guildRole < 2 || GuildOf(p).warState != 2) return new { rs = "0", stat = "Cannot give up." };
+			GuildOf(p).warState = 0;
 			return new { rs = "1", guildwar = GuildWar(p), ctb = Ctb(p) };
 		};
-		mHandlers["ctb"] = (q, p) => new { ctb = Ctb(p), cub = Cub(p) };
+		mHandlers["ctb"] = (q, p) => { Answer(p); return new { ctb = Ctb(p), cub = Cub(p) }; };
 		// without a guild: the guilds (ts) and the one applied to (ns); find one by name; apply; take back
 		mHandlers["searchguild"] = (q, p) => new { searchguild = Search(p) };
 		mHandlers["action.m2"] = (q, p) => {

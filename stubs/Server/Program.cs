@@ -1,6 +1,7 @@
 // Stand-in for the game's servers (gateway, member server, game server, notice file and resource server), all on
 // one address: an HttpListener on 127.0.0.1 answering the paths the game builds, as if the phone's network
 // resolved each of the game's hosts to this machine. Usage: Server.exe [--port N] [--data DIR] [--files DIR]
+// [--start-level N] [--start-gold N] (a new player's level and gold, default 1 and 10000)
 using System;
 using System.Collections.Specialized;
 using System.IO;
@@ -12,23 +13,27 @@ using System.Web;
 public class Server {
 	public static int Main(string[] _args) {
 		int tPort = 8700;
+		Game.Player tStart = new Game.Player();
 		string tData = "data", tFiles = Path.Combine(Path.GetTempPath(), "server-standin");
 		for(int i = 0; i + 1 < _args.Length; i += 2) {
 			switch(_args[i]) {
 				case "--port": tPort = int.Parse(_args[i + 1]); break;
 				case "--data": tData = _args[i + 1]; break;
 				case "--files": tFiles = _args[i + 1]; break;
+				case "--start-level": tStart.lvl = int.Parse(_args[i + 1]); break;
+				case "--start-gold": tStart.gold = int.Parse(_args[i + 1]); break;
 			}
 		}
-		Start(tPort, tData, tFiles).Join();
+		Start(tPort, tData, tFiles, tStart).Join();
 		return 0;
 	}
 
-	// Builds the resources and answers on 127.0.0.1:_port from a background thread.
-	public static Thread Start(int _port, string _data, string _files) {
+	// Builds the resources and answers on 127.0.0.1:_port from a background thread; a new player starts with
+	// _start's level and gold.
+	public static Thread Start(int _port, string _data, string _files, Game.Player _start = null) {
 		string tBase = "http://127.0.0.1:" + _port + "/";
 		Res tRes = new Res(_data, _files);
-		Game tGame = new Game(tBase, tRes);
+		Game tGame = new Game(tBase, tRes, _start ?? new Game.Player());
 		HttpListener tListener = new HttpListener();
 		tListener.Prefixes.Add(tBase);
 		tListener.Start();

@@ -1,9 +1,10 @@
 // Stand-in for the Android side (the phone's Java activity): a sign-in and billing stand-in and no more.
 // It answers the calls of BaseAndroid/JPAndroid: calls with a return value get a plain value (device id,
 // version code, ...); the others are answered, as the phone does, by messages to the GameObject "VeldeTor"
-// one frame later (AndroidActivityHost). The version check passes; sign-in gives one user whose server
-// entry's address is StandIn.ServerAddress; payment always answers cancelled (unpaid); a share answers failed.
+// one frame later (AndroidActivityHost). The version check passes; sign-in gives this phone's user (made at
+// its first sign-in, kept in the persistent folder) whose server entry's address is StandIn.ServerAddress; payment always answers cancelled (unpaid); a share answers failed.
 using System;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -11,8 +12,8 @@ namespace UnityEngine
 	{
 		public static readonly AndroidActivity inst = new AndroidActivity();
 
-		// the one user of the sign-in and its server entry
-		const string USER_ID = "10001";
+		// the sign-in's user name and server entry; the phone's user id is kept in this file of the persistent folder
+		const string USER_FILE = "standin-user.txt";
 		const string USER_NAME = "player";
 		const string SERVER_ID = "1";
 		const string SERVER_NAME = "Server 1";
@@ -41,7 +42,7 @@ namespace UnityEngine
 					AndroidActivityHost.Send("ZalvaliaCheckVersionResult", "0");
 					break;
 				case "LoginInfo":
-					AndroidActivityHost.Get().mSdkUid = USER_ID;
+					AndroidActivityHost.Get().mSdkUid = UserId();
 					AndroidActivityHost.Get().mCk = Guid.NewGuid().ToString("N");
 					AndroidActivityHost.Send("ZalvaliaLoginSucc", UserAndServer());
 					break;
@@ -102,13 +103,25 @@ namespace UnityEngine
 			return null;
 		}
 
+		// this phone's user: a new id at the first sign-in, the same one at each sign-in after it
+		static string UserId()
+		{
+			string tFile = Path.Combine(StandIn.PersistentDataPath, USER_FILE);
+			if (!File.Exists(tFile))
+			{
+				Directory.CreateDirectory(StandIn.PersistentDataPath);
+				File.WriteAllText(tFile, (10001 + (Guid.NewGuid().GetHashCode() & 0x3FFFFFFF)).ToString());
+			}
+			return File.ReadAllText(tFile).Trim();
+		}
+
 		// "uid|name|ck-serverid|servername|address", as BaseAndroid.ZalvaliaLoginSucc splits it
 		static string UserAndServer()
 		{
 			AndroidActivityHost tHost = AndroidActivityHost.Get();
 			if (string.IsNullOrEmpty(tHost.mCk))
 				tHost.mCk = Guid.NewGuid().ToString("N");
-			return USER_ID + "|" + USER_NAME + "|" + tHost.mCk + "-" + SERVER_ID + "|" + SERVER_NAME + "|" + StandIn.ServerAddress;
+			return UserId() + "|" + USER_NAME + "|" + tHost.mCk + "-" + SERVER_ID + "|" + SERVER_NAME + "|" + StandIn.ServerAddress;
 		}
 	}
 }
