@@ -35,6 +35,8 @@ public partial class Game {
 	public class WarFight {
 		public string dek, def, time;
 		public int dekGuild, defGuild, res, score;
+		// the result as the defender sees it
+		public int DefRes { get { return res == -1 ? -1 : 1 - res; } }
 	}
 	readonly List<WarFight> mWarFights = new List<WarFight>();
 
@@ -214,7 +216,7 @@ public partial class Game {
 	object GuildWar(Player _p) {
 		Guild tGuild = GuildOf(_p), tFoe = Foe(tGuild);
 		return new { applytime = tGuild.warState == 0 ? WAR_SECONDS : 0, isapply = tGuild.warState > 0 ? 1 : 0, wtime = tGuild.warState == 2 ? WAR_SECONDS : 0, deadids = "",
-			bid = tFoe.gi, bname = tFoe.gn, bgscore = tFoe.gscore, blom = WAR_SECONDS, blo = WAR_SECONDS, blot = 0, gpknum = _p.warAttacks + "/" + WAR_ATTACKS, gpktime = 0, pknum = _p.warAttacks + "/" + WAR_ATTACKS,
+			bid = tFoe.gi, bname = tFoe.gn, bgscore = tFoe.gscore, blom = WAR_SECONDS, blo = WAR_SECONDS, blot = 0, gpknum = _p.warAttacks + "/" + WAR_ATTACKS, gpktime = _p.warAttacks < WAR_ATTACKS ? WAR_SECONDS : 0, pknum = _p.warAttacks + "/" + WAR_ATTACKS,
 			uscore = Score(_p.sguid), rank = Ranked(tGuild).IndexOf(_p.sguid) + 1,
 			ts = tGuild.warState < 2 ? new List<object>() : tFoe.roles.Select(_r => (object)new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], flag = Beaten(tGuild).Contains(_r.Key) ? 1 : 0, m = _r.Value, s = TITLE, ublom = 0, ublo = 1 }).ToList() };
 	}
@@ -238,7 +240,7 @@ public partial class Game {
 		return mWarFights.Where(_f => (_attacks ? _f.dekGuild : _f.defGuild) == _g.gi).GroupBy(_f => _attacks ? _f.defGuild : _f.dekGuild).Select(_s => new {
 			gdekimg = GuildSide(_s.First().dekGuild)[1], gdekname = GuildSide(_s.First().dekGuild)[0], gdefimg = GuildSide(_s.First().defGuild)[1], gdefname = GuildSide(_s.First().defGuild)[0],
 			ts = _s.Select(_f => new { udefimg = Member(_f.def)[2], udeflvl = Member(_f.def)[1], udefname = Member(_f.def)[0], udekimg = Member(_f.dek)[2], udeklvl = Member(_f.dek)[1], udekname = Member(_f.dek)[0],
-				dektime = _f.time, dekres = _f.res }).ToList() }).ToList();
+				dektime = _f.time, dekres = _attacks ? _f.res : _f.DefRes }).ToList() }).ToList();
 	}
 
 	// the guild's war records: one a fight, against the other guild; d 1 where the guild attacked, f 1 where it won
@@ -246,7 +248,7 @@ public partial class Game {
 		return mWarFights.Where(_f => _f.dekGuild == _g.gi || _f.defGuild == _g.gi).Select(_f => {
 			bool tAttacked = _f.dekGuild == _g.gi;
 			object[] tOther = GuildSide(tAttacked ? _f.defGuild : _f.dekGuild);
-			return new { limg = tOther[1], gname = tOther[0], d = tAttacked ? 1 : 0, f = _f.res == (tAttacked ? 1 : 0) ? 1 : 0, t = _f.time, s = _f.score };
+			return new { limg = tOther[1], gname = tOther[0], d = tAttacked ? 1 : 0, f = (tAttacked ? _f.res : _f.DefRes) == 1 ? 1 : 0, t = _f.time, s = _f.score };
 		}).ToList();
 	}
 
@@ -265,13 +267,13 @@ public partial class Game {
 		return new { u = tOther != null ? tOther.id : tPlayer.sguid, n = tWho[0], i = tWho[2], l = tWho[1], s = TITLE, ts = tSlots };
 	}
 
-	// a player's own war fights: its attacks (the defenders) or its defences (the attackers)
+	// a player's own war fights: its attacks (the defenders) or its defences (the attackers, the rounds it held)
 	object UserFights(Player _p, bool _attacks) {
 		return mWarFights.Where(_f => (_attacks ? _f.dek : _f.def) == _p.sguid).Select(_f => {
 			string tOther = _attacks ? _f.def : _f.dek;
 			string tGuild = (string)GuildSide(_attacks ? _f.defGuild : _f.dekGuild)[0];
 			return _attacks ? (object)new { udefname = Member(tOther)[0], udefimg = Member(tOther)[2], udeflvl = Member(tOther)[1], gdefname = tGuild, dekres = _f.res, score = _f.score }
-				: new { udekname = Member(tOther)[0], udekimg = Member(tOther)[2], udeklvl = Member(tOther)[1], gdekname = tGuild, dekres = _f.res, score = _f.score };
+				: new { udekname = Member(tOther)[0], udekimg = Member(tOther)[2], udeklvl = Member(tOther)[1], gdekname = tGuild, dekres = _f.DefRes, score = 2 * ROUND_SCORE - _f.score };
 		}).ToList();
 	}
 

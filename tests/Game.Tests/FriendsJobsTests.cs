@@ -122,6 +122,17 @@ namespace Game.Tests {
 			Assert.NotEqual(G + "mInfoCont/tCont", Row("Guild2"));
 		}
 
+		// an application to another player's guild: its leader accepts it by the time the guild tab is opened again
+		[Fact]
+		public void GuildApplicationIsAcceptedByItsLeader() {
+			OpenGuild();
+			Click(Row("Guild2") + "/bg_3");
+			Click(W + "titleContainer/mItem/bg_10");
+			Click(W + "titleContainer/mItem#1/bg_10");
+			Assert.NotNull(UI.instance.uMain.uWinGuildHad);
+			Assert.Contains("Guild2", TestGame.Texts(G + "mInfoCont"));
+		}
+
 		[Fact]
 		public void GuildSearchByNameShowsItsInformation() {
 			OpenGuild();
