@@ -61,6 +61,7 @@ INSERT INTO config_ghost_help VALUES (1, 'Demons appear on the map; defeat them 
 
 CREATE TABLE config_url (id INTEGER PRIMARY KEY, type INTEGER, name TEXT, icon TEXT, url TEXT);
 INSERT INTO config_url VALUES (1, 1, 'Community', 'icon_url_1', 'http://127.0.0.1/');
+INSERT INTO config_url VALUES (2, 2, 'Strategy', 'icon_url_2', 'http://127.0.0.1/');
 
 CREATE TABLE config_lv_up (id INTEGER PRIMARY KEY, powerAdd INTEGER, goldAdd INTEGER, powerFull INTEGER);
 INSERT INTO config_lv_up VALUES (1, 0, 0, 60);
