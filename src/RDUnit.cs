@@ -389,6 +389,7 @@ namespace com.rg.VeldeTor
 						{
 							continue;
 						}
+						tUnit.id = tUnit.kindId * 10 + tTeam.monsterList.Count;	// 同种怪物各有自己的 id
 						tUnit.SetLv(UtilG.ConvertToInt32(tArr[1]));
 						if (tArr.Length >= 4)
 						{

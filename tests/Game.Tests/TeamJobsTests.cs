@@ -73,6 +73,8 @@ namespace Game.Tests {
 			Assert.True(TestGame.RunUntil(() => TestGame.Find(WE + "cont1/mItem/model_1001_1") != null, 30), "the formation window");
 			Assert.NotNull(TestGame.Find(WE + "cont1#1/mItem/model_1001_2"));
 			Assert.NotNull(TestGame.Find(WE + "cont2/head_bg_2"));
+			// 1-1's three slimes each in its own place
+			foreach(string tCont in new[] { "cont1", "cont2", "cont3" }) Assert.NotNull(TestGame.Find("UI/UMain/UWinFormation/mWinCont/mFormationMain/tEnemyFormationCont/" + tCont + "/mItem/model_1001_3"));
 		}
 	}
 }
