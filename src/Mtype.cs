@@ -5,16 +5,16 @@ namespace netAccount
 	{
 		public enum Mtype
 		{
-			Luck = 1,
-			Zhanbi = 2,
-			MythBox = 3,
-			HpSave = 4,
-			Gold = 5,
-			Jinbi = 6,
+			Gold = 1,
+			Luck = 2,
+			Star = 3,
+			Jinbi = 4,
+			Zhanbi = 5,
+			MythBox = 6,
 			Unit = 7,
 			Item = 8,
 			Rune = 9,
-			Star = 10,
+			HpSave = 10,
 			VIP = 11,
 		}
 	}

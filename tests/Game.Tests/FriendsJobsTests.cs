@@ -36,6 +36,7 @@ namespace Game.Tests {
 			Click(Row("Lv.5 AquaFan1") + "/btnItem1/bg_3");
 			Assert.Equal(10, Dt.inst.dCub.frd);
 			Assert.Contains("+ 10", Shown());
+			Assert.NotNull(TestGame.Find("UI/UMain/UWinFriend/tCont/IconCont/flag_21"));	// friend points' own icon
 			Assert.Equal("10", TestGame.Texts(W + "friendDetailContainer/mItem")[0]);
 			// the gift button of that friend is gone, the other's stays
 			Assert.Null(TestGame.Find(Row("Lv.5 AquaFan1") + "/btnItem1/bg_3").GetComponent<UIEventListener>());

@@ -66,6 +66,7 @@ namespace Game.Tests {
 			int tGem = Dt.inst.dCub.g, tGold = Dt.inst.dCub.s;
 			TestGame.Click("UI/UMain/UWinMail/mMailMain/mItemCont/tPanelCont/tSubCont/mMailBarCont0/mBarMask/bg_3");
 			Assert.True(TestGame.RunUntil(() => Dt.inst.dCub.g == tGem + 50, 300));
+			Assert.NotNull(TestGame.Find("UI/UMain/UWinMail/mMailMain/tCont/IconCont/gem_icon"));	// the gems' own icon (flag 5)
 			Assert.Equal(new[] { "Opening gold", "Maintenance apology" }, Dt.inst.dMailAward.list.Select(_m => _m.title));
 			TestGame.Click("UI/UMain/UWinMail/mMailMain/bg_13");
 			Assert.True(TestGame.RunUntil(() => Dt.inst.dMailAward.gn == 0, 300));
