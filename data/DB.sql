@@ -82,7 +82,7 @@ INSERT INTO config_block VALUES (1, 'Chapter 1', '101;102;103', '151', '181');
 
 -- Dungeon cities (RDMap.City).
 CREATE TABLE config_city (id INTEGER PRIMARY KEY, name TEXT, desc TEXT, needLv INTEGER, levels TEXT, pkLevels TEXT, dropList TEXT);
-INSERT INTO config_city VALUES (1, 'Water cave', 'Drops water essences.', 1, '201;202', '202', '11001;11002');
+INSERT INTO config_city VALUES (1, 'Water cave', 'Drops water essences.', 1, '201;202', '', '11001;11002');
 
 -- Stages (RDMap.Levels): monsters = config_team ids (DB_Unit) separated by ';', dregree = RDMap.LevelsDegress.
 CREATE TABLE config_levels (id INTEGER PRIMARY KEY, name TEXT, lv INTEGER, power INTEGER, consumpPVP INTEGER, fightNum INTEGER, teamMax INTEGER, doubleNum INTEGER, sceneID INTEGER, monsters TEXT, supportTeam INTEGER, item TEXT, dregree INTEGER);
