@@ -531,8 +531,9 @@ namespace com.rg.VeldeTor
 				}
 				else if (_Sts.ps[this.mIdx].f == 1)
 				{
-					texture = "yilingqu";
-					rgSprite16.SetColor(196u);
+					UIEventListener tReceiveLis = rgSprite16.GetEventLis(false, true, null);
+					tReceiveLis.parameter = new object[] { _Sts.ps[this.mIdx], this.mIdx };
+					tReceiveLis.onClick += this.OnClickReceiveBtn;
 				}
 				else if (_Sts.ps[this.mIdx].f == 2)
 				{
