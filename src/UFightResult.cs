@@ -52,6 +52,10 @@ namespace com.rg.VeldeTor
 			RgCreator.CreateSprite(mCont, "externalNGUI/Atlas/Text/Text", "fanhui", 0f, -170f, 7, UIWidget.Pivot.Center, 0f);
 			tBtn.GetEventLis(true, true, null).onClick += OnReturn;
 			UtilUI.SetWinScaleEffect(mCont);
+			// 竞技场胜利: 奖励界面 (排名和积分的变化, pvp 1)
+			if (tWin && (Dt.inst.mapOrCity == Cf.MapOrCityEnum.PVP || Dt.inst.mapOrCity == Cf.MapOrCityEnum.PVPB)) {
+				mRt.UpdateWinFightResultAward();
+			}
 		}
 
 		private void AddReward(string _icon, int _count, ref float _x)
@@ -103,7 +107,8 @@ namespace com.rg.VeldeTor
 			UMain tRt = mRt;
 			tRt.RemoveFightResult();
 			if (World.instance == null || World.instance.policyCenterWe == null) {
-				return;	// 扫荡结果: 没有进战斗场景, 关掉即可
+				tRt.UpdateWinSelectLevels();	// 扫荡结果: 没有进战斗场景, 回到选关
+				return;
 			}
 			Sound.instance.RemoveFightResult();
 			Cf.HOMEMENU_TYPE = Cf.BuildEnum.Undefined;

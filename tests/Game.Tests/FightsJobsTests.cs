@@ -125,6 +125,11 @@ namespace Game.Tests {
 			Assert.Equal(tTickets - 1 + "/5", Dt.inst.dCub.pp);
 			Until(() => Rt.uFightResult != null, 24 * 300, "result screen");
 			string tPoints = (tBefore + (Dt.inst.isWinOrLoser == World.Result.Win ? 10 : 0)).ToString();
+			Assert.Equal(World.Result.Win, Dt.inst.isWinOrLoser);
+			// the win award window over the result: pvp 1 brings the points won
+			Until(() => TestGame.Texts("UI/UMain/UWinFightResultAward").Contains(tPoints), 60, "award window with " + tPoints);
+			TestGame.Click("UI/UMain/UWinFightResultAward/mWinFightResultAward/bg_3");
+			Until(() => Rt.uWinFightResultAward == null, 5, "award window closed");
 			Home();
 			TestGame.Click("UI/UMain/UHomeInfo/mHomeInfo/mLeftMenuCont/mLeftIconMask/mMenuIconCont#2/home_btn_pvp");
 			Until(() => TestGame.Find(PK + "Label#3") != null && TestGame.Find(PK + "Label#3").GetComponent<UILabel>().text == tPoints, 60, "points " + tPoints);

@@ -42,7 +42,10 @@ namespace Game.Tests {
 			Assert.Equal(tDrops + 1, RDBag.GetBagItem(20003).count);
 			Assert.Contains("300", TestGame.Texts("UI/UMain/UFightResult"));
 			TestGame.Click("UI/UMain/UFightResult/mFightResultCont/bg_3");
-			FightsJobsTests.Until(() => Rt.uWorldMap != null, 600, "back on the world map");
+			// back on the stage list, which works: its fight button opens the team screen
+			FightsJobsTests.Until(() => Rt.uWinSelectLevels != null, 10, "back on the stage list");
+			TestGame.Click(LIST + "level_103/btn_2");
+			FightsJobsTests.Until(() => Rt.uWinTeam != null, 10, "team screen");
 		}
 
 		// ×5: asked first, f7 takes five times the stamina, one fight is won and f8 pays the stage five times.
