@@ -125,11 +125,6 @@ namespace Game.Tests {
 			Assert.Equal(tTickets - 1 + "/5", Dt.inst.dCub.pp);
 			Until(() => Rt.uFightResult != null, 24 * 300, "result screen");
 			string tPoints = (tBefore + (Dt.inst.isWinOrLoser == World.Result.Win ? 10 : 0)).ToString();
-			Assert.Equal(World.Result.Win, Dt.inst.isWinOrLoser);
-			// the win award window over the result: pvp 1 brings the points won
-			Until(() => TestGame.Texts("UI/UMain/UWinFightResultAward").Contains(tPoints), 60, "award window with " + tPoints);
-			TestGame.Click("UI/UMain/UWinFightResultAward/mWinFightResultAward/bg_3");
-			Until(() => Rt.uWinFightResultAward == null, 5, "award window closed");
 			Home();
 			TestGame.Click("UI/UMain/UHomeInfo/mHomeInfo/mLeftMenuCont/mLeftIconMask/mMenuIconCont#2/home_btn_pvp");
 			Until(() => TestGame.Find(PK + "Label#3") != null && TestGame.Find(PK + "Label#3").GetComponent<UILabel>().text == tPoints, 60, "points " + tPoints);
@@ -266,6 +261,27 @@ namespace Game.Tests {
 			Assert.NotNull(Rt.uWinTeam);
 			Assert.Null(Rt.uMenu);
 			TestGame.Click("UI/UMain/UWinTeam/mTeamMain/mTeamMain/mTitleContainer/close_btn");
+		}
+	}
+	// An arena win in a new game (the fight in auto from the fixed seed is won): the win award window opens over the result.
+	public class ArenaWinJobsTests {
+		[Fact]
+		public void ArenaWinOpensTheAwardWindowWithThePointsWon() {
+			TestGame.BootToHome("Winner");
+			const string PK = "UI/UMain/UWinPk/mWinPk/";
+			TestGame.Click("UI/UMain/UHomeInfo/mHomeInfo/mLeftMenuCont/mLeftIconMask/mMenuIconCont#2/home_btn_pvp");
+			FightsJobsTests.Until(() => TestGame.Find(PK + "bg_white") != null, 60, "arena");
+			TestGame.Click(PK + "bg_white");
+			FightsJobsTests.Until(() => TestGame.Texts(PK + "tPanelCont").Contains("AquaFan1"), 60, "opponents");
+			string tPoints = (Dt.inst.dPVP.point + 10).ToString();
+			TestGame.Click(PK + "tPanelCont/tSubCont/mItem/tFightCont/bg_4");
+			FightsJobsTests.Fight();
+			FightsJobsTests.Until(() => FightsJobsTests.Rt.uFightResult != null, 24 * 300, "result screen");
+			Assert.Equal(World.Result.Win, Dt.inst.isWinOrLoser);
+			// pvp 1 brings the points won
+			FightsJobsTests.Until(() => TestGame.Texts("UI/UMain/UWinFightResultAward").Contains(tPoints), 60, "award window with " + tPoints);
+			TestGame.Click("UI/UMain/UWinFightResultAward/mWinFightResultAward/bg_3");
+			FightsJobsTests.Until(() => FightsJobsTests.Rt.uWinFightResultAward == null, 5, "award window closed");
 		}
 	}
 }
