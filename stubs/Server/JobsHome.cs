@@ -12,13 +12,22 @@ public partial class Game {
 		// shown in the HUD's right column: fortune cat, first charge, server award, online award
 		public Dictionary<string, string> tips = new Dictionary<string, string> { { "tip07", "1,0" }, { "tip12", "1,0" }, { "tip18", "1,0" }, { "tip19", "1,0" } };
 		public bool reviewed;
+		// the new-player guide's steps not done yet, "id,condition;..." as the home and guide replies send them
+		public string guides;
 	}
+
+	// A new player's guide (set by the server's start): the steps of Cf.GuideStep's first range, from Step_one (1) on;
+	// "" starts new players past it.
+	public string NewGuides = GUIDES;
+	public const string GUIDES = "1,0;2,0;3,0;4,0;5,0;6,0;7,0;8,0;9,0;10,0;11,0;12,0;13,0;14,0;15,0;16,0;17,0;18,0;19,0;20,0;21,0;22,0;23,0;24,0";
 
 	// one crystal an hour, one gold every 15 s (240 an hour), as the game's timers and info panels count them
 	const int POOL_SECONDS = 3600, MINE_SECONDS = 15;
 
 	void AddHome() {
 		mHomeParts.Add((home, p) => {
+			if(p.guides == null) p.guides = NewGuides;
+			home["guide"] = new { guides = p.guides };
 			home["build"] = new { ts = Enumerable.Range(1, 11).Select(i => new { id = i, lv = 1 }).ToArray() };
 			home["csb"] = Csb(p);
 		});
@@ -27,10 +36,13 @@ public partial class Game {
 		// level-up popup at levels 10/20/30 (and summons): whether to ask for a store review, until the player went (v1)
 		mHandlers["action.v2"] = (q, p) => new { yn = p.reviewed ? 0 : 1, cub = Cub(p) };
 		mHandlers["action.v1"] = (q, p) => { p.reviewed = true; return new { rs = "1" }; };
-		// task guide: next chapter (h5), rune/summon task box opened (h8: no further task, 10000), guide step done (no steps on this server)
+		// task guide: next chapter (h5), rune/summon task box opened (h8: no further task, 10000), guide step a done (it leaves the player's list)
 		mHandlers["action.h5"] = (q, p) => new { rs = "1", cub = Cub(p) };
 		mHandlers["action.h8"] = (q, p) => new Dictionary<string, object> { { q["a"] == "2" ? "guidearea2" : "guidearea1", "10000,0" }, { "cub", Cub(p) } };
-		mHandlers["guide"] = (q, p) => new { guide = new { guides = "" } };
+		mHandlers["guide"] = (q, p) => {
+			p.guides = string.Join(";", p.guides.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Where(_g => _g.Split(',')[0] != q["a"]));
+			return new { guide = new { guides = p.guides } };
+		};
 	}
 
 	// Ready amount of building _id (config_build_lv level 1: "seconds,capacity") made since _from.

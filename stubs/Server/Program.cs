@@ -24,11 +24,12 @@ public class Server {
 		return 0;
 	}
 
-	// Builds the resources and answers on 127.0.0.1:_port from a background thread.
-	public static Thread Start(int _port, string _data, string _files) {
+	// Builds the resources and answers on 127.0.0.1:_port from a background thread; _newGuides: a new player's guide list
+	// (null: the whole guide).
+	public static Thread Start(int _port, string _data, string _files, string _newGuides = null) {
 		string tBase = "http://127.0.0.1:" + _port + "/";
 		Res tRes = new Res(_data, _files);
-		Game tGame = new Game(tBase, tRes);
+		Game tGame = new Game(tBase, tRes) { NewGuides = _newGuides ?? Game.GUIDES };
 		HttpListener tListener = new HttpListener();
 		tListener.Prefixes.Add(tBase);
 		tListener.Start();

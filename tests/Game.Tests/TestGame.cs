@@ -11,34 +11,39 @@ namespace Game.Tests {
 	public static class TestGame {
 		static int mPort;
 
-		// A new server with no player records, on a free port.
-		public static void StartServer() {
+		// A new server with no player records, on a free port; its new players start past the new-player guide unless _guide.
+		public static void StartServer(bool _guide = false) {
 			TcpListener tFree = new TcpListener(IPAddress.Loopback, 0);
 			tFree.Start();
 			int tPort = ((IPEndPoint)tFree.LocalEndpoint).Port;
 			tFree.Stop();
-			Server.Start(tPort, Path.Combine(TestData.RepoDir, "data"), Path.Combine(Path.GetTempPath(), "game-tests-server-" + tPort));
+			Server.Start(tPort, Path.Combine(TestData.RepoDir, "data"), Path.Combine(Path.GetTempPath(), "game-tests-server-" + tPort), _guide ? null : "");
 			mPort = tPort;
 		}
 
-		// A fresh phone and server: new persistent folder, boot, the notice closed, the role name typed, "enter game", home reached.
-		public static void BootToHome(string _name = "Alice") {
-			Boot();
+		// A fresh phone and server: new persistent folder, boot, the notice closed, the role name typed, "enter game", home
+		// reached (with _guide, the new-player guide's first step shown instead).
+		public static void BootToHome(string _name = "Alice", bool _guide = false) {
+			Boot(_guide);
 			Assert.True(RunUntil(() => Find("UI/UMain/UWinNotice/mWinCont/bg_3") != null, 3000), "notice not shown");
 			Click("UI/UMain/UWinNotice/mWinCont/bg_3");
 			Assert.True(RunUntil(() => Find("UI/UMain/UAccount/mStart/mCont/bg_3") != null, 1000), "account screen not shown");
 			Player.Program.Command("type UI/UMain/UAccount/mStart/mCont/Label#1 " + _name);
 			Click("UI/UMain/UAccount/mStart/mCont/bg_3");
-			Assert.True(RunUntil(() => UI.instance != null && UI.instance.uMain.uHomeInfo != null && UI.instance.uMain.uHomeMenu != null, 3000), "home not reached");
+			Assert.True(RunUntil(() => UI.instance != null && (_guide ? UI.instance.uMain.uGuide != null : UI.instance.uMain.uHomeInfo != null && UI.instance.uMain.uHomeMenu != null), 3000), "home not reached");
 		}
 
-		public static void Boot() {
-			StartServer();
+		public static void Boot(bool _guide = false) {
+			StartServer(_guide);
 			PlayerLoop.Reset();
 			// A new process: the game's statics start over too.
 			Dt.inst = null;
 			Cf.HOMEMENU_TYPE = Cf.BuildEnum.Undefined;
 			Cf.isShowTalkPanel = false;
+			Cf.IS_GUIDE = true;
+			Cf.GUIDE_STEP = Cf.GuideStep.Step_defined;
+			Cf.GUIDE_STEP_IDX = 0;
+			Cf.GUIDE_ARR.Clear();
 			// the same draws in every run, so that a fight in auto ends the same way
 			UnityEngine.Random.seed = 1;
 			StandIn.ServerAddress = "127.0.0.1:" + mPort;
