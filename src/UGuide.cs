@@ -13,6 +13,9 @@ namespace com.rg.VeldeTor
 		RgContainer mSayCont;
 		int mLineId;
 
+		/// <summary>说完对白即完成的步骤 (之后的步骤要求它已不在引导列表里)</summary>
+		static readonly Cf.GuideStep[] TALK_STEPS = { Cf.GuideStep.Step_one, Cf.GuideStep.Step_two, Cf.GuideStep.Step_four, Cf.GuideStep.Step_five_one, Cf.GuideStep.Step_seven };
+
 		/// <summary>第一句的编号: 每步十句, Step_one 从 101 开始</summary>
 		static int FirstLine(Cf.GuideStep _step)
 		{
@@ -80,6 +83,32 @@ namespace com.rg.VeldeTor
 			tRt.RemoveGuide();
 			if (World.instance != null && World.instance.inBattle)
 			{
+				return;
+			}
+			// 只有对白的步骤: 说完即完成, 记录到服务器; 第一步之后接着召唤的引导, 其他回主城由菜单接下一步
+			if (System.Array.IndexOf(TALK_STEPS, Cf.GUIDE_STEP) >= 0)
+			{
+				RgNetwork.SendHttp(tRt, "guide", "&a=" + UtilG.Int(Cf.GUIDE_STEP));
+				Cf.RemoveGuideInfo(Cf.GUIDE_STEP);
+				if (Cf.GUIDE_STEP == Cf.GuideStep.Step_one)
+				{
+					Cf.GUIDE_STEP = Cf.GuideStep.Step_one_one;
+					Cf.GUIDE_STEP_IDX = 1;
+					tRt.UpdateGuide();
+				}
+				else
+				{
+					tRt.UpdateInitial();
+				}
+				return;
+			}
+			// 召唤的引导: 镜头到唤神门, 指向菜单的召唤
+			if (Cf.GUIDE_STEP == Cf.GuideStep.Step_one_one && Cf.GUIDE_STEP_IDX == 2)
+			{
+				Cf.GUIDE_STEP_IDX = 3;
+				tRt.UpdateInitial();
+				GuideManager.ShelterGuide();
+				EHomeScene.instance.ClickGuideHouse(Cf.BuildEnum.Summon, true, true);
 				return;
 			}
 			if (tRt.uHomeMenu == null && tRt.uHomeInfo == null && Cf.GUIDE_STEP == Cf.GuideStep.Step_one)

@@ -11,6 +11,19 @@ namespace Game.Tests {
 		}
 
 		[Fact]
+		public void NewPlayersGuideStartsAndItsFirstStepMovesOnWhenItsDialogueIsTappedThrough() {
+			TestGame.BootToHome("Alice", true);
+			Assert.Equal(Cf.GuideStep.Step_one, Cf.GUIDE_STEP);
+			for(int i = 0; i < 20 && Cf.GUIDE_STEP == Cf.GuideStep.Step_one; i++) {
+				TestGame.Click("UI/UMain/UGuide/bg_white");
+				TestGame.RunUntil(() => false, 2);
+			}
+			Assert.Equal(Cf.GuideStep.Step_one_one, Cf.GUIDE_STEP);
+			Assert.False(Cf.IsHaveGuide(Cf.GuideStep.Step_one));
+			Assert.NotNull(TestGame.Find("UI/UMain/UGuide/bg_white"));
+		}
+
+		[Fact]
 		public void LoginRefusedByTheServerShowsItsTextAndStaysOffHome() {
 			TestGame.Boot();
 			Assert.True(TestGame.RunUntil(() => TestGame.Find("UI/UMain/UWinNotice/mWinCont/bg_3") != null, 3000));
