@@ -5,7 +5,8 @@ namespace com.rg.VeldeTor
 	/// <summary>
 	/// The new-player tutorial dialogue of the current step (Cf.GUIDE_STEP): the lines of the
 	/// language's guide data, tap to go on. At the end the step moves on (GUIDE_STEP_IDX) and the
-	/// overlay points at the home menu.
+	/// overlay points at the home menu; a step that is only talk is done (guide request), and the
+	/// first one's talk goes on with the summon guide, which leads to the summon gate's menu.
 	/// </summary>
 	public class UGuide : RgContainer
 	{
@@ -110,10 +111,6 @@ namespace com.rg.VeldeTor
 				GuideManager.ShelterGuide();
 				EHomeScene.instance.ClickGuideHouse(Cf.BuildEnum.Summon, true, true);
 				return;
-			}
-			if (tRt.uHomeMenu == null && tRt.uHomeInfo == null && Cf.GUIDE_STEP == Cf.GuideStep.Step_one)
-			{
-				tRt.UpdateInitial();
 			}
 			if (tRt.uHomeMenu != null)
 			{

@@ -1,8 +1,12 @@
+using System;
 using com.rg.VeldeTor;
 using Xunit;
 
 namespace Game.Tests {
-	public class StartTests {
+	public class StartTests : IDisposable {
+		// the guide's steps left by a test stay out of later games that boot without TestGame
+		public void Dispose() { TestGame.ResetGuide(); }
+
 		[Fact]
 		public void BootReachesHomeShowingTheTypedRoleName() {
 			TestGame.BootToHome("Alice");

@@ -40,15 +40,20 @@ namespace Game.Tests {
 			Dt.inst = null;
 			Cf.HOMEMENU_TYPE = Cf.BuildEnum.Undefined;
 			Cf.isShowTalkPanel = false;
-			Cf.IS_GUIDE = true;
-			Cf.GUIDE_STEP = Cf.GuideStep.Step_defined;
-			Cf.GUIDE_STEP_IDX = 0;
-			Cf.GUIDE_ARR.Clear();
+			ResetGuide();
 			// the same draws in every run, so that a fight in auto ends the same way
 			UnityEngine.Random.seed = 1;
 			StandIn.ServerAddress = "127.0.0.1:" + mPort;
 			StandIn.PersistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-phone-" + Guid.NewGuid().ToString("N"));
 			Player.Program.Boot();
+		}
+
+		// The new-player guide's statics as a new process has them.
+		public static void ResetGuide() {
+			Cf.IS_GUIDE = true;
+			Cf.GUIDE_STEP = Cf.GuideStep.Step_defined;
+			Cf.GUIDE_STEP_IDX = 0;
+			Cf.GUIDE_ARR.Clear();
 		}
 
 		public static bool RunUntil(Func<bool> _done, int _maxFrames) {
