@@ -147,7 +147,7 @@ namespace com.rg.VeldeTor
 			}
 		}
 
-		/// <summary>新手引导点击建筑 (_moveCam: 镜头移过去; _guide: 之后指向菜单)</summary>
+		/// <summary>新手引导点击建筑 (_moveCam: 镜头移过去; _guide: 引导进到下一小步); 引导中指向菜单</summary>
 		public void ClickGuideHouse(Cf.BuildEnum _enum, bool _moveCam = false, bool _guide = false, MDele.MCallback _finish = null)
 		{
 			EHomeAIHouse tHouse;
@@ -155,8 +155,12 @@ namespace com.rg.VeldeTor
 			{
 				return;
 			}
+			if (_guide && Cf.IS_GUIDE)
+			{
+				Cf.GUIDE_STEP_IDX++;
+			}
 			SelectBuild(tHouse, _moveCam, () => {
-				if (mRt != null && mRt.uHomeMenu != null && (_guide || Cf.IS_GUIDE))
+				if (mRt != null && mRt.uHomeMenu != null && Cf.IS_GUIDE)
 				{
 					GuideManager.DoCompulsionGuide(mRt.uHomeMenu, mRt);
 				}

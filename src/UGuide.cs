@@ -3,8 +3,8 @@ using UnityEngine;
 namespace com.rg.VeldeTor
 {
 	/// <summary>
-	/// The new-player tutorial dialogue of the current step (Cf.GUIDE_STEP): the lines of the
-	/// language's guide data, tap to go on. At the end the step moves on (GUIDE_STEP_IDX) and the
+	/// The new-player tutorial dialogue of the current step and its stage (Cf.GUIDE_STEP,
+	/// GUIDE_STEP_IDX): the lines of the language's guide data, tap to go on. At the end the step moves on (GUIDE_STEP_IDX) and the
 	/// overlay points at the home menu; a step that is only talk is done (guide request), and the
 	/// first one's talk goes on with the summon guide, which leads to the summon gate's menu.
 	/// </summary>
@@ -13,15 +13,22 @@ namespace com.rg.VeldeTor
 		public UMain mRt;
 		RgContainer mSayCont;
 		int mLineId;
+		int mLastId;
 
 		/// <summary>说完对白即完成的步骤 (之后的步骤要求它已不在引导列表里)</summary>
-		static readonly Cf.GuideStep[] TALK_STEPS = { Cf.GuideStep.Step_one, Cf.GuideStep.Step_two, Cf.GuideStep.Step_four, Cf.GuideStep.Step_five_one, Cf.GuideStep.Step_seven };
+		static readonly Cf.GuideStep[] TALK_STEPS = { Cf.GuideStep.Step_one, Cf.GuideStep.Step_two, Cf.GuideStep.Step_four, Cf.GuideStep.Step_seven };
 
-		/// <summary>第一句的编号: 每步十句, Step_one 从 101 开始</summary>
-		static int FirstLine(Cf.GuideStep _step)
-		{
-			return (int)_step * 10 + 91;
-		}
+		/// <summary>各步 (步骤 * 100 + GUIDE_STEP_IDX) 的对白: 第一句和最后一句的编号</summary>
+		static readonly System.Collections.Generic.Dictionary<int, int[]> LINES = new System.Collections.Generic.Dictionary<int, int[]> {
+			{ (int)Cf.GuideStep.Step_one * 100, new[] { 101, 109 } },
+			{ (int)Cf.GuideStep.Step_one_one * 100 + 1, new[] { 111, 119 } },
+			{ (int)Cf.GuideStep.Step_one_one * 100 + 4, new[] { 121, 124 } },
+			{ (int)Cf.GuideStep.Step_one_two * 100 + 4, new[] { 131, 138 } },
+			{ (int)Cf.GuideStep.Step_two * 100 + 1, new[] { 141, 154 } },
+			{ (int)Cf.GuideStep.Step_four_one * 100 + 5, new[] { 155, 158 } },
+			{ (int)Cf.GuideStep.Step_four * 100 + 1, new[] { 171, 173 } },
+			{ (int)Cf.GuideStep.Step_five_one * 100 + 1, new[] { 181, 188 } },
+		};
 
 		public void Init(UMain _uMain)
 		{
@@ -30,9 +37,11 @@ namespace com.rg.VeldeTor
 			tPanel.depth = 800;
 			tPanel.sortingOrder = 800;
 			UtilG.Log("UGuide step = " + Cf.GUIDE_STEP + ", idx = " + Cf.GUIDE_STEP_IDX);
-			mLineId = FirstLine(Cf.GUIDE_STEP);
-			if (Lang.inst().mGuideData.ContainsKey(mLineId))
+			int[] tLines;
+			if (LINES.TryGetValue((int)Cf.GUIDE_STEP * 100 + Cf.GUIDE_STEP_IDX, out tLines))
 			{
+				mLineId = tLines[0];
+				mLastId = tLines[1];
 				UtilUI.CreateCoverLayer(this, 0x00000066u).GetEventLis(false, true).onClick += NextClick;
 				ShowLine();
 			}
@@ -66,8 +75,11 @@ namespace com.rg.VeldeTor
 
 		void NextClick(GameObject _go)
 		{
-			mLineId++;
-			if (Lang.inst().mGuideData.ContainsKey(mLineId))
+			do
+			{
+				mLineId++;
+			} while (mLineId <= mLastId && !Lang.inst().mGuideData.ContainsKey(mLineId));
+			if (mLineId <= mLastId)
 			{
 				ShowLine();
 			}
@@ -99,14 +111,15 @@ namespace com.rg.VeldeTor
 				}
 				else
 				{
+					// 回到主城, 由主城接下一步
 					tRt.UpdateInitial();
+					tRt.EnterSceneHome();
 				}
 				return;
 			}
 			// 召唤的引导: 镜头到唤神门, 指向菜单的召唤
 			if (Cf.GUIDE_STEP == Cf.GuideStep.Step_one_one && Cf.GUIDE_STEP_IDX == 2)
 			{
-				Cf.GUIDE_STEP_IDX = 3;
 				tRt.UpdateInitial();
 				GuideManager.ShelterGuide();
 				EHomeScene.instance.ClickGuideHouse(Cf.BuildEnum.Summon, true, true);

@@ -1,9 +1,10 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace com.rg.VeldeTor
 {
 	/// <summary>
-	/// The tutorial overlay that GuideManager drives: a pointing hand with the step's hint over the
+	/// The tutorial overlay that GuideManager drives: a hand pointing at the button of the step over the
 	/// window being guided, either blocking the rest of the screen (SetParentObject) or letting
 	/// taps through (SetNoCompulsionGuide); a plain input shelter while a scripted move runs
 	/// (ShelterGuide); and the guide list from the server (SetGuides).
@@ -35,6 +36,24 @@ namespace com.rg.VeldeTor
 			ShowGuide(_obj, Cf.GUIDE_STEP, false);
 		}
 
+		/// <summary>
+		/// 各小步指向的按钮: "窗口 步骤 小步 图[,图] [next]": 窗口里带这张图的按钮 (图本身或它旁边可点的底, 几张图时先找到的那张);
+		/// next: 点了它引导进到下一小步 (窗口自己不往下走的地方)
+		/// </summary>
+		static readonly string[] TARGETS = {
+			"UHomeMenu Step_one_one 3 home_btn_zhaohuan",
+			"UWinSummon Step_one_one 4 bg_5",
+			"UHomeMenu Step_one_two 2 home_btn_zhaohuan",
+			"UWinSummon Step_one_two 3 item_1 next",
+			"UWinSummon Step_one_two 4 queren,bg_5",
+			"UHomeMenu Step_four_one 2 home_btn_zhandou",
+			"UWinTeam Step_four_one 2 head_frame next",
+			"UWinTeam Step_four_one 3 bg_5 next",
+			"UHomeMenu Step_three 2 home_btn_zhaohuan",
+			"UWinSummon Step_three 3 icon_pub_lottery next",
+			"UWinSummon Step_three 4 bg_5",
+		};
+
 		void ShowGuide(object _obj, Cf.GuideStep _step, bool _block)
 		{
 			RemoveGuideCont();
@@ -44,20 +63,73 @@ namespace com.rg.VeldeTor
 				UtilUI.CreateCoverLayer(mGuideCont, 0x0000004Cu).GetCollider();
 			}
 			RgView tTarget = _obj as RgView;
-			Vector3 tPos = tTarget != null && tTarget.tf != null ? tf.InverseTransformPoint(tTarget.tf.position) : Vector3.zero;
-			RgSprite tHand = RgCreator.CreateSprite(mGuideCont, "externalNGUI/Atlas/Base/Base", "guide_hand", tPos.x, tPos.y - 60, 2);
-			tHand.SetTweenTowardScale(0.85f, 0.5f, UITweener.Style.PingPong);
-
-			object[] tData;
-			if (Lang.inst().mGuideData.TryGetValue((int)_step * 10 + 90 + Cf.GUIDE_STEP_IDX, out tData))
+			if (tTarget != null && tTarget.tf != null)
 			{
-				RgSprite tBg = RgCreator.CreateSprite(mGuideCont, "externalNGUI/Atlas/Base/Base", "panel_bg_18", 0, -230, 1);
-				tBg.SetStyle(UIBasicSprite.Type.Sliced);
-				tBg.SetWH(700, 90);
-				RgLabel tText = RgCreator.CreateText(mGuideCont, (string)tData[2], 0, -230, 2, 20);
-				tText.SetMaxWidth(660);
+				PointAt(mGuideCont, tTarget, tTarget.go.name + " " + _step + " " + Cf.GUIDE_STEP_IDX);
 			}
-			UtilG.Log("UWinGuide step = " + _step + ", idx = " + Cf.GUIDE_STEP_IDX + ", target = " + (tTarget != null ? tTarget.go.name : "" + _obj));
+		}
+
+		/// <summary>手指向 _view 里这一小步的按钮; 窗口的内容还没到时 (等服务器) 下一帧再找</summary>
+		void PointAt(RgContainer _cont, RgView _view, string _key)
+		{
+			if (_cont != mGuideCont || _view == null)
+			{
+				return;
+			}
+			string tRow = System.Array.Find(TARGETS, _t => _t.StartsWith(_key + " "));
+			Transform tButton = tRow == null ? _view.tf : null;
+			string[] tParts = tRow == null ? null : tRow.Split(' ');
+			if (tParts != null)
+			{
+				foreach (string tName in tParts[3].Split(','))
+				{
+					tButton = tButton ?? FindButton(_view.tf, tName);
+				}
+			}
+			if (tButton == null)
+			{
+				_cont.RegisterFrameDelay(() => PointAt(_cont, _view, _key), 1);
+				return;
+			}
+			Vector3 tPos = tf.InverseTransformPoint(tButton.position);
+			RgSprite tHand = RgCreator.CreateSprite(_cont, "externalNGUI/Atlas/Base/Base", "guide_hand", tPos.x, tPos.y - 60, 2);
+			tHand.SetTweenTowardScale(0.85f, 0.5f, UITweener.Style.PingPong);
+			if (tParts != null && tParts.Length > 4)
+			{
+				int tIdx = Cf.GUIDE_STEP_IDX;
+				UIEventListener.Get(tButton.gameObject).onClick += (_go) => {
+					if (_cont == mGuideCont && Cf.GUIDE_STEP_IDX == tIdx)
+					{
+						Cf.GUIDE_STEP_IDX++;
+						ShowGuide(_view, Cf.GUIDE_STEP, false);
+					}
+				};
+			}
+			UtilG.Log("UWinGuide step = " + Cf.GUIDE_STEP + ", idx = " + Cf.GUIDE_STEP_IDX + ", target = " + tButton.name + " in " + _view.go.name);
+		}
+
+		/// <summary>带 _sprite 这张图的按钮: 图本身可点就是它, 否则是它旁边可点的底</summary>
+		static Transform FindButton(Transform _root, string _sprite)
+		{
+			foreach (UISprite tSprite in _root.GetComponentsInChildren<UISprite>())
+			{
+				if (tSprite.spriteName != _sprite)
+				{
+					continue;
+				}
+				if (tSprite.GetComponent<Collider>() != null)
+				{
+					return tSprite.transform;
+				}
+				foreach (Transform tSibling in tSprite.transform.parent)
+				{
+					if (tSibling.GetComponent<Collider>() != null)
+					{
+						return tSibling;
+					}
+				}
+			}
+			return null;
 		}
 
 		/// <summary>遮罩: 脚本演出期间屏蔽点击 (之后的引导会替换它)</summary>
