@@ -105,6 +105,15 @@ namespace com.rg.VeldeTor
 			if (World.instance == null || World.instance.policyCenterWe == null) {
 				return;	// 扫荡结果: 没有进战斗场景, 关掉即可
 			}
+			// 新手引导的第一场战斗: 离开结算即完成, 回到主城接着高级召唤 (同 UMain.InitHomeUI)
+			bool tGuide = Cf.IS_GUIDE && Cf.GUIDE_STEP == Cf.GuideStep.Step_four_one;
+			if (tGuide)
+			{
+				RgNetwork.SendHttp(tRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_four_one));
+				Cf.RemoveGuideInfo(Cf.GuideStep.Step_four_one);
+				Cf.GUIDE_STEP = Cf.GuideStep.Step_three;
+				Cf.GUIDE_STEP_IDX = 1;
+			}
 			Sound.instance.RemoveFightResult();
 			Cf.HOMEMENU_TYPE = Cf.BuildEnum.Undefined;
 			ULoading.BeginLoadScene(RDScene.Home);
@@ -112,7 +121,7 @@ namespace com.rg.VeldeTor
 			World.instance.Reset();
 			tRt.RemoveUFight();
 			tRt.RemoveUMenu();
-			if (Dt.inst.mapOrCity == Cf.MapOrCityEnum.Map || Dt.inst.mapOrCity == Cf.MapOrCityEnum.City) {
+			if (!tGuide && (Dt.inst.mapOrCity == Cf.MapOrCityEnum.Map || Dt.inst.mapOrCity == Cf.MapOrCityEnum.City)) {
 				tRt.RemoveInitial();
 				tRt.UpdateWorldMap();
 			} else {

@@ -96,6 +96,8 @@ namespace com.rg.VeldeTor
 			tRt.RemoveGuide();
 			if (World.instance != null && World.instance.inBattle)
 			{
+				// 战斗中的说明说完: 继续战斗
+				World.instance.policyCenterWe.CallGuidFunc();
 				return;
 			}
 			// 只有对白的步骤: 说完即完成, 记录到服务器; 第一步之后接着召唤的引导, 其他回主城由菜单接下一步

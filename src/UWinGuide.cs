@@ -65,11 +65,13 @@ namespace com.rg.VeldeTor
 			RgView tTarget = _obj as RgView;
 			if (tTarget != null && tTarget.tf != null)
 			{
-				PointAt(mGuideCont, tTarget, tTarget.go.name + " " + _step + " " + Cf.GUIDE_STEP_IDX);
+				RgContainer tCont = mGuideCont;
+				string tKey = tTarget.go.name + " " + _step + " " + Cf.GUIDE_STEP_IDX;
+				tCont.RegisterFrameDelay(() => PointAt(tCont, tTarget, tKey), 1);
 			}
 		}
 
-		/// <summary>手指向 _view 里这一小步的按钮; 窗口的内容还没到时 (等服务器) 下一帧再找</summary>
+		/// <summary>手指向 _view 里这一小步的按钮 (窗口这一帧做完之后); 窗口的内容还没到时 (等服务器) 下一帧再找</summary>
 		void PointAt(RgContainer _cont, RgView _view, string _key)
 		{
 			if (_cont != mGuideCont || _view == null)
