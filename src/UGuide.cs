@@ -26,6 +26,7 @@ namespace com.rg.VeldeTor
 			{ (int)Cf.GuideStep.Step_one_two * 100 + 4, new[] { 131, 138 } },
 			{ (int)Cf.GuideStep.Step_two * 100 + 1, new[] { 141, 154 } },
 			{ (int)Cf.GuideStep.Step_four_one * 100 + 5, new[] { 155, 158 } },
+			{ (int)Cf.GuideStep.Step_three * 100 + 4, new[] { 159, 162 } },
 			{ (int)Cf.GuideStep.Step_four * 100 + 1, new[] { 171, 173 } },
 			{ (int)Cf.GuideStep.Step_five_one * 100 + 1, new[] { 181, 188 } },
 		};

@@ -50,8 +50,9 @@ namespace com.rg.VeldeTor
 			"UWinTeam Step_four_one 2 head_frame next",
 			"UWinTeam Step_four_one 3 bg_5 next",
 			"UHomeMenu Step_three 2 home_btn_zhaohuan",
-			"UWinSummon Step_three 3 icon_pub_lottery next",
-			"UWinSummon Step_three 4 bg_5",
+			"UWinSummon Step_three 3 item_1 next",
+			"UWinSummon Step_three 4 queren,bg_5",
+			"UHomeMenu Step_five_one 2 home_btn_shishen",
 		};
 
 		void ShowGuide(object _obj, Cf.GuideStep _step, bool _block)
