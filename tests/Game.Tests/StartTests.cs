@@ -16,7 +16,7 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void NewPlayersGuideStartsAndItsFirstStepMovesOnWhenItsDialogueIsTappedThrough() {
+		public void NewPlayersGuideStartsItsFirstStepMovesOnWithItsDialogueAndTheSummonStepWithTheClickOfItsMenu() {
 			TestGame.BootToHome("Alice", true);
 			Assert.Equal(Cf.GuideStep.Step_one, Cf.GUIDE_STEP);
 			for(int i = 0; i < 20 && Cf.GUIDE_STEP == Cf.GuideStep.Step_one; i++) {
@@ -25,7 +25,15 @@ namespace Game.Tests {
 			}
 			Assert.Equal(Cf.GuideStep.Step_one_one, Cf.GUIDE_STEP);
 			Assert.False(Cf.IsHaveGuide(Cf.GuideStep.Step_one));
-			Assert.NotNull(TestGame.Find("UI/UMain/UGuide/bg_white"));
+			// the summon guide's lines, then the hand at the summon gate's menu; its click opens the summon at the next stage
+			for(int i = 0; i < 20 && TestGame.Find("UI/UMain/UGuide/bg_white") != null; i++) {
+				TestGame.Click("UI/UMain/UGuide/bg_white");
+				TestGame.RunUntil(() => false, 2);
+			}
+			Assert.True(TestGame.RunUntil(() => Cf.GUIDE_STEP_IDX == 3 && TestGame.Find("UI/UMain/UWinGuide/mGuideCont/guide_hand") != null, 300));
+			TestGame.Click("UI/UMain/UHomeMenu/mHomeMenu/menuListContainer/menuItem/home_btn_zhaohuan");
+			Assert.Equal(4, Cf.GUIDE_STEP_IDX);
+			Assert.NotNull(UI.instance.uMain.uWinSummon);
 		}
 
 		[Fact]
