@@ -25,6 +25,9 @@ namespace com.rg.VeldeTor
 		RgContainer mHud;
 		List<EHomeAIPet> mPetList = new List<EHomeAIPet>();
 		Cf.BuildEnum mGuideBuild = Cf.BuildEnum.Undefined;
+		// 引导点建筑后到的小步
+		Cf.GuideStep mGuideStep = Cf.GuideStep.Step_defined;
+		int mGuideIdx;
 		int mGoldNum;
 		int mSilverNum;
 
@@ -155,9 +158,12 @@ namespace com.rg.VeldeTor
 			{
 				return;
 			}
-			if (_guide && Cf.IS_GUIDE)
+			// 同一小步里再次调用 (进主城的两处都会调) 不再前进
+			if (_guide && Cf.IS_GUIDE && !(mGuideStep == Cf.GUIDE_STEP && mGuideIdx == Cf.GUIDE_STEP_IDX))
 			{
 				Cf.GUIDE_STEP_IDX++;
+				mGuideStep = Cf.GUIDE_STEP;
+				mGuideIdx = Cf.GUIDE_STEP_IDX;
 			}
 			SelectBuild(tHouse, _moveCam, () => {
 				if (mRt != null && mRt.uHomeMenu != null && Cf.IS_GUIDE)
