@@ -25,6 +25,9 @@ namespace com.rg.VeldeTor
 		RgContainer mHud;
 		List<EHomeAIPet> mPetList = new List<EHomeAIPet>();
 		Cf.BuildEnum mGuideBuild = Cf.BuildEnum.Undefined;
+		// 引导点建筑后到的小步
+		Cf.GuideStep mGuideStep = Cf.GuideStep.Step_defined;
+		int mGuideIdx;
 		int mGoldNum;
 		int mSilverNum;
 
@@ -147,7 +150,7 @@ namespace com.rg.VeldeTor
 			}
 		}
 
-		/// <summary>新手引导点击建筑 (_moveCam: 镜头移过去; _guide: 之后指向菜单)</summary>
+		/// <summary>新手引导点击建筑 (_moveCam: 镜头移过去; _guide: 引导进到下一小步); 引导中指向菜单</summary>
 		public void ClickGuideHouse(Cf.BuildEnum _enum, bool _moveCam = false, bool _guide = false, MDele.MCallback _finish = null)
 		{
 			EHomeAIHouse tHouse;
@@ -155,8 +158,15 @@ namespace com.rg.VeldeTor
 			{
 				return;
 			}
+			// 同一小步里再次调用 (进主城的两处都会调) 不再前进
+			if (_guide && Cf.IS_GUIDE && !(mGuideStep == Cf.GUIDE_STEP && mGuideIdx == Cf.GUIDE_STEP_IDX))
+			{
+				Cf.GUIDE_STEP_IDX++;
+				mGuideStep = Cf.GUIDE_STEP;
+				mGuideIdx = Cf.GUIDE_STEP_IDX;
+			}
 			SelectBuild(tHouse, _moveCam, () => {
-				if (mRt != null && mRt.uHomeMenu != null && (_guide || Cf.IS_GUIDE))
+				if (mRt != null && mRt.uHomeMenu != null && Cf.IS_GUIDE)
 				{
 					GuideManager.DoCompulsionGuide(mRt.uHomeMenu, mRt);
 				}

@@ -13,7 +13,14 @@ public partial class Game {
 		public Dictionary<string, string> tips = new Dictionary<string, string> { { "tip07", "1,0" }, { "tip12", "1,0" }, { "tip18", "1,0" }, { "tip19", "1,0" } };
 		public bool reviewed;
 		public HashSet<int> guidesOpened = new HashSet<int>();	// rune (1) and summon (2) task boxes opened (h8)
+		// the new-player guide's steps not done yet, "id,condition;..." as the home and guide replies send them
+		public string guides;
 	}
+
+	// A new player's guide (set by the server's start): the steps of Cf.GuideStep's first range, from Step_one (1) on;
+	// "" starts new players past it.
+	public string NewGuides = GUIDES;
+	public const string GUIDES = "1,0;2,0;3,0;4,0;5,0;6,0;7,0;8,0;9,0;10,0;11,0;12,0;13,0;14,0;15,0;16,0;17,0;18,0;19,0;20,0;21,0;22,0;23,0;24,0";
 
 	// one crystal an hour, one gold every 15 s (240 an hour), as the game's timers and info panels count them
 	const int POOL_SECONDS = 3600, MINE_SECONDS = 15;
@@ -21,6 +28,8 @@ public partial class Game {
 
 	void AddHome() {
 		mHomeParts.Add((home, p) => {
+			if(p.guides == null) p.guides = NewGuides;
+			home["guide"] = new { guides = p.guides };
 			home["build"] = new { ts = Enumerable.Range(1, 11).Select(i => new { id = i, lv = 1 }).ToArray() };
 			home["csb"] = Csb(p);
 			home["guidearea1"] = GuideArea(p, 1);
@@ -32,7 +41,7 @@ public partial class Game {
 		mHandlers["action.v2"] = (q, p) => new { yn = p.reviewed ? 0 : 1, cub = Cub(p) };
 		mHandlers["action.v1"] = (q, p) => { p.reviewed = true; return new { rs = "1" }; };
 		// task guide: on to the next of the game's 8 chapters once the guide's chapter is cleared (h5); a done rune (a=1) or
-		// summon (a=2) task box c opened for its award (h8); guide step done (no steps on this server)
+		// summon (a=2) task box c opened for its award (h8); guide step a done (it leaves the player's list)
 		mHandlers["action.h5"] = (q, p) => {
 			if(GuideCheckpoint(p) >= 7 && p.guideMap < 8) p.guideMap++;
 			return new { rs = "1", map = MapJson(p), cub = Cub(p) };
@@ -42,7 +51,10 @@ public partial class Game {
 			p.guidesOpened.Add(Int(q["a"]));
 			return new { guidearea1 = GuideArea(p, 1), guidearea2 = GuideArea(p, 2), receive = Award(p, GUIDE_TASK_AWARD), cub = Cub(p) };
 		};
-		mHandlers["guide"] = (q, p) => new { guide = new { guides = "" } };
+		mHandlers["guide"] = (q, p) => {
+			p.guides = string.Join(";", p.guides.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Where(_g => _g.Split(',')[0] != q["a"]));
+			return new { guide = new { guides = p.guides } };
+		};
 	}
 
 	// The rune (1) and summon (2) task boxes (config_task_guide ids): "id,0" to do, "id,1" done, 10000 + id once opened.

@@ -29,11 +29,11 @@ public class Server {
 	}
 
 	// Builds the resources and answers on 127.0.0.1:_port from a background thread; a new player starts with
-	// _start's level and gold.
-	public static Thread Start(int _port, string _data, string _files, Game.Player _start = null) {
+	// _start's level and gold, and _newGuides as the guide list (null: the whole guide).
+	public static Thread Start(int _port, string _data, string _files, Game.Player _start = null, string _newGuides = null) {
 		string tBase = "http://127.0.0.1:" + _port + "/";
 		Res tRes = new Res(_data, _files);
-		Game tGame = new Game(tBase, tRes, _start ?? new Game.Player());
+		Game tGame = new Game(tBase, tRes, _start ?? new Game.Player()) { NewGuides = _newGuides ?? Game.GUIDES };
 		HttpListener tListener = new HttpListener();
 		tListener.Prefixes.Add(tBase);
 		tListener.Start();

@@ -1,14 +1,39 @@
+using System;
 using com.rg.VeldeTor;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests {
-	public class StartTests {
+	public class StartTests : IDisposable {
+		// the guide's steps left by a test stay out of later games that boot without TestGame
+		public void Dispose() { TestGame.ResetGuide(); }
+
 		[Fact]
 		public void BootReachesHomeShowingTheTypedRoleName() {
 			TestGame.BootToHome("Alice");
 			Assert.Equal("Alice", Dt.inst.dCub.n);
 			Assert.Contains("Alice", TestGame.Texts("UI/UMain/UHomeInfo"));
+		}
+
+		[Fact]
+		public void NewPlayersGuideStartsItsFirstStepMovesOnWithItsDialogueAndTheSummonStepWithTheClickOfItsMenu() {
+			TestGame.BootToHome("Alice", true);
+			Assert.Equal(Cf.GuideStep.Step_one, Cf.GUIDE_STEP);
+			for(int i = 0; i < 20 && Cf.GUIDE_STEP == Cf.GuideStep.Step_one; i++) {
+				TestGame.Click("UI/UMain/UGuide/bg_white");
+				TestGame.RunUntil(() => false, 2);
+			}
+			Assert.Equal(Cf.GuideStep.Step_one_one, Cf.GUIDE_STEP);
+			Assert.False(Cf.IsHaveGuide(Cf.GuideStep.Step_one));
+			// the summon guide's lines, then the hand at the summon gate's menu; its click opens the summon at the next stage
+			for(int i = 0; i < 20 && TestGame.Find("UI/UMain/UGuide/bg_white") != null; i++) {
+				TestGame.Click("UI/UMain/UGuide/bg_white");
+				TestGame.RunUntil(() => false, 2);
+			}
+			Assert.True(TestGame.RunUntil(() => Cf.GUIDE_STEP_IDX == 3 && TestGame.Find("UI/UMain/UWinGuide/mGuideCont/guide_hand") != null, 300));
+			TestGame.Click("UI/UMain/UHomeMenu/mHomeMenu/menuListContainer/menuItem/home_btn_zhaohuan");
+			Assert.Equal(4, Cf.GUIDE_STEP_IDX);
+			Assert.NotNull(UI.instance.uMain.uWinSummon);
 		}
 
 		[Fact]
