@@ -20,6 +20,7 @@ public partial class Game {
 		public Dictionary<int, int> pvpRevenge = new Dictionary<int, int>();	// records revenged: rid -> 1 won, 0 lost
 		public int towerStage, towerBest;	// trial tower: the stage to fight (0 = the first), the highest cleared
 		public int ghostPT, ghostSumPT, ghostBoxes;	// demon: PT to exchange, PT earned in all, exchanged chests not opened
+		public bool ghostFight;	// a demon fight started (t4), not yet won
 	}
 
 	const int DEMON_STAGE = 401, DEMON_PT = 10;
@@ -166,14 +167,13 @@ public partial class Game {
 		return null;
 	}
 
-	// A won stage: progress, its drop item, gold and exp (a level-up every 100 exp per level); the reply's receive/lv.
+	// A won stage: progress, its drop item, gold and exp (AddXp); the reply's receive/lv.
 	Dictionary<string, object> WinStage(Player _p, Stage _stage, bool _city, int _area, int _times) {
 		Dictionary<int, int> tProgress = _city ? _p.cityProgress : _p.blockProgress;
 		tProgress[_area] = Math.Max(Progress(tProgress, _area), _stage.id);
-		int tGold = _stage.lv * 100 * _times, tLv = 0;
+		int tGold = _stage.lv * 100 * _times;
 		_p.gold += tGold;
-		_p.xp += _stage.lv * 20 * _times;
-		while(_p.xp >= _p.lvl * 100) { _p.xp -= _p.lvl * 100; tLv = ++_p.lvl; }
+		int tLv = AddXp(_p, _stage.lv * 20 * _times);
 		List<object> tItems = new List<object>();
 		string[] tDrop = (_stage.item ?? "").Split(',');
 		if(tDrop.Length == 2) tItems.Add(new { id = int.Parse(tDrop[0]), count = int.Parse(tDrop[1]) * _times });
@@ -181,6 +181,20 @@ public partial class Game {
 			{ "rs", "1" }, { "receive", new { g = 0, s = tGold, p = 0, h = 0, pvp = 0, item = tItems } }, { "lv", tLv },
 			{ "overnum", _stage.fightNum >= 0 ? _stage.id + "," + TriesLeft(_p, _stage) : "" },
 		};
+	}
+
+	// Exp for the player: a level-up every 100 exp per level, each paying its config_lv_up gems (goldAdd) and stamina
+	// (powerAdd) as the level-up popup shows them; the new level, 0 if none.
+	int AddXp(Player _p, int _xp) {
+		int tLv = 0;
+		_p.xp += _xp;
+		while(_p.xp >= _p.lvl * 100) {
+			_p.xp -= _p.lvl * 100;
+			tLv = ++_p.lvl;
+			string[] tUp = Row("SELECT id||'|'||powerAdd||'|'||goldAdd FROM config_lv_up", tLv, "DB");
+			if(tUp != null) { _p.stamina += int.Parse(tUp[0]); _p.gem += int.Parse(tUp[1]); }
+		}
+		return tLv;
 	}
 
 	void AddFights() {
@@ -265,7 +279,7 @@ public partial class Game {
 			_p.gem += 5;
 			return new { rs = "1", cub = Cub(_p), receive = new { g = 5, s = 0, p = 0, h = 10, pvp = 0 }, pvp = PvpJson(_p) };
 		};
-		// trial tower: floors; q1: the chest of the stage a just won (the game fights tower stages without a request): next stage
+		// trial tower: floors; q1: the chest of the stage a just won (the game fights tower stages without a request): its award, next stage
 		mHandlers["tower"] = (_q, _p) => new { tower = TowerJson(_p) };
 		// stageaward: each stage's award (10 gems), f = cleared
 		mHandlers["stageaward"] = (_q, _p) => new { stageaward = new { ts = TowerStages().Select(_s => new { i = _s, t = 5, g = 0, n = 10, f = _s <= _p.towerBest ? 1 : 0 }).ToArray() } };
@@ -274,10 +288,15 @@ public partial class Game {
 			if(_q["a"] != _p.towerStage.ToString()) return new { stat = "no such stage" };
 			List<int> tStages = TowerStages();
 			int tIdx = tStages.IndexOf(_p.towerStage);
+			// the stage's award (config_levels item "id,count,type;..." as UWinShiLianTa.GetCurAward reads it): type 7 a unit, 9 a rune, others items
+			foreach(string[] tA in (GetStage(_p.towerStage).item ?? "").Split(';').Select(_s => _s.Split(',')).Where(_a => _a.Length > 2)) {
+				if(tA[2] == "7") AddUnit(_p, int.Parse(tA[0]));
+				else if(tA[2] == "9") NewRune(_p);
+				else Give(_p, tA[0] + "," + tA[1]);
+			}
 			_p.towerBest = Math.Max(_p.towerBest, _p.towerStage);
 			_p.towerStage = tIdx + 1 < tStages.Count ? tStages[tIdx + 1] : 801511;
-			_p.gem += 10;
-			return new { rs = "1", cub = Cub(_p), tower = TowerJson(_p), receive = new { g = 10 } };
+			return new { rs = "1", cub = Cub(_p), tower = TowerJson(_p) };
 		};
 		// demon exploration: open for a day; the event window (its three partner units are the player's first units, PT from demon fights,
 		// exchange rows from DEMON_AWARDS: the mystery chest (pid 0) is opened by t3); gmap: the demon (config_levels 401) on chapter 1,
@@ -298,10 +317,11 @@ public partial class Game {
 			if(tAward.pid == 0) _p.ghostBoxes++;
 			return new { rs = _p.ghostPT.ToString(), cub = Cub(_p) };
 		};
-		// t3: open an exchanged chest: a potion
+		// t3: open an exchanged chest: a potion into the bag
 		mHandlers["action.t3"] = (_q, _p) => {
 			if(_p.ghostBoxes == 0) return new { stat = "no chest" };
 			_p.ghostBoxes--;
+			Give(_p, "20001,1");
 			return new { cub = Cub(_p), package = new { name = "Potion", type = 2, iid = 20001, num = 1 } };
 		};
 		mHandlers["ptRanking"] = (_q, _p) => new { ptRanking = new {
@@ -312,15 +332,22 @@ public partial class Game {
 			return new { rankreward = new { k = GhostRanks(_p).FindIndex(_r => _r.Key == _p.name) + 1, h = 0, pts = tRanks, hts = tRanks } };
 		};
 		Func<Player, object> tGmap = _p => new { map = 1, isopen = 1, gtaskid = 0, ghosttaskid = DEMON_STAGE, cards = string.Join(",", tPartners(_p)), hurt = "1,1", time = 86400, jxghosttaskid = DEMON_STAGE, isopenjx = _p.ghostSumPT > 0 ? 1 : 0, jxtime = 86400, isshow = 0 };
-		mHandlers["gmap"] = (_q, _p) => new { gmap = tGmap(_p) };
-		// t4: fight the demon: takes its stamina; the game reports no demon win, so the fight's PT is counted here
+		// gmap: the world map's demon; after a started demon fight it is the game's report of the win (World.GetMoShenFightWinResult,
+		// a lost one goes home without a request): its PT, getpt
+		mHandlers["gmap"] = (_q, _p) => {
+			int tGot = _p.ghostFight ? DEMON_PT : 0;
+			_p.ghostFight = false;
+			_p.ghostPT += tGot;
+			_p.ghostSumPT += tGot;
+			return new { gmap = tGmap(_p), getpt = tGot };
+		};
+		// t4: fight the demon: takes its stamina
 		mHandlers["action.t4"] = (_q, _p) => {
 			Stage tStage = GetStage(DEMON_STAGE);
 			if(_q["a"] != DEMON_STAGE.ToString()) return new { rs = "0", stat = "no such demon" };
 			if(_p.stamina < tStage.power) return new { rs = "0", stat = "not enough stamina" };
 			_p.stamina -= tStage.power;
-			_p.ghostPT += DEMON_PT;
-			_p.ghostSumPT += DEMON_PT;
+			_p.ghostFight = true;
 			return new { rs = "1", cub = Cub(_p) };
 		};
 		// the awakened demon (open once the demon was beaten; the same stage): t5 takes its stamina, t6 (b = the hurt dealt) ends it

@@ -13,6 +13,8 @@ public partial class Game {
 		public int frd;
 		// guild: id (0 none), role (1 member, 2 vice leader, 3 leader), guild applied to, guild shop coins
 		public int guildId, guildRole, applied, guildCoins = 100;
+		public Dictionary<int, int> guildBought = new Dictionary<int, int>();	// guild shop: bought today by item
+		public DateTime guildShopDay;
 		// guild war: 0 sign-up open, 1 signed up (members in warMembers), 2 fighting the other guild's towers
 		public int warState;
 		public List<string> warMembers = new List<string>();
@@ -111,10 +113,21 @@ public partial class Game {
 
 	object Ctb(Player _p) { return new { guildid = _p.guildId == 0 ? "" : _p.guildId.ToString(), guildlvl = _p.guildRole }; }
 
-	// the guild shop: items of config_item for guild coins (f)
+	// the guild shop: items of config_item for guild coins (f), each GUILD_BUY_MAX a day; btime the wait of one sold out
+	const int GUILD_BUY_MAX = 5;
+	List<int> GuildShopItems() { return mRes.Column("DB", "SELECT id FROM config_item WHERE id BETWEEN 10000 AND 89999 ORDER BY id LIMIT 4").Select(int.Parse).ToList(); }
+
+	int GuildLeft(Player _p, int _idx) {
+		if(_p.guildShopDay != DateTime.UtcNow.Date) { _p.guildShopDay = DateTime.UtcNow.Date; _p.guildBought.Clear(); }
+		int tBought;
+		_p.guildBought.TryGetValue(_idx, out tBought);
+		return GUILD_BUY_MAX - tBought;
+	}
+
 	object GuildShop(Player _p) {
-		return new { f = _p.guildCoins, gs = new object[0], ts = mRes.Column("DB", "SELECT id FROM config_item WHERE id BETWEEN 10000 AND 89999 ORDER BY id LIMIT 4").Select(int.Parse)
-			.Select((_id, i) => new { id = i + 1, kind = 1, iid = _id, num = 1, price = 50 * (i + 1), buymax = 99, leftcnt = 99, cdday = 0, btime = 0, lvl = 1 }).ToList() };
+		int tWait = (int)(DateTime.UtcNow.Date.AddDays(1) - DateTime.UtcNow).TotalSeconds;
+		return new { f = _p.guildCoins, gs = new object[0], ts = GuildShopItems().Select((_id, i) => new { id = i + 1, kind = 1, iid = _id, num = 1, price = 50 * (i + 1), buymax = GUILD_BUY_MAX,
+			leftcnt = GuildLeft(_p, i + 1), cdday = 1, btime = GuildLeft(_p, i + 1) == 0 ? tWait : 0, lvl = 1 }).ToList() };
 	}
 
 	object Apply(Guild _g) {
@@ -308,9 +321,12 @@ public partial class Game {
 			int tIdx;
 			int.TryParse(q["a"], out tIdx);
 			int tPrice = 50 * tIdx;
-			if(tIdx < 1 || tIdx > 4) return new { stat = "No such item.", guildshop = GuildShop(p) };
+			if(tIdx < 1 || tIdx > GuildShopItems().Count) return new { stat = "No such item.", guildshop = GuildShop(p) };
+			if(GuildLeft(p, tIdx) <= 0) return new { stat = "Sold out today.", guildshop = GuildShop(p) };
 			if(p.guildCoins < tPrice) return new { stat = "Not enough guild coins.", guildshop = GuildShop(p) };
 			p.guildCoins -= tPrice;
+			p.guildBought[tIdx] = GUILD_BUY_MAX - GuildLeft(p, tIdx) + 1;
+			Give(p, GuildShopItems()[tIdx - 1] + ",1");
 			return new { stat = "Bought.", guildshop = GuildShop(p) };
 		};
 		// in a guild: information, members, applications

@@ -22,8 +22,9 @@ public partial class Game {
 			home["build"] = new { ts = Enumerable.Range(1, 11).Select(i => new { id = i, lv = 1 }).ToArray() };
 			home["csb"] = Csb(p);
 		});
-		mHandlers["action.b1"] = (q, p) => { p.gem += Made(p.poolFrom, 5, POOL_SECONDS); p.poolFrom = DateTime.UtcNow; return new { rs = "1", cub = Cub(p), csb = Csb(p) }; };
-		mHandlers["action.b2"] = (q, p) => { p.gold += Made(p.mineFrom, 8, MINE_SECONDS); p.mineFrom = DateTime.UtcNow; return new { rs = "1", cub = Cub(p), csb = Csb(p) }; };
+		// collect (nothing before the next piece is made: then the making goes on)
+		mHandlers["action.b1"] = (q, p) => { int tMade = Made(p.poolFrom, 5, POOL_SECONDS); p.gem += tMade; if(tMade > 0) p.poolFrom = DateTime.UtcNow; return new { rs = "1", cub = Cub(p), csb = Csb(p) }; };
+		mHandlers["action.b2"] = (q, p) => { int tMade = Made(p.mineFrom, 8, MINE_SECONDS); p.gold += tMade; if(tMade > 0) p.mineFrom = DateTime.UtcNow; return new { rs = "1", cub = Cub(p), csb = Csb(p) }; };
 		// level-up popup at levels 10/20/30 (and summons): whether to ask for a store review, until the player went (v1)
 		mHandlers["action.v2"] = (q, p) => new { yn = p.reviewed ? 0 : 1, cub = Cub(p) };
 		mHandlers["action.v1"] = (q, p) => { p.reviewed = true; return new { rs = "1" }; };
@@ -39,8 +40,11 @@ public partial class Game {
 		return Math.Min(tCap, (int)((DateTime.UtcNow - _from).TotalSeconds / _seconds));
 	}
 
+	// The amounts ready and the seconds to the next piece. Nothing refreshes csb before the home menu's timers
+	// (UHomeMenu PoolTime/GemTime) read it again when those seconds are up, so with nothing ready the amount is the piece
+	// they wait for.
 	object Csb(Player _p) {
 		double tPool = (DateTime.UtcNow - _p.poolFrom).TotalSeconds, tMine = (DateTime.UtcNow - _p.mineFrom).TotalSeconds;
-		return new { g = Made(_p.poolFrom, 5, POOL_SECONDS), gt = POOL_SECONDS - tPool % POOL_SECONDS, s = Made(_p.mineFrom, 8, MINE_SECONDS), st = MINE_SECONDS - tMine % MINE_SECONDS };
+		return new { g = Math.Max(1, Made(_p.poolFrom, 5, POOL_SECONDS)), gt = POOL_SECONDS - tPool % POOL_SECONDS, s = Math.Max(1, Made(_p.mineFrom, 8, MINE_SECONDS)), st = MINE_SECONDS - tMine % MINE_SECONDS };
 	}
 }

@@ -225,9 +225,9 @@ public partial class Game {
 			fs = MAGIC_UNLOCKS.Skip(_p.magicSlots - 4).Select(u => new { g = u[0], s = u[1] }).ToArray() };
 	}
 
-	// VIP level: the highest config_vip level whose openGold the gems paid reach
+	// VIP level: the highest config_vip level whose openGold the gems paid and the VIP exp reach
 	int Vip(Player _p) {
-		return Rows("DB", "SELECT lv||'|'||openGold FROM config_vip").Where(r => _p.paid > 0 && _p.paid >= int.Parse(r[1])).Select(r => int.Parse(r[0])).DefaultIfEmpty(0).Max();
+		return Rows("DB", "SELECT lv||'|'||openGold FROM config_vip").Where(r => _p.paid + _p.vipXp > 0 && _p.paid + _p.vipXp >= int.Parse(r[1])).Select(r => int.Parse(r[0])).DefaultIfEmpty(0).Max();
 	}
 
 	object PayRatio(Player _p) {

@@ -1,6 +1,7 @@
 // Stand-in for the game server's part for summon, gacha and the tavern: the handlers of these requests.
 // A summon gives companions picked plainly from config_base (unawakened, sellable kinds) and adds them to the
-// player's units (Units area: AddUnit); prices are taken from the record's gems, gold or friend points (Friends: frd).
+// player's units (Units area: AddUnit); prices are taken from the record's gems (Shops: Spend, counted as spent) or friend
+// points (Friends: frd).
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -33,8 +34,7 @@ public partial class Game {
 				p.summonFreeAt = DateTime.UtcNow.AddSeconds(FREE_SECONDS);
 				tNum = 1;
 			} else if(q["a"] == "1") {
-				if(p.gem < tCost * SUMMON_GEM) return new { er = "not enough gems" };
-				p.gem -= tCost * SUMMON_GEM;
+				if(!Spend(p, tCost * SUMMON_GEM)) return new { er = "not enough gems" };
 			} else if(q["a"] == "2") {
 				if(p.frd < tCost * SUMMON_FRD) return new { er = "not enough friend points" };
 				p.frd -= tCost * SUMMON_FRD;
@@ -53,16 +53,22 @@ public partial class Game {
 		mHandlers["pub"] = (q, p) => new { pub = PubInfo(p), cub = Cub(p) };
 		mHandlers["action.h2"] = (q, p) => {
 			if(p.pubFreeDay < DateTime.UtcNow.Date) p.pubFreeDay = DateTime.UtcNow.Date;
-			else if(p.gem < PUB_GEM) return new { er = "not enough gems" };
-			else p.gem -= PUB_GEM;
-			// one of config_pub's awards; the game shows ids 1-5 as gold, 9-11 as gems, 16 as a companion
+			else if(!Spend(p, PUB_GEM)) return new { er = "not enough gems" };
+			// one of config_pub's awards as the game shows them: ids 1-5 gold, 6-8 stamina, 9-11 gems, 12 and 14 potions
+			// 20001 and 20002, 13 arena points, 15 a rune, 16 a companion
 			string[] tAward = mRes.Column("DB", "SELECT id||','||cntStr FROM config_pub WHERE id > 0").OrderBy(_r => mSummonRandom.Next()).First().Split(',');
 			int tAmount;
 			int.TryParse(tAward[1], out tAmount);
 			p.pubLast = int.Parse(tAward[0]);
-			if(p.pubLast >= 1 && p.pubLast <= 5) p.gold += tAmount;
-			if(p.pubLast >= 9 && p.pubLast <= 11) p.gem += tAmount;
-			return new { pub = PubInfo(p), receive = p.pubLast == 16 ? SummonUnits(p, 1) : null, cub = Cub(p) };
+			object tReceive = null;
+			if(p.pubLast <= 5) p.gold += tAmount;
+			else if(p.pubLast <= 8) p.stamina += tAmount;
+			else if(p.pubLast <= 11) p.gem += tAmount;
+			else if(p.pubLast == 12 || p.pubLast == 14) Give(p, (p.pubLast == 12 ? 20001 : 20002) + "," + tAmount);
+			else if(p.pubLast == 13) p.pvpPoint += tAmount;
+			else if(p.pubLast == 15) tReceive = new { rune = new[] { RuneJson(NewRune(p)) } };
+			else if(p.pubLast == 16) tReceive = SummonUnits(p, 1);
+			return new { pub = PubInfo(p), receive = tReceive, cub = Cub(p) };
 		};
 	}
 
@@ -124,8 +130,7 @@ public partial class Game {
 			tNum = STEPS[_p.stepDone][0];
 			tCost = STEPS[_p.stepDone][2];
 		}
-		if(_p.gem < tCost) return new { stat = "not enough gems" };
-		_p.gem -= tCost;
+		if(!Spend(_p, tCost)) return new { stat = "not enough gems" };
 		List<int[]> tAwards = new List<int[]>();
 		if(_id <= 2) {
 			int tOld = _id == 1 ? _p.rankPt : _p.feverPt, tPt = tOld + 2 * tNum;

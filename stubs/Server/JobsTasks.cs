@@ -24,6 +24,7 @@ public partial class Game {
 		public HashSet<int> onlineClaimed = new HashSet<int>(), daysClaimed = new HashSet<int>(), levelClaimed = new HashSet<int>(), growthClaimed = new HashSet<int>(), shared = new HashSet<int>();
 		public HashSet<string> codesUsed = new HashSet<string>();
 		public bool growthBought, firstPayClaimed;
+		public int vipXp;	// VIP exp of task awards, counted with the gems paid
 	}
 
 	// awards of the sign-in days, online times (seconds, award), server days, level-up levels, growth-fund levels, share
@@ -69,8 +70,7 @@ public partial class Game {
 				string[] tRow = TaskRows().FirstOrDefault(_r => Int(_r[0]) == tId && Int(_r[1]) == tK);
 				if(tRow == null || TaskFlag(p, tRow) != 1) return new { stat = "task not complete" };
 				p.tasksClaimed.Add(tId);
-				p.gem += Int(tRow[2]);
-				p.gold += Int(tRow[3]);
+				TaskAward(p, tId);
 				Dictionary<string, object> tReply = new Dictionary<string, object> { { "cub", Cub(p) } };
 				tReply[tK == 1 ? "daily" : tK == 2 ? "challenge" : "honor"] = Tasks(p, tK);
 				return tReply;
@@ -182,6 +182,18 @@ public partial class Game {
 	// config_task rows: id, kind, awardGold (gems), awardSilver (gold), needNum, url
 	List<string[]> TaskRows() {
 		return mRes.Column("DB", "SELECT id||'|'||kind||'|'||awardGold||'|'||awardSilver||'|'||needNum||'|'||url FROM config_task WHERE id > 0").Select(_r => _r.Split('|')).ToList();
+	}
+
+	// A claimed task's config_task award as its award popup lists it: gems, gold, stamina, exp, VIP exp, arena tickets, its item.
+	void TaskAward(Player _p, int _id) {
+		string[] tA = Row("SELECT id||'|'||awardGold||'|'||awardSilver||'|'||awardPower||'|'||awardXp||'|'||awardVipXp||'|'||awardJJCPower||'|'||awardItem FROM config_task", _id, "DB");
+		_p.gem += Int(tA[0]);
+		_p.gold += Int(tA[1]);
+		_p.stamina += Int(tA[2]);
+		AddXp(_p, Int(tA[3]));
+		_p.vipXp += Int(tA[4]);
+		_p.tickets += Int(tA[5]);
+		if(tA[6] != "") Give(_p, tA[6]);
 	}
 
 	static int TaskFlag(Player _p, string[] _row) {

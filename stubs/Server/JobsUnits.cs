@@ -110,13 +110,26 @@ public partial class Game {
 		};
 	}
 
-	// the rune bag; a new player's has one of each config_rune row: one of each config_rune row
+	// a rune of each config_rune row
+	List<Rune> RuneRows() {
+		return mRes.Column("DB", "SELECT id||'|'||idx||'|'||setId||'|'||quality||'|'||removePrice||'|'||salePrice||'|'||mainProp FROM config_rune").Select(_r => _r.Split('|'))
+			.Select(_r => new Rune { id = int.Parse(_r[0]), idx = int.Parse(_r[1]), setid = int.Parse(_r[2]), quality = int.Parse(_r[3]), removePrice = int.Parse(_r[4]),
+				salePrice = int.Parse(_r[5]), prop = int.Parse(_r[6].Split(',')[0]), value = F(_r[6].Split(',')[1]) }).ToList();
+	}
+
+	// the rune bag; a new player's has one of each config_rune row
 	List<Rune> Runes(Player _p) {
-		if(_p.runes == null)
-			_p.runes = mRes.Column("DB", "SELECT id||'|'||idx||'|'||setId||'|'||quality||'|'||removePrice||'|'||salePrice||'|'||mainProp FROM config_rune").Select(_r => _r.Split('|'))
-				.Select(_r => new Rune { id = int.Parse(_r[0]), idx = int.Parse(_r[1]), setid = int.Parse(_r[2]), quality = int.Parse(_r[3]), removePrice = int.Parse(_r[4]),
-					salePrice = int.Parse(_r[5]), prop = int.Parse(_r[6].Split(',')[0]), value = F(_r[6].Split(',')[1]) }).ToList();
+		if(_p.runes == null) _p.runes = RuneRows();
 		return _p.runes;
+	}
+
+	// a rune of a config_rune row picked plainly into the bag, its id one above the player's highest
+	public Rune NewRune(Player _p) {
+		List<Rune> tRows = RuneRows();
+		Rune tRune = tRows[mSummonRandom.Next(tRows.Count)];
+		tRune.id = Runes(_p).Concat(Units(_p).SelectMany(_u => _u.runes)).Select(_r => _r.id).DefaultIfEmpty(0).Max() + 1;
+		_p.runes.Add(tRune);
+		return tRune;
 	}
 
 	static int RuneCost(Rune _r) { return 100 * (_r.strenlv + 1); }
@@ -198,6 +211,8 @@ public partial class Game {
 
 	void AddUnits() {
 		mHomeParts.Add((home, p) => { home["pet"] = PetList(p); home["essence"] = EssenceList(p); home["rune"] = RuneBag(p); home["bag"] = BagJson(p); });
+		// the evolve items the Strength window counts: dan (item 50001), dan2 (50002) in the bag
+		mCubParts.Add((c, p) => { c["dan"] = Bag(p, 50001); c["dan2"] = Bag(p, 50002); });
 		// e1: feed the units b to unit a: gold by config_eat_cost, exp by config_eat_exp, evolve points by config_unit_evolve
 		mHandlers["action.e1"] = (q, p) => {
 			Pet tMain = FindPet(p, q);
