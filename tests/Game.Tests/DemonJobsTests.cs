@@ -89,6 +89,7 @@ namespace Game.Tests {
 			Until(() => TestGame.Find(AWARD + "BtnCont/bg_3") != null, 90, "the chest's award");
 			Assert.NotNull(TestGame.Find(AWARD + "tPanelCont/tSubCont/mItem/icon_award_20001"));	// the potion
 			Assert.Contains("x1", TestGame.Texts(AWARD + "tPanelCont"));
+			Assert.Equal(1, GameRecords.Current.PlayerNamed("Hunter").shopItems[20001]);
 			TestGame.Click(AWARD + "BtnCont/bg_3");
 		}
 	}

@@ -218,7 +218,7 @@ namespace Game.Tests {
 		}
 
 		// The tower building's menu → tower (floor 1, stage 1-1 open) → its fight (no start request) won in auto → back in
-		// the tower its chest: q1 pays 10 gems and opens stage 1-2.
+		// the tower its chest: q1 pays the stage's award (config_levels item: a potion 20006) and opens stage 1-2.
 		[Fact]
 		public void TrialTowerStageWonInAutoOpensItsChestAndTheNextStage() {
 			Home();
@@ -235,7 +235,8 @@ namespace Game.Tests {
 			Assert.Equal(World.Result.Win, Dt.inst.isWinOrLoser);
 			TestGame.Click(CHEST);
 			Until(() => Dt.inst.dTower.c == 800102, 300, "next stage");
-			Assert.Equal(tGems + 10, Dt.inst.dCub.g);
+			Assert.Equal(tGems, Dt.inst.dCub.g);
+			Assert.Equal(1, GameRecords.Current.PlayerNamed("Fighter").shopItems[20006]);
 		}
 
 		// The transport gate's demon button → ghost: the event window shows the three partners and the PT.

@@ -143,6 +143,7 @@ namespace Game.Tests {
 			Click(G + "mInfoCont/maskContainer/contentContainer/bg_3");
 			Assert.Contains("Bought.", Shown());
 			Assert.Equal("50", TestGame.Texts(G + "mInfoCont")[0]);
+			Assert.Contains("4/5", TestGame.Texts(Row("Water essence I")));
 			// the fourth item costs 200
 			Click(G + "mInfoCont/mGuildShopItemCont/tPanelCont/tSubCont/tItemCont#3/tItemBg");
 			Click(G + "mInfoCont/maskContainer/contentContainer/bg_3");

@@ -74,7 +74,7 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void CollectingCrystalsAddsThemToGemsFlyingTheNumberAndThenThereIsNothingToCollect() {
+		public void CollectingCrystalsAddsThemToGemsFlyingTheNumberAndAgainOnceTheNextIsMade() {
 			TapBuilding(Cf.BuildEnum.Pool);
 			int tGems = Dt.inst.dCub.g, tReady = Dt.inst.dCsb.g;
 			Assert.True(tReady >= 5, "pool holds " + tReady);
@@ -82,14 +82,16 @@ namespace Game.Tests {
 			Assert.True(TestGame.RunUntil(() => Dt.inst.dCub.g != tGems, 300));
 			int tGot = Dt.inst.dCub.g - tGems;
 			Assert.True(tGot >= tReady);
-			Assert.Equal(0, Dt.inst.dCsb.g);
+			Assert.Equal(1, Dt.inst.dCsb.g);	// the piece the pool's timer waits for
 			Assert.Contains(tReady.ToString(), TestGame.Texts("UI/UMain/tShowCont"));
 			Assert.True(TestGame.RunUntil(() => TestGame.Texts(HUD + "mResource/tResourceCont#3").Contains(Dt.inst.dCub.g.ToString()), 300));
-			// nothing left: a prompt, no request
+			// not made yet: nothing; once made (an hour on), the second collect
 			ClickMenu("home_btn_baoshi");
-			Assert.True(TestGame.RunUntil(() => TestGame.Texts().Contains(Lang.inst().Get(2, 691)), 60));
 			TestGame.RunUntil(() => false, 60);
 			Assert.Equal(tGems + tGot, Dt.inst.dCub.g);
+			GameRecords.Current.PlayerNamed("Alice").poolFrom = DateTime.UtcNow.AddHours(-1);
+			ClickMenu("home_btn_baoshi");
+			Assert.True(TestGame.RunUntil(() => Dt.inst.dCub.g == tGems + tGot + 1, 300));
 		}
 
 		[Fact]

@@ -57,6 +57,7 @@ namespace Game.Tests {
 			Assert.True(Shown("UI/UMain/UWinSummon/mSummonScene/oneUnitCont#9"));
 			Assert.Equal(tUnits + 10, Dt.inst.dPetTest.unitList.Count);
 			Assert.Equal(10, Dt.inst.dCub.g);
+			Assert.Equal(90, GameRecords.Current.PlayerNamed("Alice").spent);	// counted toward the spend event
 			TestGame.Click("UI/UMain/UWinSummon/mSummonScene/tPetCont/bg_3");
 			Assert.True(TestGame.RunUntil(() => Shown(HALL + "mUpdateCont"), 60));
 			TestGame.Click(HALL + "bg_5#1");

@@ -71,6 +71,7 @@ namespace Game.Tests {
 			Assert.True(TestGame.RunUntil(() => Dt.inst.dMailAward.gn == 0, 300));
 			Assert.Equal(tGem + 70, Dt.inst.dCub.g);
 			Assert.Equal(tGold + 1000, Dt.inst.dCub.s);
+			Assert.Equal(new[] { "50/100", "60/50" }, new[] { Dt.inst.dCub.e, Dt.inst.dCub.p });	// its exp and stamina
 			Frames(10);
 			Assert.Contains(Lang.inst().Get(2, 13), TestGame.Texts("UI/UMain/UWinMail"));
 			// claiming all of an empty box: the server's refusal is shown and nothing is added
