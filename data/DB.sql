@@ -23,7 +23,7 @@ INSERT INTO config_item VALUES (20008, 7, 'Potion', 'Revive', 'Revives the team 
 CREATE TABLE config_task (id INTEGER PRIMARY KEY, name TEXT, desc TEXT, kind INTEGER, awardGold INTEGER, awardSilver INTEGER, friendPoint INTEGER, awardPower INTEGER, awardXp INTEGER, awardVipXp INTEGER, awardJJCPower INTEGER, awardItem TEXT, needNum INTEGER, url TEXT);
 INSERT INTO config_task VALUES (1, 'Daily fight', 'Win 3 stages.', 1, 0, 1000, 0, 10, 50, 0, 0, '', 3, '');
 INSERT INTO config_task VALUES (2, 'Challenge', 'Clear chapter 1.', 2, 20, 0, 0, 0, 100, 0, 0, '20001,1', 1, '');
-INSERT INTO config_task VALUES (3, 'Collector', 'Own 5 companions.', 3, 50, 0, 0, 0, 0, 10, 0, '', 5, '');
+INSERT INTO config_task VALUES (3, 'Collector', 'Own 5 companions.', 3, 50, 0, 0, 10, 50, 10, 0, '', 5, '');
 
 CREATE TABLE config_scene (id INTEGER PRIMARY KEY, name TEXT, desc TEXT, sceneName TEXT, music TEXT, bg TEXT, camRelative TEXT, camRotation TEXT, point0 TEXT, point1 TEXT, point2 TEXT, point3 TEXT, point4 TEXT, point5 TEXT, brightness REAL);
 INSERT INTO config_scene VALUES (1, 'Home', 'Home town', 'Home', 'home_bgm', 'bg_home', '0,10,-10', '30,0,0', '0,0,0', '0,0,0', '0,0,0', '0,0,0', '0,0,0', '0,0,0', 1.0);

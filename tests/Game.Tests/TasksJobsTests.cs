@@ -111,6 +111,7 @@ namespace Game.Tests {
 			Tap("UI/UMain/UWinTask/Cont/mEveryTaskCont/", "bg_3");
 			Assert.True(TestGame.RunUntil(() => Dt.inst.dAllTask.honor.list.First(_t => _t.url == "").flag == 2, 300));
 			Assert.Equal(tGem + 50, Dt.inst.dCub.g);
+			Assert.Equal(new[] { "50/100", "60/50" }, new[] { Dt.inst.dCub.e, Dt.inst.dCub.p });	// its exp and stamina
 			Tap("UI/UMain/UWinTask/mSonWinGetCont/TaskGetWin/", "close_btn");
 			Tap("UI/UMain/UWinTask/Cont/mEveryTaskCont/tPanelCont/tSubCont/mTaskBarCont#1/", "panel_bg_2");
 			Tap("UI/UMain/UWinTask/mSonWinCont/", "bg_3");
