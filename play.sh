@@ -20,8 +20,9 @@ while [ $# -gt 0 ]; do
 done
 dotnet build stubs/Server/Server.csproj -nologo -v q "-clp:ErrorsOnly;NoSummary"
 dotnet build stubs/Player/Player.csproj -nologo -v q "-clp:ErrorsOnly;NoSummary"
+TYPED_LINES="type: click|press|release <object path> | type <object path> <text> | tap | key <name> | tree | quit"
 if (exec 3<>"/dev/tcp/127.0.0.1/$PORT") 2>/dev/null; then
-	echo "server already on 127.0.0.1:$PORT: this Player joins it; type: click|press|release <object path> | type <object path> <text> | tap | key <name> | tree | quit"
+	echo "server already on 127.0.0.1:$PORT: this Player joins it; $TYPED_LINES"
 else
 	mono stubs/Server/bin/Debug/net48/Server.exe --port "$PORT" --data data --files "$DIR/server" ${SERVER_ARGS[@]+"${SERVER_ARGS[@]}"} >"$DIR/server.log" 2>&1 &
 	SERVER=$!
@@ -31,6 +32,6 @@ else
 		kill -0 $SERVER 2>/dev/null || { cat "$DIR/server.log"; exit 1; }
 		sleep 0.2
 	done
-	echo "server on 127.0.0.1:$PORT (log: $DIR/server.log); type: click|press|release <object path> | type <object path> <text> | tap | key <name> | tree | quit"
+	echo "server on 127.0.0.1:$PORT (log: $DIR/server.log); $TYPED_LINES"
 fi
 mono stubs/Player/bin/Debug/net48/Player.exe --server "127.0.0.1:$PORT" --data "$DIR/persistent" ${PLAYER_ARGS[@]+"${PLAYER_ARGS[@]}"}

@@ -111,7 +111,6 @@ public partial class Game {
 			{ "rune", new { ts = tNone } },
 			{ "pub", new { cd = 0, g = 0, i = 0, num = 0 } },
 			{ "build", new { ts = tNone } },
-			{ "guide", new { guides = "" } },
 			{ "bag", new { ts = tNone } },
 		};
 		foreach(Action<Dictionary<string, object>, Player> tPart in mHomeParts) tPart(tHome, _p);
