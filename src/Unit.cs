@@ -94,6 +94,9 @@ namespace com.rg.VeldeTor
 			}
 
 			tUnit.mUnit.Init(_dUnit.unitBox);
+			if (_dUnit.rdunit.boss) {
+				tUnit.mUnit.UpdateBloodBar();	// 副本/试炼塔: 出场即建 UMenu 的 boss 血条, 受击的浮空文字和 buff 图标放在它上面
+			}
 			return tUnit;
 		}
 

@@ -193,14 +193,21 @@ namespace Game.Tests {
 			Assert.Equal(tGems - 10, Dt.inst.dCub.g);
 		}
 
-		// World map → the underground city → Cave 1: f4 takes a try, the win's f2 pays its essence and the cave shows 4 tries left.
-		[Fact]
-		public void DungeonCaveWonInAutoTakesATryAndPaysItsDrop() {
+		const string CAVES = "UI/UMain/UWinUnderCity/mWinUnderCity/mDragContainer/tPanelCont#1/tSubCont/";
+
+		// World map → the underground city: its caves.
+		static void OpenCaves() {
 			OpenChapter();
 			TestGame.Click("UI/UMain/UWinSelectLevels/mWinCont/close_btn");
 			TestGame.Click("UI/UMain/UWorldMap/mPanel/map_btn_city");
-			const string CAVE = "UI/UMain/UWinUnderCity/mWinUnderCity/mDragContainer/tPanelCont#1/tSubCont/mCityItem/";
-			Until(() => TestGame.Find(CAVE + "bg_4") != null, 60, "caves");
+			Until(() => TestGame.Find(CAVES + "mCityItem/bg_4") != null, 60, "caves");
+		}
+
+		// World map → the underground city → Cave 1: f4 takes a try, the win's f2 pays its essence and the cave shows 4 tries left.
+		[Fact]
+		public void DungeonCaveWonInAutoTakesATryAndPaysItsDrop() {
+			OpenCaves();
+			const string CAVE = CAVES + "mCityItem/";
 			Assert.Contains("残り挑戦回数：[00ff00]5[-]", TestGame.Texts(CAVE.TrimEnd('/')));
 			TestGame.Click(CAVE + "bg_4");
 			Fight();
@@ -216,6 +223,24 @@ namespace Game.Tests {
 			Until(() => Rt.uWorldMap != null, 600, "back on the world map");
 			TestGame.Click("UI/UMain/UWorldMap/mPanel/map_btn_city");
 			Until(() => TestGame.Texts(CAVE.TrimEnd('/')).Contains("残り挑戦回数：[00ff00]4[-]"), 60, "4 tries left");
+		}
+
+		// Cave 2 (cave 1 cleared), the boss stage: the boss's bar is in the fight's menu as the fight starts, and its first hits,
+		// their numbers over it, shorten it; the fight given up.
+		[Fact]
+		public void DungeonBossFightShowsTheBossBarThatItsHitsShorten() {
+			OpenCaves();
+			GameRecords.Current.PlayerNamed("Fighter").cityProgress[1] = 201;
+			RgNetwork.SendHttp(Rt, "map");	// as the caves' countdown asks
+			Until(() => TestGame.Texts(CAVES + "mCityItem#1").Contains("残り挑戦回数：[00ff00]5[-]"), 60, "cave 2 open");
+			TestGame.Click(CAVES + "mCityItem#1/bg_4");
+			Fight();
+			UIWidget tBar = TestGame.Find("UI/UMain/UMenu/BossBloodCont/bossBloodSubCont/boss_bar_red#1").GetComponent<UIWidget>();
+			int tFull = tBar.width;
+			Until(() => tBar.width < tFull && TestGame.Find("UI/UMain/UMenu/BossBloodCont/bossBloodFloatCont/tCont/Label") != null, 24 * 300, "the boss hit");
+			TestGame.Click(MENU + "mPauseCont/fight_btn_bg_white");
+			TestGame.Click("UI/UMain/UWinFightSet/mFightSet/tExitCont/fight_btn_bg_white");
+			Until(() => Rt.uFightResult != null, 600, "result screen");
 		}
 
 		// The tower building's menu → tower (floor 1, stage 1-1 open) → its fight (no start request) won in auto → back in
