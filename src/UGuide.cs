@@ -29,6 +29,7 @@ namespace com.rg.VeldeTor
 			{ (int)Cf.GuideStep.Step_three * 100 + 4, new[] { 159, 162 } },
 			{ (int)Cf.GuideStep.Step_four * 100 + 1, new[] { 171, 173 } },
 			{ (int)Cf.GuideStep.Step_five_one * 100 + 1, new[] { 181, 188 } },
+			{ (int)Cf.GuideStep.Step_seven * 100 + 1, new[] { 231, 233 } },
 		};
 
 		public void Init(UMain _uMain)
@@ -104,8 +105,7 @@ namespace com.rg.VeldeTor
 			// 只有对白的步骤: 说完即完成, 记录到服务器; 第一步之后接着召唤的引导, 其他回主城由菜单接下一步
 			if (System.Array.IndexOf(TALK_STEPS, Cf.GUIDE_STEP) >= 0)
 			{
-				RgNetwork.SendHttp(tRt, "guide", "&a=" + UtilG.Int(Cf.GUIDE_STEP));
-				Cf.RemoveGuideInfo(Cf.GUIDE_STEP);
+				Done(tRt);
 				if (Cf.GUIDE_STEP == Cf.GuideStep.Step_one)
 				{
 					Cf.GUIDE_STEP = Cf.GuideStep.Step_one_one;
@@ -128,10 +128,22 @@ namespace com.rg.VeldeTor
 				EHomeScene.instance.ClickGuideHouse(Cf.BuildEnum.Summon, true, true);
 				return;
 			}
+			// 御守的引导: 主城菜单回到广场的 (菜单按步骤选, 见 UHomeMenu.AddContent)
+			if (Cf.GUIDE_STEP == Cf.GuideStep.Step_five_one)
+			{
+				tRt.UpdateHomeMenu();
+			}
 			if (tRt.uHomeMenu != null)
 			{
 				GuideManager.DoCompulsionGuide(tRt.uHomeMenu, tRt);
 			}
+		}
+
+		/// <summary>当前步骤完成: 记录到服务器, 从引导列表去掉</summary>
+		public static void Done(UMain _rt)
+		{
+			RgNetwork.SendHttp(_rt, "guide", "&a=" + UtilG.Int(Cf.GUIDE_STEP));
+			Cf.RemoveGuideInfo(Cf.GUIDE_STEP);
 		}
 	}
 }

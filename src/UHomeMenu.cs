@@ -883,12 +883,14 @@ namespace com.rg.VeldeTor {
 						Cf.GUIDE_STEP = Cf.GuideStep.Step_six;
 						Cf.GUIDE_STEP_IDX = 1;
 						GuideManager.ShelterGuide();
+						RegisterDelay(DelayGuideStep, 1f);
 						_but = false;
 					}  else if (Cf.IsHaveGuide(Cf.GuideStep.Step_eleven) && !Cf.IsHaveGuide(Cf.GuideStep.Step_six) && Cf.GUIDE_STEP != Cf.GuideStep.Step_eleven) {
 						UtilG.Log("Cf.GuideStep.Step_eleven==============================" + Cf.GuideStep.Step_eleven);
 						Cf.GUIDE_STEP = Cf.GuideStep.Step_eleven;
 						Cf.GUIDE_STEP_IDX = 4;
 						GuideManager.ShelterGuide();
+						RegisterDelay(DelayGuideStep, 1f);
 						_but = false;
 					} else if (Cf.IsHaveGuide(Cf.GuideStep.Step_seven) && !Cf.IsHaveGuide(Cf.GuideStep.Step_eleven) && Cf.GUIDE_STEP != Cf.GuideStep.Step_seven) {
 						UtilG.Log("Cf.GuideStep.Step_seven==============================" + Cf.GuideStep.Step_seven);

@@ -38,7 +38,8 @@ namespace com.rg.VeldeTor
 
 		/// <summary>
 		/// 各小步指向的按钮: "窗口 步骤 小步 图[,图] [next]": 窗口里带这张图的按钮 (图本身或它旁边可点的底, 几张图时先找到的那张);
-		/// next: 点了它引导进到下一小步 (窗口自己不往下走的地方)
+		/// next: 点了它引导进到下一小步 (窗口自己不往下走的地方); done: 点了它这一步完成 (UGuide.Done);
+		/// 图写成 "窗口/图" 时在 UMain 下的那个窗口里找 (引导的窗口旁边的另一个窗口)
 		/// </summary>
 		static readonly string[] TARGETS = {
 			"UHomeMenu Step_one_one 3 home_btn_zhaohuan",
@@ -53,6 +54,15 @@ namespace com.rg.VeldeTor
 			"UWinSummon Step_three 3 item_1 next",
 			"UWinSummon Step_three 4 queren,bg_5",
 			"UHomeMenu Step_five_one 2 home_btn_shishen",
+			"UWinPet Step_five_one 2 UWinRune/rune_bg_quality_1 done",
+			"UHomeMenu Step_six_one 1 home_btn_shishen",
+			"UWinPet Step_six_one 1 UWinRune/rune_bg_quality_1 done",
+			"UHomeMenu Step_five 1 home_btn_shishen",
+			"UWinPet Step_five 1 head_frame done",
+			"UHomeMenu Step_nine 1 home_btn_shishen",
+			"UWinPet Step_nine 1 tujian done",
+			"UHomeMenu Step_six 1 home_btn_shishen done",
+			"UHomeMenu Step_eleven 4 home_btn_shishenqianghua done",
 		};
 
 		void ShowGuide(object _obj, Cf.GuideStep _step, bool _block)
@@ -86,7 +96,8 @@ namespace com.rg.VeldeTor
 			{
 				foreach (string tName in tParts[3].Split(','))
 				{
-					tButton = tButton ?? FindButton(_view.tf, tName);
+					Transform tRoot = tName.Contains("/") ? mRt.tf.Find(tName.Split('/')[0]) : _view.tf;
+					tButton = tButton ?? (tRoot == null ? null : FindButton(tRoot, tName.Substring(tName.IndexOf('/') + 1)));
 				}
 			}
 			if (tButton == null)
@@ -101,7 +112,12 @@ namespace com.rg.VeldeTor
 			{
 				int tIdx = Cf.GUIDE_STEP_IDX;
 				UIEventListener.Get(tButton.gameObject).onClick += (_go) => {
-					if (_cont == mGuideCont && Cf.GUIDE_STEP_IDX == tIdx)
+					if (_cont == mGuideCont && Cf.GUIDE_STEP_IDX == tIdx && tParts[4] == "done")
+					{
+						UGuide.Done(mRt);
+						RemoveGuideCont();
+					}
+					else if (_cont == mGuideCont && Cf.GUIDE_STEP_IDX == tIdx)
 					{
 						Cf.GUIDE_STEP_IDX++;
 						ShowGuide(_view, Cf.GUIDE_STEP, false);
