@@ -37,6 +37,21 @@ namespace Game.Tests {
 		}
 
 		[Fact]
+		public void AGuideStepInTheUnitsWindowEndsWithTheClickOfItsControlAndTheNextStartsBackInTown() {
+			TestGame.BootToHome("Alice", false, "10,0;11,0;12,0");
+			Assert.Equal(Cf.GuideStep.Step_five, Cf.GUIDE_STEP);
+			Assert.True(TestGame.RunUntil(() => TestGame.Find("UI/UMain/UHomeMenu/mHomeMenu/menuListContainer/menuItem#1/home_btn_shishen") != null, 300));
+			TestGame.Click("UI/UMain/UHomeMenu/mHomeMenu/menuListContainer/menuItem#1/home_btn_shishen");
+			string tCard = "UI/UMain/UWinPet/mWinPet/cardListContainer/tPanelCont/tSubCont/head_frame";
+			Assert.True(TestGame.RunUntil(() => TestGame.Find(tCard) != null && TestGame.Find("UI/UMain/UWinGuide/mGuideCont/guide_hand") != null, 300));
+			TestGame.RunUntil(() => false, 2);
+			TestGame.Click(tCard);
+			Assert.False(Cf.IsHaveGuide(Cf.GuideStep.Step_five));
+			TestGame.Click("UI/UMain/UWinPet/mWinPet/titleContainer/close_btn");
+			Assert.Equal(Cf.GuideStep.Step_nine, Cf.GUIDE_STEP);
+		}
+
+		[Fact]
 		public void LoginRefusedByTheServerShowsItsTextAndStaysOffHome() {
 			TestGame.Boot();
 			Assert.True(TestGame.RunUntil(() => TestGame.Find("UI/UMain/UWinNotice/mWinCont/bg_3") != null, 3000));
