@@ -54,9 +54,11 @@ namespace com.rg.VeldeTor
 			"UWinSummon Step_three 3 item_1 next",
 			"UWinSummon Step_three 4 queren,bg_5",
 			"UHomeMenu Step_five_one 2 home_btn_shishen",
-			"UWinPet Step_five_one 2 UWinRune/rune_bg_quality_1 done",
+			"UWinPet Step_five_one 2 UWinRune/rune_bg_quality_1 next",
+			"UWinPet Step_five_one 3 UWinRune/zhuangbei done",
 			"UHomeMenu Step_six_one 1 home_btn_shishen",
-			"UWinPet Step_six_one 1 UWinRune/rune_bg_quality_1 done",
+			"UWinPet Step_six_one 1 UWinRune/rune_bg_quality_1 next",
+			"UWinPet Step_six_one 2 UWinRune/qianghua done",
 			"UHomeMenu Step_five 1 home_btn_shishen",
 			"UWinPet Step_five 1 head_frame done",
 			"UHomeMenu Step_nine 1 home_btn_shishen",
@@ -127,7 +129,7 @@ namespace com.rg.VeldeTor
 			UtilG.Log("UWinGuide step = " + Cf.GUIDE_STEP + ", idx = " + Cf.GUIDE_STEP_IDX + ", target = " + tButton.name + " in " + _view.go.name);
 		}
 
-		/// <summary>带 _sprite 这张图的按钮: 图本身可点就是它, 否则是它旁边可点的底</summary>
+		/// <summary>带 _sprite 这张图的按钮: 图本身可点就是它, 否则是它旁边可点的底 (同一位置的优先)</summary>
 		static Transform FindButton(Transform _root, string _sprite)
 		{
 			foreach (UISprite tSprite in _root.GetComponentsInChildren<UISprite>())
@@ -140,12 +142,23 @@ namespace com.rg.VeldeTor
 				{
 					return tSprite.transform;
 				}
+				// 先找和图同一位置的 (按钮上的字), 没有时第一个可点的
+				Transform tFirst = null;
 				foreach (Transform tSibling in tSprite.transform.parent)
 				{
-					if (tSibling.GetComponent<Collider>() != null)
+					if (tSibling.GetComponent<Collider>() == null)
+					{
+						continue;
+					}
+					if ((Vector2)tSibling.localPosition == (Vector2)tSprite.transform.localPosition)
 					{
 						return tSibling;
 					}
+					tFirst = tFirst ?? tSibling;
+				}
+				if (tFirst != null)
+				{
+					return tFirst;
 				}
 			}
 			return null;
