@@ -16,7 +16,7 @@ namespace com.rg.VeldeTor
 		int mLastId;
 
 		/// <summary>说完对白即完成的步骤 (之后的步骤要求它已不在引导列表里)</summary>
-		static readonly Cf.GuideStep[] TALK_STEPS = { Cf.GuideStep.Step_one, Cf.GuideStep.Step_two, Cf.GuideStep.Step_four, Cf.GuideStep.Step_seven };
+		static readonly Cf.GuideStep[] TALK_STEPS = { Cf.GuideStep.Step_one, Cf.GuideStep.Step_two, Cf.GuideStep.Step_four, Cf.GuideStep.Step_seven, Cf.GuideStep.Step_twelve_one };
 
 		/// <summary>各步 (步骤 * 100 + GUIDE_STEP_IDX) 的对白: 第一句和最后一句的编号</summary>
 		static readonly System.Collections.Generic.Dictionary<int, int[]> LINES = new System.Collections.Generic.Dictionary<int, int[]> {
@@ -29,6 +29,7 @@ namespace com.rg.VeldeTor
 			{ (int)Cf.GuideStep.Step_three * 100 + 4, new[] { 159, 162 } },
 			{ (int)Cf.GuideStep.Step_four * 100 + 1, new[] { 171, 173 } },
 			{ (int)Cf.GuideStep.Step_five_one * 100 + 1, new[] { 181, 188 } },
+			{ (int)Cf.GuideStep.Step_twelve_one * 100 + 2, new[] { 251, 251 } },
 		};
 
 		public void Init(UMain _uMain)
@@ -112,9 +113,9 @@ namespace com.rg.VeldeTor
 					Cf.GUIDE_STEP_IDX = 1;
 					tRt.UpdateGuide();
 				}
-				else
+				else if (tRt.uHomeMenu != null)
 				{
-					// 回到主城, 由主城接下一步
+					// 在主城说的: 回到主城, 由主城接下一步 (窗口里说的留在窗口)
 					tRt.UpdateInitial();
 					tRt.EnterSceneHome();
 				}

@@ -38,7 +38,7 @@ namespace com.rg.VeldeTor
 
 		/// <summary>
 		/// 各小步指向的按钮: "窗口 步骤 小步 图[,图] [next]": 窗口里带这张图的按钮 (图本身或它旁边可点的底, 几张图时先找到的那张);
-		/// next: 点了它引导进到下一小步 (窗口自己不往下走的地方)
+		/// next: 点了它引导进到下一小步 (窗口自己不往下走的地方); done: 点了它这一步完成 (记录到服务器)
 		/// </summary>
 		static readonly string[] TARGETS = {
 			"UHomeMenu Step_one_one 3 home_btn_zhaohuan",
@@ -53,6 +53,7 @@ namespace com.rg.VeldeTor
 			"UWinSummon Step_three 3 item_1 next",
 			"UWinSummon Step_three 4 queren,bg_5",
 			"UHomeMenu Step_five_one 2 home_btn_shishen",
+			"UHomeMenu Step_eleven_one 1 home_btn_shishen done",
 		};
 
 		void ShowGuide(object _obj, Cf.GuideStep _step, bool _block)
@@ -68,12 +69,12 @@ namespace com.rg.VeldeTor
 			{
 				RgContainer tCont = mGuideCont;
 				string tKey = tTarget.go.name + " " + _step + " " + Cf.GUIDE_STEP_IDX;
-				tCont.RegisterFrameDelay(() => PointAt(tCont, tTarget, tKey), 1);
+				tCont.RegisterFrameDelay(() => PointAt(tCont, tTarget, tKey, _step), 1);
 			}
 		}
 
 		/// <summary>手指向 _view 里这一小步的按钮 (窗口这一帧做完之后); 窗口的内容还没到时 (等服务器) 下一帧再找</summary>
-		void PointAt(RgContainer _cont, RgView _view, string _key)
+		void PointAt(RgContainer _cont, RgView _view, string _key, Cf.GuideStep _step)
 		{
 			if (_cont != mGuideCont || _view == null)
 			{
@@ -91,7 +92,7 @@ namespace com.rg.VeldeTor
 			}
 			if (tButton == null)
 			{
-				_cont.RegisterFrameDelay(() => PointAt(_cont, _view, _key), 1);
+				_cont.RegisterFrameDelay(() => PointAt(_cont, _view, _key, _step), 1);
 				return;
 			}
 			Vector3 tPos = tf.InverseTransformPoint(tButton.position);
@@ -101,7 +102,14 @@ namespace com.rg.VeldeTor
 			{
 				int tIdx = Cf.GUIDE_STEP_IDX;
 				UIEventListener.Get(tButton.gameObject).onClick += (_go) => {
-					if (_cont == mGuideCont && Cf.GUIDE_STEP_IDX == tIdx)
+					if (_cont == mGuideCont && tParts[4] == "done")
+					{
+						// 按钮自己的处理可能已开始下一步: 记录的是指向时的这一步
+						RgNetwork.SendHttp(mRt, "guide", "&a=" + UtilG.Int(_step));
+						Cf.RemoveGuideInfo(_step);
+						RemoveGuideCont();
+					}
+					else if (_cont == mGuideCont && Cf.GUIDE_STEP_IDX == tIdx)
 					{
 						Cf.GUIDE_STEP_IDX++;
 						ShowGuide(_view, Cf.GUIDE_STEP, false);
@@ -109,6 +117,22 @@ namespace com.rg.VeldeTor
 				};
 			}
 			UtilG.Log("UWinGuide step = " + Cf.GUIDE_STEP + ", idx = " + Cf.GUIDE_STEP_IDX + ", target = " + tButton.name + " in " + _view.go.name);
+			// 窗口重建了这个按钮 (菜单换了、进场时的那份被换掉): 手去找新的
+			MDele.MCallback tWatch = null;
+			tWatch = () => {
+				if (_cont != mGuideCont)
+				{
+					return;
+				}
+				if (tButton == null || !tButton.gameObject.activeInHierarchy)
+				{
+					tHand.Destory();
+					PointAt(_cont, _view, _key, _step);
+					return;
+				}
+				_cont.RegisterFrameDelay(tWatch, 1);
+			};
+			_cont.RegisterFrameDelay(tWatch, 1);
 		}
 
 		/// <summary>带 _sprite 这张图的按钮: 图本身可点就是它, 否则是它旁边可点的底</summary>
