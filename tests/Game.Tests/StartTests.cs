@@ -36,6 +36,25 @@ namespace Game.Tests {
 			Assert.NotNull(UI.instance.uMain.uWinSummon);
 		}
 
+		// With two stages of chapter 1 won, the town's hand points at the units menu (eleven_one), whose click records that
+		// step; the units screen then speaks of the amulet (twelve_one), a step done when its lines end.
+		[Fact]
+		public void TwoStagesWonTheUnitsMenuStepIsDoneByItsClickAndTheAmuletStepByItsLines() {
+			TestGame.BootToHome("Alice", false, "17,0;18,0");
+			SweepJobsTests.Win(101, 102);
+			FightsJobsTests.Home();
+			TestGame.Click("EHomeScene/Ground");
+			Assert.Equal(Cf.GuideStep.Step_eleven_one, Cf.GUIDE_STEP);
+			Assert.True(TestGame.RunUntil(() => TestGame.Find("UI/UMain/UWinGuide/mGuideCont/guide_hand") != null, 300));
+			TestGame.Click("UI/UMain/UHomeMenu/mHomeMenu/menuListContainer/menuItem#1/home_btn_shishen");
+			Assert.False(Cf.IsHaveGuide(Cf.GuideStep.Step_eleven_one));
+			Assert.True(TestGame.RunUntil(() => UI.instance.uMain.uGuide != null, 300));
+			Assert.Equal(Cf.GuideStep.Step_twelve_one, Cf.GUIDE_STEP);
+			TestGame.Click("UI/UMain/UGuide/bg_white");
+			Assert.False(Cf.IsHaveGuide(Cf.GuideStep.Step_twelve_one));
+			Assert.NotNull(UI.instance.uMain.uWinPet);
+		}
+
 		[Fact]
 		public void LoginRefusedByTheServerShowsItsTextAndStaysOffHome() {
 			TestGame.Boot();

@@ -9,7 +9,7 @@ namespace Game.Tests {
 		static UMain Rt { get { return FightsJobsTests.Rt; } }
 
 		// Wins the chapter's stages from 1-1 to _last in auto; ends on the stage list.
-		static void Win(int _first, int _last) {
+		internal static void Win(int _first, int _last) {
 			for(int tId = _first; tId <= _last; tId++) {
 				FightsJobsTests.OpenChapter();
 				TestGame.Click(LIST + "level_" + tId + "/btn_2");

@@ -11,20 +11,21 @@ namespace Game.Tests {
 	public static class TestGame {
 		static int mPort;
 
-		// A new server with no player records, on a free port; its new players start past the new-player guide unless _guide.
-		public static void StartServer(bool _guide = false) {
+		// A new server with no player records, on a free port; its new players start past the new-player guide unless _guide
+		// (or with the guide list _guides).
+		public static void StartServer(bool _guide = false, string _guides = null) {
 			TcpListener tFree = new TcpListener(IPAddress.Loopback, 0);
 			tFree.Start();
 			int tPort = ((IPEndPoint)tFree.LocalEndpoint).Port;
 			tFree.Stop();
-			Server.Start(tPort, Path.Combine(TestData.RepoDir, "data"), Path.Combine(Path.GetTempPath(), "game-tests-server-" + tPort), _newGuides: _guide ? null : "");
+			Server.Start(tPort, Path.Combine(TestData.RepoDir, "data"), Path.Combine(Path.GetTempPath(), "game-tests-server-" + tPort), _newGuides: _guides ?? (_guide ? null : ""));
 			mPort = tPort;
 		}
 
 		// A fresh phone and server: new persistent folder, boot, the notice closed, the role name typed, "enter game", home
 		// reached and the ad closed (with _guide, the new-player guide's first step shown instead).
-		public static void BootToHome(string _name = "Alice", bool _guide = false) {
-			Boot(_guide);
+		public static void BootToHome(string _name = "Alice", bool _guide = false, string _guides = null) {
+			Boot(_guide, _guides);
 			Assert.True(RunUntil(() => Find("UI/UMain/UWinNotice/mWinCont/bg_3") != null, 3000), "notice not shown");
 			Click("UI/UMain/UWinNotice/mWinCont/bg_3");
 			Assert.True(RunUntil(() => Find("UI/UMain/UAccount/mStart/mCont/bg_3") != null, 1000), "account screen not shown");
@@ -42,8 +43,8 @@ namespace Game.Tests {
 			Assert.True(RunUntil(() => UI.instance.uMain.uHomeInfo != null && UI.instance.uMain.uWinMail == null, 300), "home not back");
 		}
 
-		public static void Boot(bool _guide = false) {
-			StartServer(_guide);
+		public static void Boot(bool _guide = false, string _guides = null) {
+			StartServer(_guide, _guides);
 			PlayerLoop.Reset();
 			// A new process: the game's statics start over too.
 			Dt.inst = null;
