@@ -16,7 +16,7 @@ namespace com.rg.VeldeTor
 		int mLastId;
 
 		/// <summary>说完对白即完成的步骤 (之后的步骤要求它已不在引导列表里)</summary>
-		static readonly Cf.GuideStep[] TALK_STEPS = { Cf.GuideStep.Step_one, Cf.GuideStep.Step_two, Cf.GuideStep.Step_four, Cf.GuideStep.Step_seven };
+		static readonly Cf.GuideStep[] TALK_STEPS = { Cf.GuideStep.Step_one, Cf.GuideStep.Step_two, Cf.GuideStep.Step_four, Cf.GuideStep.Step_seven, Cf.GuideStep.Step_twelve_one };
 
 		/// <summary>各步 (步骤 * 100 + GUIDE_STEP_IDX) 的对白: 第一句和最后一句的编号</summary>
 		static readonly System.Collections.Generic.Dictionary<int, int[]> LINES = new System.Collections.Generic.Dictionary<int, int[]> {
@@ -30,6 +30,7 @@ namespace com.rg.VeldeTor
 			{ (int)Cf.GuideStep.Step_four * 100 + 1, new[] { 171, 173 } },
 			{ (int)Cf.GuideStep.Step_five_one * 100 + 1, new[] { 181, 188 } },
 			{ (int)Cf.GuideStep.Step_seven * 100 + 1, new[] { 231, 233 } },
+			{ (int)Cf.GuideStep.Step_twelve_one * 100 + 2, new[] { 251, 251 } },
 		};
 
 		public void Init(UMain _uMain)
@@ -105,16 +106,16 @@ namespace com.rg.VeldeTor
 			// 只有对白的步骤: 说完即完成, 记录到服务器; 第一步之后接着召唤的引导, 其他回主城由菜单接下一步
 			if (System.Array.IndexOf(TALK_STEPS, Cf.GUIDE_STEP) >= 0)
 			{
-				Done(tRt);
+				Done(tRt, Cf.GUIDE_STEP);
 				if (Cf.GUIDE_STEP == Cf.GuideStep.Step_one)
 				{
 					Cf.GUIDE_STEP = Cf.GuideStep.Step_one_one;
 					Cf.GUIDE_STEP_IDX = 1;
 					tRt.UpdateGuide();
 				}
-				else
+				else if (tRt.uHomeMenu != null)
 				{
-					// 回到主城, 由主城接下一步
+					// 在主城说的: 回到主城, 由主城接下一步 (窗口里说的留在窗口)
 					tRt.UpdateInitial();
 					tRt.EnterSceneHome();
 				}
@@ -139,11 +140,11 @@ namespace com.rg.VeldeTor
 			}
 		}
 
-		/// <summary>当前步骤完成: 记录到服务器, 从引导列表去掉</summary>
-		public static void Done(UMain _rt)
+		/// <summary>步骤完成: 记录到服务器, 从引导列表去掉</summary>
+		public static void Done(UMain _rt, Cf.GuideStep _step)
 		{
-			RgNetwork.SendHttp(_rt, "guide", "&a=" + UtilG.Int(Cf.GUIDE_STEP));
-			Cf.RemoveGuideInfo(Cf.GUIDE_STEP);
+			RgNetwork.SendHttp(_rt, "guide", "&a=" + UtilG.Int(_step));
+			Cf.RemoveGuideInfo(_step);
 		}
 	}
 }

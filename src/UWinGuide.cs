@@ -37,7 +37,7 @@ namespace com.rg.VeldeTor
 		}
 
 		/// <summary>
-		/// 各小步指向的按钮: "窗口 步骤 小步 图[,图] [next]": 窗口里带这张图的按钮 (图本身或它旁边可点的底, 几张图时先找到的那张);
+		/// 各小步指向的按钮: "窗口 步骤 小步 图[,图] [next|done]": 窗口里带这张图的按钮 (图本身或它旁边可点的底, 几张图时先找到的那张);
 		/// next: 点了它引导进到下一小步 (窗口自己不往下走的地方); done: 点了它这一步完成 (UGuide.Done);
 		/// 图写成 "窗口/图" 时在 UMain 下的那个窗口里找 (引导的窗口旁边的另一个窗口)
 		/// </summary>
@@ -65,6 +65,7 @@ namespace com.rg.VeldeTor
 			"UWinPet Step_nine 1 tujian done",
 			"UHomeMenu Step_six 1 home_btn_shishen done",
 			"UHomeMenu Step_eleven 4 home_btn_shishenqianghua done",
+			"UHomeMenu Step_eleven_one 1 home_btn_shishen done",
 		};
 
 		void ShowGuide(object _obj, Cf.GuideStep _step, bool _block)
@@ -80,12 +81,12 @@ namespace com.rg.VeldeTor
 			{
 				RgContainer tCont = mGuideCont;
 				string tKey = tTarget.go.name + " " + _step + " " + Cf.GUIDE_STEP_IDX;
-				tCont.RegisterFrameDelay(() => PointAt(tCont, tTarget, tKey), 1);
+				tCont.RegisterFrameDelay(() => PointAt(tCont, tTarget, tKey, _step), 1);
 			}
 		}
 
 		/// <summary>手指向 _view 里这一小步的按钮 (窗口这一帧做完之后); 窗口的内容还没到时 (等服务器) 下一帧再找</summary>
-		void PointAt(RgContainer _cont, RgView _view, string _key)
+		void PointAt(RgContainer _cont, RgView _view, string _key, Cf.GuideStep _step)
 		{
 			if (_cont != mGuideCont || _view == null)
 			{
@@ -104,7 +105,7 @@ namespace com.rg.VeldeTor
 			}
 			if (tButton == null)
 			{
-				_cont.RegisterFrameDelay(() => PointAt(_cont, _view, _key), 1);
+				_cont.RegisterFrameDelay(() => PointAt(_cont, _view, _key, _step), 1);
 				return;
 			}
 			Vector3 tPos = tf.InverseTransformPoint(tButton.position);
@@ -114,9 +115,10 @@ namespace com.rg.VeldeTor
 			{
 				int tIdx = Cf.GUIDE_STEP_IDX;
 				UIEventListener.Get(tButton.gameObject).onClick += (_go) => {
-					if (_cont == mGuideCont && Cf.GUIDE_STEP_IDX == tIdx && tParts[4] == "done")
+					if (_cont == mGuideCont && tParts[4] == "done")
 					{
-						UGuide.Done(mRt);
+						// 按钮自己的处理可能已开始下一步: 记录的是指向时的这一步
+						UGuide.Done(mRt, _step);
 						RemoveGuideCont();
 					}
 					else if (_cont == mGuideCont && Cf.GUIDE_STEP_IDX == tIdx)
@@ -127,6 +129,22 @@ namespace com.rg.VeldeTor
 				};
 			}
 			UtilG.Log("UWinGuide step = " + Cf.GUIDE_STEP + ", idx = " + Cf.GUIDE_STEP_IDX + ", target = " + tButton.name + " in " + _view.go.name);
+			// 窗口重建了这个按钮 (菜单换了、进场时的那份被换掉): 手去找新的
+			MDele.MCallback tWatch = null;
+			tWatch = () => {
+				if (_cont != mGuideCont)
+				{
+					return;
+				}
+				if (tButton == null || !tButton.gameObject.activeInHierarchy)
+				{
+					tHand.Destory();
+					PointAt(_cont, _view, _key, _step);
+					return;
+				}
+				_cont.RegisterFrameDelay(tWatch, 1);
+			};
+			_cont.RegisterFrameDelay(tWatch, 1);
 		}
 
 		/// <summary>带 _sprite 这张图的按钮: 图本身可点就是它, 否则是它旁边可点的底 (同一位置的优先)</summary>
