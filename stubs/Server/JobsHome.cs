@@ -17,10 +17,11 @@ public partial class Game {
 		public string guides;
 	}
 
-	// A new player's guide (set by the server's start): the steps of Cf.GuideStep's first range, from Step_one (1) on;
+	// A new player's guide (set by the server's start): the steps of Cf.GuideStep's first range, from Step_one (1) on, that
+	// the game's flow starts and ends (15, 16 and 19-24 have no start or no end in it, and would keep a guide on for good);
 	// "" starts new players past it.
 	public string NewGuides = GUIDES;
-	public const string GUIDES = "1,0;2,0;3,0;4,0;5,0;6,0;7,0;8,0;9,0;10,0;11,0;12,0;13,0;14,0;15,0;16,0;17,0;18,0;19,0;20,0;21,0;22,0;23,0;24,0";
+	public const string GUIDES = "1,0;2,0;3,0;4,0;5,0;6,0;7,0;8,0;9,0;10,0;11,0;12,0;13,0;14,0;17,0;18,0";
 
 	// one crystal an hour, one gold every 15 s (240 an hour), as the game's timers and info panels count them
 	const int POOL_SECONDS = 3600, MINE_SECONDS = 15;
