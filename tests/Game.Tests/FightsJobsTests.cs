@@ -193,7 +193,7 @@ namespace Game.Tests {
 			Assert.Equal(tGems - 10, Dt.inst.dCub.g);
 		}
 
-		// World map → the underground city → Cave 1: f4 takes a try, the win's f2 pays its essence and the cave shows 4 tries left.
+		// World map → the underground city → Cave 1: f4 takes a try, the win's f2 pays its essence and a level-up's gems and stamina, and the cave shows 4 tries left.
 		[Fact]
 		public void DungeonCaveWonInAutoTakesATryAndPaysItsDrop() {
 			OpenChapter();
@@ -202,12 +202,16 @@ namespace Game.Tests {
 			const string CAVE = "UI/UMain/UWinUnderCity/mWinUnderCity/mDragContainer/tPanelCont#1/tSubCont/mCityItem/";
 			Until(() => TestGame.Find(CAVE + "bg_4") != null, 60, "caves");
 			Assert.Contains("残り挑戦回数：[00ff00]5[-]", TestGame.Texts(CAVE.TrimEnd('/')));
+			int tGems = Dt.inst.dCub.g, tStamina = int.Parse(Dt.inst.dCub.p.Split('/')[0]);
 			TestGame.Click(CAVE + "bg_4");
 			Fight();
 			// Cave 1's 100 exp make a new player level 2: the level-up window comes first, its tap shows the result
 			Until(() => Rt.uWinLvUp != null, 24 * 300, "level-up window");
 			Assert.Equal(2, Dt.inst.dCub.l);
 			Assert.Contains("2", TestGame.Texts("UI/UMain/UWinLvUp"));
+			// level 2's config_lv_up gems and stamina, as the window shows them, paid (the cave took 8 stamina)
+			Assert.Contains("+ 1000", TestGame.Texts("UI/UMain/UWinLvUp"));
+			Assert.Equal(new[] { tGems + 1000, tStamina - 8 + 10 }, new[] { Dt.inst.dCub.g, int.Parse(Dt.inst.dCub.p.Split('/')[0]) });
 			TestGame.Click("UI/UMain/UWinLvUp/mWinLvUp/bg_white");
 			Until(() => Rt.uFightResult != null, 30, "result screen");
 			Assert.Equal(World.Result.Win, Dt.inst.isWinOrLoser);

@@ -142,5 +142,25 @@ namespace Game.Tests {
 			Assert.Equal(TestGame.Find(WIN + "mAwardItems/" + tWon.iconName).transform.localPosition, TestGame.Find(WIN + "mAwardItems/effect_1").transform.localPosition);
 			Assert.Contains(Lang.inst().Get(2, 166) + "[ffff00]10[-]", TestGame.Texts(WIN + "mGoBtnCont"));
 		}
+
+		// h2 pays the prizes beyond gold, gems and units too: spun (the record given gems) until a potion or arena points
+		// are shown, which are then in the player's bag or arena points.
+		[Fact]
+		public void TavernPaysThePotionOrArenaPointsItShows() {
+			OpenBuilding("Build_xuyuanchi", "home_btn_xuyuanchi");
+			const string WIN = "UI/UMain/UWinTavern/";
+			var tRecord = GameRecords.Current.PlayerNamed("Alice");
+			tRecord.gem = 10000;
+			Assert.True(TestGame.RunUntil(() => Shown(WIN + "mTavernMain/mGoBtnCont/btn_4"), 300), "tavern not shown");
+			for(int i = 0; i < 60 && !new[] { 12, 13, 14 }.Contains(tRecord.pubLast); i++) {
+				TestGame.RunUntil(() => false, 40);
+				TestGame.Click(WIN + "mTavernMain/mGoBtnCont/btn_4");
+				if(TestGame.RunUntil(() => Shown(WIN + "mSubmitAlertCont/alertContainer/submitAlertContent/bg_3"), 10)) TestGame.Click(WIN + "mSubmitAlertCont/alertContainer/submitAlertContent/bg_3");
+				Assert.True(TestGame.RunUntil(() => Shown(WIN + "tItemContainer/tCont/BtnCont/bg_3"), 1500), "no award shown");
+				TestGame.Click(WIN + "tItemContainer/tCont/BtnCont/bg_3");
+			}
+			int tShown = int.Parse(Dt.inst.dPub.list.First(_a => _a.id == tRecord.pubLast).cntStr);
+			Assert.Equal(tShown, tRecord.pubLast == 13 ? tRecord.pvpPoint : tRecord.shopItems[tRecord.pubLast == 12 ? 20001 : 20002]);
+		}
 	}
 }
