@@ -103,6 +103,8 @@ namespace com.rg.VeldeTor
 				Cf.BuildEnum tEnum = (Cf.BuildEnum)i;
 				mBuildDic[tEnum] = EHomeAIHouse.Create(this, tEnum, BUILD_NAMES[i], BUILD_POS[i], mHud);
 			}
+			// 回到主城时菜单还是离开前那座建筑的 (Cf.HOMEMENU_TYPE): 它仍是选中的, 点地面或菜单的离开回到广场
+			mBuildDic.TryGetValue(Cf.HOMEMENU_TYPE, out mSelectedBuild);
 			buildHaloEffect = RgCreator.CreateContainer(mHud, "buildHaloEffect", 0, 0, 0);
 		}
 
