@@ -113,7 +113,7 @@ namespace com.rg.VeldeTor
 					Cf.GUIDE_STEP_IDX = 1;
 					tRt.UpdateGuide();
 				}
-				else if (tRt.uHomeMenu != null)
+				else if (tRt.uWinPet == null)
 				{
 					// 在主城说的: 回到主城, 由主城接下一步 (窗口里说的留在窗口)
 					tRt.UpdateInitial();
