@@ -55,6 +55,19 @@ namespace Game.Tests {
 			Assert.NotNull(UI.instance.uMain.uWinPet);
 		}
 
+		// the middle summon's end takes the town's menu away and starts the talk of step two: its end goes back to the town
+		[Fact]
+		public void TheTalkAfterTheMiddleSummonEndsBackInTownWhereTheTeamStepStarts() {
+			TestGame.BootToHome("Alice", false, "4,0;5,0");
+			Cf.GUIDE_STEP = Cf.GuideStep.Step_two;
+			Cf.GUIDE_STEP_IDX = 1;
+			UI.instance.uMain.RemoveInitial();
+			UI.instance.uMain.UpdateGuide();
+			Assert.True(TestGame.RunUntil(() => { if(UI.instance.uMain.uGuide != null) TestGame.Click("UI/UMain/UGuide/bg_white"); return UI.instance.uMain.uGuide == null; }, 300));
+			Assert.False(Cf.IsHaveGuide(Cf.GuideStep.Step_two));
+			Assert.True(TestGame.RunUntil(() => Cf.GUIDE_STEP == Cf.GuideStep.Step_four_one && TestGame.Find("UI/UMain/UWinGuide/mGuideCont/guide_hand") != null, 600));
+		}
+
 		[Fact]
 		public void AGuideStepInTheUnitsWindowEndsWithTheClickOfItsControlAndTheNextStartsBackInTown() {
 			TestGame.BootToHome("Alice", false, "10,0;11,0;12,0");
