@@ -114,8 +114,7 @@ namespace com.rg.VeldeTor
 			bool tGuide = Cf.IS_GUIDE && Cf.GUIDE_STEP == Cf.GuideStep.Step_four_one;
 			if (tGuide)
 			{
-				RgNetwork.SendHttp(tRt, "guide", "&a=" + UtilG.Int(Cf.GuideStep.Step_four_one));
-				Cf.RemoveGuideInfo(Cf.GuideStep.Step_four_one);
+				UGuide.Done(tRt, Cf.GuideStep.Step_four_one);
 				Cf.GUIDE_STEP = Cf.GuideStep.Step_three;
 				Cf.GUIDE_STEP_IDX = 1;
 			}

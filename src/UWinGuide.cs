@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace com.rg.VeldeTor
@@ -115,13 +114,17 @@ namespace com.rg.VeldeTor
 			{
 				int tIdx = Cf.GUIDE_STEP_IDX;
 				UIEventListener.Get(tButton.gameObject).onClick += (_go) => {
-					if (_cont == mGuideCont && tParts[4] == "done")
+					if (_cont != mGuideCont)
+					{
+						return;
+					}
+					if (tParts[4] == "done")
 					{
 						// 按钮自己的处理可能已开始下一步: 记录的是指向时的这一步
 						UGuide.Done(mRt, _step);
 						RemoveGuideCont();
 					}
-					else if (_cont == mGuideCont && Cf.GUIDE_STEP_IDX == tIdx)
+					else if (Cf.GUIDE_STEP_IDX == tIdx)
 					{
 						Cf.GUIDE_STEP_IDX++;
 						ShowGuide(_view, Cf.GUIDE_STEP, false);
