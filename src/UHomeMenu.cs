@@ -221,7 +221,7 @@ namespace com.rg.VeldeTor {
 					mGemTimeCont.RegisterDelay(delegate () {
 						if (UtilG.Int(RDBuild.GetBuildValue(EHomeScene.instance.mBuildDic[Cf.BuildEnum.Pool].data)[1]) <= Dt.inst.dCsb.g) {
 						} else {
-							poolValue = Dt.inst.dCsb.g;
+							poolValue = ++Dt.inst.dCsb.g;
 							EHomeScene.instance.UpdateGoldInBuild(poolValue);
 							if (currentPoolLabel != null && poolValue > 0) {
 								currentPoolLabel.Text = "+" + poolValue;
@@ -261,7 +261,7 @@ namespace com.rg.VeldeTor {
 							if (UtilG.Int(RDBuild.GetBuildValue(EHomeScene.instance.mBuildDic[Cf.BuildEnum.Mined].data)[1]) <= Dt.inst.dCsb.s) {
 							} else {
 
-								gemValue = Dt.inst.dCsb.s;
+								gemValue = ++Dt.inst.dCsb.s;
 								EHomeScene.instance.UpdateSilverInBuild(gemValue);
 								if (currentGemLabel != null && gemValue > 0) {
 									currentGemLabel.Text = "+" + gemValue;

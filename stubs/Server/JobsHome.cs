@@ -71,11 +71,9 @@ public partial class Game {
 		return Math.Min(tCap, (int)((DateTime.UtcNow - _from).TotalSeconds / _seconds));
 	}
 
-	// The amounts ready and the seconds to the next piece. Nothing refreshes csb before the home menu's timers
-	// (UHomeMenu PoolTime/GemTime) read it again when those seconds are up, so with nothing ready the amount is the piece
-	// they wait for.
+	// The amounts ready and the seconds to the next piece (the home menu's timers count each piece on from there).
 	object Csb(Player _p) {
 		double tPool = (DateTime.UtcNow - _p.poolFrom).TotalSeconds, tMine = (DateTime.UtcNow - _p.mineFrom).TotalSeconds;
-		return new { g = Math.Max(1, Made(_p.poolFrom, 5, POOL_SECONDS)), gt = POOL_SECONDS - tPool % POOL_SECONDS, s = Math.Max(1, Made(_p.mineFrom, 8, MINE_SECONDS)), st = MINE_SECONDS - tMine % MINE_SECONDS };
+		return new { g = Made(_p.poolFrom, 5, POOL_SECONDS), gt = POOL_SECONDS - tPool % POOL_SECONDS, s = Made(_p.mineFrom, 8, MINE_SECONDS), st = MINE_SECONDS - tMine % MINE_SECONDS };
 	}
 }

@@ -74,7 +74,7 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void CollectingCrystalsAddsThemToGemsFlyingTheNumberAndAgainOnceTheNextIsMade() {
+		public void CollectingCrystalsAddsThemToGemsFlyingTheNumberAndNothingWhileNoneIsMade() {
 			TapBuilding(Cf.BuildEnum.Pool);
 			int tGems = Dt.inst.dCub.g, tReady = Dt.inst.dCsb.g;
 			Assert.True(tReady >= 5, "pool holds " + tReady);
@@ -82,20 +82,20 @@ namespace Game.Tests {
 			Assert.True(TestGame.RunUntil(() => Dt.inst.dCub.g != tGems, 300));
 			int tGot = Dt.inst.dCub.g - tGems;
 			Assert.True(tGot >= tReady);
-			Assert.Equal(1, Dt.inst.dCsb.g);	// the piece the pool's timer waits for
+			Assert.Equal(0, Dt.inst.dCsb.g);
 			Assert.Contains(tReady.ToString(), TestGame.Texts("UI/UMain/tShowCont"));
 			Assert.True(TestGame.RunUntil(() => TestGame.Texts(HUD + "mResource/tResourceCont#3").Contains(Dt.inst.dCub.g.ToString()), 300));
-			// not made yet: nothing; once made (an hour on), the second collect
+			// not made yet: the game's own answer, no request, nothing flown
+			Idle();
 			ClickMenu("home_btn_baoshi");
-			TestGame.RunUntil(() => false, 60);
+			Assert.Contains(Lang.inst().Get(2, 691), TestGame.Texts());
+			Assert.Null(TestGame.Find("UI/UMain/UNetwork/netCover"));
+			Assert.DoesNotContain("+1", TestGame.Texts("UI/UMain/tShowCont"));
 			Assert.Equal(tGems + tGot, Dt.inst.dCub.g);
-			GameRecords.Current.PlayerNamed("Alice").poolFrom = DateTime.UtcNow.AddHours(-1);
-			ClickMenu("home_btn_baoshi");
-			Assert.True(TestGame.RunUntil(() => Dt.inst.dCub.g == tGems + tGot + 1, 300));
 		}
 
 		[Fact]
-		public void CollectingGoldFromTheMineAddsItToGold() {
+		public void CollectingGoldFromTheMineAddsItToGoldAndItsTimerShowsTheNextPieceMade() {
 			TapBuilding(Cf.BuildEnum.Mined);
 			int tGold = Dt.inst.dCub.s, tReady = Dt.inst.dCsb.s;
 			Assert.True(tReady >= 600, "mine holds " + tReady);
@@ -103,7 +103,14 @@ namespace Game.Tests {
 			Assert.True(TestGame.RunUntil(() => Dt.inst.dCub.s != tGold, 300));
 			Assert.True(Dt.inst.dCub.s - tGold >= tReady);
 			Assert.Contains((Dt.inst.dCub.s - tGold).ToString(), TestGame.Texts("UI/UMain/tShowCont"));
-			Assert.True(Dt.inst.dCsb.s < tReady);
+			Assert.Equal(0, Dt.inst.dCsb.s);
+			// the next piece, made when the timer's seconds are up, shows on the menu and is collected
+			Assert.True(TestGame.RunUntil(() => Dt.inst.dCsb.s == 1, 30 * 20), "no piece made");
+			Assert.Contains("+1", TestGame.Texts("EHomeScene/Home_HUD"));	// over the mine
+			GameRecords.Current.PlayerNamed("Alice").mineFrom = DateTime.UtcNow.AddSeconds(-15);
+			int tBefore = Dt.inst.dCub.s;
+			ClickMenu("home_btn_qianbi");
+			Assert.True(TestGame.RunUntil(() => Dt.inst.dCub.s == tBefore + 1, 300));
 		}
 
 		[Fact]
