@@ -193,14 +193,10 @@ namespace com.rg.VeldeTor
 			mRt.uWinTeam.SetLevel(tWake ? UtilValueClass.ValueEnum.MoShenZhanWake : UtilValueClass.ValueEnum.MoShenZhan);
 		}
 
-		/// <summary>魔神战胜利回到地图: 显示获得的积分, 刷新魔神</summary>
+		/// <summary>魔神战胜利回到地图: 领取奖励 (t2 返回显示获得的积分和奖励, 再刷新魔神)</summary>
 		public void GetMoShenAward()
 		{
-			if (Dt.inst.dGetpt > 0)
-			{
-				UWinTool.ShowSubmitAlert(this, string.Format(Lang.inst().Get(2, 1701), Dt.inst.dGetpt), 10, null, null, 1, false);
-			}
-			RgNetwork.SendHttp(mRt, "gmap", string.Empty, 0);
+			RgNetwork.SendHttp(mRt, "action", "&key=t2", 0);
 		}
 
 		void CityClick(GameObject _go)

@@ -353,14 +353,15 @@ public partial class Game {
 			return new { rankreward = new { k = GhostRanks(_p).FindIndex(_r => _r.Key == _p.name) + 1, h = 0, pts = tRanks, hts = tRanks } };
 		};
 		Func<Player, object> tGmap = _p => new { map = 1, isopen = 1, gtaskid = 0, ghosttaskid = DEMON_STAGE, cards = string.Join(",", tPartners(_p)), hurt = "1,1", time = 86400, jxghosttaskid = DEMON_STAGE, isopenjx = _p.ghostSumPT > 0 ? 1 : 0, jxtime = 86400, isshow = 0 };
-		// gmap: the world map's demon; after a started demon fight it is the game's report of the win (World.GetMoShenFightWinResult,
-		// a lost one goes home without a request): its PT, getpt
-		mHandlers["gmap"] = (_q, _p) => {
+		mHandlers["gmap"] = (_q, _p) => new { gmap = tGmap(_p) };
+		// t2: the award of a won demon fight (World.GetMoShenFightWinResult; a lost one goes home without a request): the PT of
+		// the started one, getpt
+		mHandlers["action.t2"] = (_q, _p) => {
 			int tGot = _p.ghostFight ? DEMON_PT : 0;
 			_p.ghostFight = false;
 			_p.ghostPT += tGot;
 			_p.ghostSumPT += tGot;
-			return new { gmap = tGmap(_p), getpt = tGot };
+			return new { cub = Cub(_p), getpt = tGot };
 		};
 		// t4: fight the demon: takes its stamina
 		mHandlers["action.t4"] = (_q, _p) => {

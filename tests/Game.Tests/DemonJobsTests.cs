@@ -56,10 +56,8 @@ namespace Game.Tests {
 			Until(() => TestGame.Texts("UI/UMain/UWinGhost").Contains("not enough PT"), 60, "refusal");
 		}
 
-		// fight button → rules → start: the world map with the demon (gmap); its fight (t4) in auto pays 10 PT, exchanged for the
-		// mystery chest (t1), opened by a tap (t3).
-		[Fact]
-		public void DemonFoughtInAutoPaysPtExchangedForTheMysteryChest() {
+		// The event window's fight button → rules → start: the world map with the demon (gmap) → its team → its fight (t4).
+		static void StartFight() {
 			OpenGhost();
 			TestGame.Click(GHOST + "mBottomBtnCont/tFightBt/bg_3");
 			Until(() => TestGame.Find("UI/UMain/UWinGhostRule/mWinGhostRule/bg_3") != null, 60, "rules");
@@ -69,14 +67,29 @@ namespace Game.Tests {
 			TestGame.Click("UI/UMain/UWorldMap/mPanel/mMapCont/mMoShenCont/home_btn_ghost1");
 			const string TEAM = "UI/UMain/UWinTeam/mTeamMain/mTeamMain/mFootContainer/";
 			Until(() => TestGame.Find(TEAM + "tPanelCont/tSubCont/mItem#2/head_frame") != null, 60, "team screen");
-			foreach(string tItem in new[] { "mItem", "mItem#1", "mItem#2" }) TestGame.Click(TEAM + "tPanelCont/tSubCont/" + tItem + "/head_frame");
+			if(TestGame.Find("UI/UMain/UWinTeam/mTeamMain/mTeamMain/mHeadContainer/mHeadMaskTeam/mItem") == null)
+				foreach(string tItem in new[] { "mItem", "mItem#1", "mItem#2", "mItem#3" }) TestGame.Click(TEAM + "tPanelCont/tSubCont/" + tItem + "/head_frame");
 			int tStamina = int.Parse(Dt.inst.dCub.p.Split('/')[0]);
 			TestGame.Click(TEAM + "mFootBtnContainer/startContainer/bg_5");
 			Until(() => World.instance.policyCenterWe != null && World.instance.policyCenterWe.teamState == PolicyCenter.TeamState.InBattle, 3000, "fight started");
 			Assert.Equal(tStamina - 5 + "/50", Dt.inst.dCub.p);	// t4 took the demon's 5 stamina
+		}
+
+		// A demon fight given up pays nothing, nor does the next world map; one won in auto shows the 10 PT that t2 paid,
+		// exchanged for the mystery chest (t1), opened by a tap (t3).
+		[Fact]
+		public void DemonFightGivenUpPaysNothingOneWonShowsItsPtExchangedForTheMysteryChest() {
+			StartFight();
+			TestGame.Click("UI/UMain/UMenu/infoCont/mPauseCont/fight_btn_bg_white");
+			TestGame.Click("UI/UMain/UWinFightSet/mFightSet/tExitCont/fight_btn_bg_white");
+			Until(() => Rt.uFightResult != null, 600, "fail screen");
+			TestGame.Click("UI/UMain/UFightResult/mFightResultCont/bg_3");
+			StartFight();
 			if(World.instance.policyCenterWe.policyCard.policyCardUser.usable) TestGame.Click("UI/UMain/UMenu/infoCont/mAtuoCont/fight_btn_bg_white");
-			Until(() => Rt.uWorldMap != null, 24 * 300, "back on the world map");
+			Until(() => Rt.uWorldMap != null && TestGame.Find("UI/UMain/alertContainer/submitAlertContent/bg_3") != null, 24 * 300, "the award on the world map");
 			Assert.Equal(World.Result.Win, Dt.inst.isWinOrLoser);
+			Assert.Contains(string.Format(Lang.inst().Get(2, 1701), 10), TestGame.Texts("UI/UMain/alertContainer"));
+			TestGame.Click("UI/UMain/alertContainer/submitAlertContent/bg_3");
 			OpenGhost();
 			Assert.Contains("所持PT点数：10", TestGame.Texts("UI/UMain/UWinGhost"));
 			TestGame.Click(GHOST + "mExchange/mExchangeListCont/tPanelCont/tSubCont/mListBarCont/tBtnCont/bg_75");
