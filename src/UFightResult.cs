@@ -35,6 +35,13 @@ namespace com.rg.VeldeTor
 				AddReward("start_icon", tReceive.h, ref tX);
 				AddReward("icon_fight", tReceive.pvp, ref tX);
 				AddReward("exp_icon", Dt.inst.dGetpt, ref tX);
+				// 掉落: 精华和道具
+				foreach (RDEssence tEss in tReceive.essence) {
+					AddDrop(tEss.id, tEss.num, ref tX);
+				}
+				foreach (RDItem tItem in tReceive.item) {
+					AddDrop(tItem.id, tItem.count, ref tX);
+				}
 			}
 
 			// 出战单位, 借来的好友宠物可以加好友
@@ -65,6 +72,15 @@ namespace com.rg.VeldeTor
 			}
 			RgSprite tIcon = RgCreator.CreateSprite(mCont, "externalNGUI/Atlas/Base/Base", _icon, _x, 120f, 6, UIWidget.Pivot.Center, 0f);
 			tIcon.SetScale(0.7f);
+			RgCreator.CreateText(mCont, "NGUI/Font/num", _count.ToString(), _x + 30f, 120f, 6, 25, UIWidget.Pivot.Left);
+			_x += 130f;
+		}
+
+		private void AddDrop(int _id, int _count, ref float _x)
+		{
+			RDItem tItem = new RDItem();
+			tItem.id = _id;
+			UtilIcon.GetItemIcon(mCont, tItem, _x, 120f, 6, true, 0.5f, true);
 			RgCreator.CreateText(mCont, "NGUI/Font/num", _count.ToString(), _x + 30f, 120f, 6, 25, UIWidget.Pivot.Left);
 			_x += 130f;
 		}

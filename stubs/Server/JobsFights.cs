@@ -190,14 +190,11 @@ public partial class Game {
 		tProgress[_area] = Math.Max(tBefore, _stage.id);
 		if(_p.winsOn != DateTime.UtcNow.Date) { _p.winsOn = DateTime.UtcNow.Date; _p.winsToday = 0; }
 		_p.winsToday += _times;
-		int tGold = _stage.lv * 100 * _times;
-		_p.gold += tGold;
 		int tLv = AddXp(_p, _stage.lv * 20 * _times);
-		List<object> tItems = new List<object>();
 		string[] tDrop = (_stage.item ?? "").Split(',');
-		if(tDrop.Length == 2) tItems.Add(new { id = int.Parse(tDrop[0]), count = int.Parse(tDrop[1]) * _times });
+		object tReceive = Give(_p, "1002," + _stage.lv * 100 * _times + (tDrop.Length == 2 ? ";" + tDrop[0] + "," + int.Parse(tDrop[1]) * _times : ""));
 		return new Dictionary<string, object> {
-			{ "rs", "1" }, { "receive", new { g = 0, s = tGold, p = 0, h = 0, pvp = 0, item = tItems } }, { "lv", tLv },
+			{ "rs", "1" }, { "receive", tReceive }, { "lv", tLv },
 			{ "overnum", _stage.fightNum >= 0 ? _stage.id + "," + TriesLeft(_p, _stage) : "" },
 		};
 	}

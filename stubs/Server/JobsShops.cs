@@ -183,19 +183,22 @@ public partial class Game {
 		return true;
 	}
 
-	// items "id,num;..." into the record, as the reply's receive (gold and gems as numbers)
+	// items "id,num;..." into the record, as the reply's receive (gold and gems as numbers, config_essence ids as essences)
 	object Give(Player _p, string _items) {
 		int tGold = 0, tGems = 0;
-		List<object> tList = new List<object>();
+		List<object> tList = new List<object>(), tEssences = new List<object>();
 		foreach(string[] tIt in _items.Split(';').Select(s => s.Split(','))) {
 			int tId = int.Parse(tIt[0]), tNum = int.Parse(tIt[1]), tHave;
 			if(tId == 1002) { _p.gold += tNum; tGold += tNum; continue; }
 			if(tId == 1003) { _p.gem += tNum; tGems += tNum; continue; }
-			_p.shopItems.TryGetValue(tId, out tHave);
-			_p.shopItems[tId] = tHave + tNum;
-			tList.Add(new { id = tId, count = tNum });
+			bool tEssence = Row("SELECT id FROM config_essence", tId, "DB") != null;
+			Dictionary<int, int> tStore = tEssence ? _p.essences : _p.shopItems;
+			tStore.TryGetValue(tId, out tHave);
+			tStore[tId] = tHave + tNum;
+			if(tEssence) tEssences.Add(new { id = tId, num = tNum });
+			else tList.Add(new { id = tId, count = tNum });
 		}
-		return new { s = tGold, g = tGems, item = tList };
+		return new { s = tGold, g = tGems, item = tList, essence = tEssences };
 	}
 
 	int HonorWait(Player _p, int _id) {

@@ -203,7 +203,7 @@ namespace Game.Tests {
 			Until(() => TestGame.Find(CAVES + "mCityItem/bg_4") != null, 60, "caves");
 		}
 
-		// World map → the underground city → Cave 1: f4 takes a try, the win's f2 pays its essence and a level-up's gems and stamina, and the cave shows 4 tries left.
+		// World map → the underground city → Cave 1: f4 takes a try, the win's f2 pays its essence (shown) and a level-up's gems and stamina, and the cave shows 4 tries left.
 		[Fact]
 		public void DungeonCaveWonInAutoTakesATryAndPaysItsDrop() {
 			OpenCaves();
@@ -222,7 +222,9 @@ namespace Game.Tests {
 			TestGame.Click("UI/UMain/UWinLvUp/mWinLvUp/bg_white");
 			Until(() => Rt.uFightResult != null, 30, "result screen");
 			Assert.Equal(World.Result.Win, Dt.inst.isWinOrLoser);
-			Assert.Equal(1, RDBag.GetBagItem(11001).count);	// Cave 1's water essence
+			// Cave 1's water essence I: shown in the result, among the essences the storehouse shows and in the record
+			Assert.NotNull(TestGame.Find("UI/UMain/UFightResult/mFightResultCont/mItem/icon_award_11001"));
+			Assert.Equal(new[] { 4, 4 }, new[] { Dt.inst.dEssenceTest.essenceList.Find(_e => _e.id == 11001).num, GameRecords.Current.PlayerNamed("Fighter").essences[11001] });
 			TestGame.Click("UI/UMain/UFightResult/mFightResultCont/bg_3");
 			Until(() => Rt.uWorldMap != null, 600, "back on the world map");
 			TestGame.Click("UI/UMain/UWorldMap/mPanel/map_btn_city");

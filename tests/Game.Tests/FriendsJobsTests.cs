@@ -156,6 +156,7 @@ namespace Game.Tests {
 			Assert.Contains("Bought.", Shown());
 			Assert.Equal("50", TestGame.Texts(G + "mInfoCont")[0]);
 			Assert.Contains("4/5", TestGame.Texts(Row("Water essence I")));
+			Assert.Equal(4, GameRecords.Current.PlayerNamed("Alice").essences[11001]);	// a new player's 3 and the one bought
 			// the fourth item costs 200
 			Click(G + "mInfoCont/mGuildShopItemCont/tPanelCont/tSubCont/tItemCont#3/tItemBg");
 			Click(G + "mInfoCont/maskContainer/contentContainer/bg_3");
