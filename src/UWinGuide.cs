@@ -14,6 +14,7 @@ namespace com.rg.VeldeTor
 
 		public UMain mRt;
 		RgContainer mGuideCont;
+		public Transform mPointed; //手指着的按钮
 
 		public void Init(UMain _uMain)
 		{
@@ -110,6 +111,7 @@ namespace com.rg.VeldeTor
 			Vector3 tPos = tf.InverseTransformPoint(tButton.position);
 			RgSprite tHand = RgCreator.CreateSprite(_cont, "externalNGUI/Atlas/Base/Base", "guide_hand", tPos.x, tPos.y - 60, 2);
 			tHand.SetTweenTowardScale(0.85f, 0.5f, UITweener.Style.PingPong);
+			mPointed = tButton;
 			if (tParts != null && tParts.Length > 4)
 			{
 				int tIdx = Cf.GUIDE_STEP_IDX;

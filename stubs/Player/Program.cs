@@ -92,7 +92,7 @@ namespace Player {
 				case "tree":
 					StringBuilder tSb = new StringBuilder();
 					GameObject tUI = GameObject.Find("UI");
-					if(tUI != null) Tree(tUI.transform, "UI", tSb);
+					if(tUI != null) Tree(tUI.transform, tSb);
 					// the town's buildings and ground, with the building's name over it
 					if(EHomeScene.instance != null && EHomeScene.instance.gameObject.activeInHierarchy)
 						foreach(Transform tChild in EHomeScene.instance.tf) {
@@ -127,23 +127,27 @@ namespace Player {
 			return tTf.gameObject;
 		}
 
-		static void Tree(Transform _tf, string _path, StringBuilder _sb) {
+		// An object's path as "tree" prints it and "click" takes it.
+		static string Path(Transform _tf) {
+			if(_tf.name == "UI") return "UI";
+			int tSame = 0;
+			for(int i = 0; _tf.parent.GetChild(i) != _tf; i++) if(_tf.parent.GetChild(i).name == _tf.name) tSame++;
+			return Path(_tf.parent) + "/" + _tf.name + (tSame > 0 ? "#" + tSame : "");
+		}
+
+		static void Tree(Transform _tf, StringBuilder _sb) {
 			if(!_tf.gameObject.activeSelf) return;
 			UILabel tLabel = _tf.GetComponent<UILabel>();
 			UISprite tSprite = _tf.GetComponent<UISprite>();
 			UIInput tInput = _tf.GetComponent<UIInput>();
-			_sb.Append(_path);
+			_sb.Append(Path(_tf));
 			if(tLabel != null) _sb.Append("  \"").Append(tLabel.text).Append('"');
 			if(tSprite != null) _sb.Append("  [").Append(tSprite.spriteName).Append(']');
 			if(tInput != null) _sb.Append("  (input)");
 			if(_tf.GetComponent<UIEventListener>() != null) _sb.Append("  (click)");
+			if(tSprite != null && tSprite.spriteName == "guide_hand") _sb.Append("  -> ").Append(Path(UI.instance.uMain.uWinGuide.mPointed));
 			_sb.AppendLine();
-			for(int i = 0; i < _tf.childCount; i++) {
-				Transform tChild = _tf.GetChild(i);
-				int tSame = 0;
-				for(int j = 0; j < i; j++) if(_tf.GetChild(j).name == tChild.name) tSame++;
-				Tree(tChild, _path + "/" + tChild.name + (tSame > 0 ? "#" + tSame : ""), _sb);
-			}
+			foreach(Transform tChild in _tf) Tree(tChild, _sb);
 		}
 	}
 }
