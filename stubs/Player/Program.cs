@@ -129,7 +129,7 @@ namespace Player {
 
 		// An object's path as "tree" prints it and "click" takes it.
 		static string Path(Transform _tf) {
-			if(_tf.name == "UI") return "UI";
+			if(_tf.name == "UI" || _tf.parent == null) return _tf.name;
 			int tSame = 0;
 			for(int i = 0; _tf.parent.GetChild(i) != _tf; i++) if(_tf.parent.GetChild(i).name == _tf.name) tSame++;
 			return Path(_tf.parent) + "/" + _tf.name + (tSame > 0 ? "#" + tSame : "");
