@@ -71,6 +71,16 @@ public partial class Game {
 
 	Other OtherById(string _id) { return Others().FirstOrDefault(_o => _o.id == _id); }
 
+	// the record of this server's player _id, its friend lists made; null for another player of the stand-in
+	Player Friend(string _id) {
+		Player tPlayer = mPlayers.Values.FirstOrDefault(_x => _x.sguid != null && _x.sguid == _id);
+		if(tPlayer != null) Friends(tPlayer);
+		return tPlayer;
+	}
+
+	// ids of those _p may ask to be friends: the other players of the stand-in and this server's other players
+	List<string> Findable(Player _p) { return Others().Select(_o => _o.id).Concat(mPlayers.Values.Where(_x => _x.sguid != null && _x != _p).Select(_x => _x.sguid)).ToList(); }
+
 	// A new player starts with two friends and two requests from other players.
 	void Friends(Player _p) {
 		if(_p.friends != null) return;
@@ -81,14 +91,14 @@ public partial class Game {
 
 	// RDFriend.Ts of each id; flag 1 where a gift can still be given
 	object Ts(Player _p, IEnumerable<string> _ids) {
-		return _ids.Select(OtherById).Select(_o => new { id = _o.id, name = _o.name, lv = _o.lv, headid = _o.headid, ltime = "1h", point = _o.lv * 100, flag = _p.gifted.Contains(_o.id) ? 0 : 1 }).ToList();
+		return _ids.Select(_id => { object[] tWho = Member(_id); return new { id = _id, name = tWho[0], lv = tWho[1], headid = tWho[2], ltime = "1h", point = (int)tWho[1] * 100, flag = _p.gifted.Contains(_id) ? 0 : 1 }; }).ToList();
 	}
 
 	object FriendList(Player _p) { Friends(_p); return new { maxfri = MAX_FRIENDS, ts = Ts(_p, _p.friends) }; }
 	object FriendInvite(Player _p) { Friends(_p); return new { invi = _p.invites.Count, ts = Ts(_p, _p.invites) }; }
 	object FriendAdd(Player _p) {
 		Friends(_p);
-		return new { ts = Ts(_p, _p.sent), fs = Ts(_p, Others().Select(_o => _o.id).Where(_i => !_p.friends.Contains(_i) && !_p.invites.Contains(_i) && !_p.sent.Contains(_i))) };
+		return new { ts = Ts(_p, _p.sent), fs = Ts(_p, Findable(_p).Where(_i => !_p.friends.Contains(_i) && !_p.invites.Contains(_i) && !_p.sent.Contains(_i))) };
 	}
 
 	// three guilds of other players: a leader and a member each
@@ -170,10 +180,11 @@ public partial class Game {
 		mHandlers["action.l1"] = (q, p) => {
 			Friends(p);
 			string tId = q["fid"];
-			if(OtherById(tId) == null) return new { rs = "0", stat = "No such player.", friendadd = FriendAdd(p) };
+			if(!Findable(p).Contains(tId)) return new { rs = "0", stat = "No such player.", friendadd = FriendAdd(p) };
 			if(p.friends.Contains(tId) || p.sent.Contains(tId)) return new { rs = "0", stat = "Already asked.", friendadd = FriendAdd(p) };
 			if(p.friends.Count >= MAX_FRIENDS) return new { rs = "0", stat = "Friend list full.", friendadd = FriendAdd(p) };
 			p.sent.Add(tId);
+			if(Friend(tId) != null) Friend(tId).invites.Add(p.sguid);
 			return new { rs = "1", stat = "Request sent.", friendadd = FriendAdd(p) };
 		};
 		// l2 accept a request, l3 refuse requests (ids comma-joined)
@@ -184,29 +195,41 @@ public partial class Game {
 			if(p.friends.Count >= MAX_FRIENDS) return new { rs = "0", stat = "Friend list full.", friendinvite = FriendInvite(p), cub = Cub(p) };
 			p.invites.Remove(tId);
 			p.friends.Add(tId);
+			Player tFrom = Friend(tId);
+			if(tFrom != null) { tFrom.sent.Remove(p.sguid); tFrom.friends.Add(p.sguid); }
 			return new { rs = "1", stat = "Friend added.", friendinvite = FriendInvite(p), cub = Cub(p) };
 		};
 		mHandlers["action.l3"] = (q, p) => {
 			Friends(p);
-			p.invites.RemoveAll((q["b"] ?? "").Split(',').Contains);
+			string[] tIds = (q["b"] ?? "").Split(',');
+			p.invites.RemoveAll(tIds.Contains);
+			foreach(Player tFrom in tIds.Select(Friend).Where(_x => _x != null)) tFrom.sent.Remove(p.sguid);
 			return new { rs = "1", friendinvite = FriendInvite(p), cub = Cub(p) };
 		};
-		// l4 remove a friend, l5 take back a request
-		mHandlers["action.l4"] = (q, p) => { Friends(p); p.friends.Remove(q["fid"]); return new { rs = "1", friendlist = FriendList(p), cub = Cub(p) }; };
-		mHandlers["action.l5"] = (q, p) => { Friends(p); p.sent.Remove(q["fid"]); return new { rs = "1", friendadd = FriendAdd(p) }; };
-		// l6 give a friend a gift: friend points for the giver, once per friend
+		// l4 remove a friend (from both lists), l5 take back a request
+		mHandlers["action.l4"] = (q, p) => {
+			Friends(p);
+			if(p.friends.Remove(q["fid"]) && Friend(q["fid"]) != null) Friend(q["fid"]).friends.Remove(p.sguid);
+			return new { rs = "1", friendlist = FriendList(p), cub = Cub(p) };
+		};
+		mHandlers["action.l5"] = (q, p) => {
+			Friends(p);
+			if(p.sent.Remove(q["fid"]) && Friend(q["fid"]) != null) Friend(q["fid"]).invites.Remove(p.sguid);
+			return new { rs = "1", friendadd = FriendAdd(p) };
+		};
+		// l6 give a friend a gift: friend points for the giver and a friend of this server, once per friend
 		mHandlers["action.l6"] = (q, p) => {
 			Friends(p);
 			string tId = q["fid"];
 			if(!p.friends.Contains(tId) || p.gifted.Contains(tId)) return new { rs = "0", stat = "Gift already given.", friendlist = FriendList(p), cub = Cub(p) };
 			p.gifted.Add(tId);
 			p.frd += GIFT_POINTS;
+			if(Friend(tId) != null) Friend(tId).frd += GIFT_POINTS;
 			return new { rs = "1", stat = "Friend points +" + GIFT_POINTS, friendlist = FriendList(p), cub = Cub(p) };
 		};
 		// l7 find a player by name: rs = the id, empty if none
 		mHandlers["action.l7"] = (q, p) => {
-			Other tOther = Others().FirstOrDefault(_o => string.Equals(_o.name, (q["b"] ?? "").Trim(), StringComparison.OrdinalIgnoreCase));
-			return new { rs = tOther == null ? "" : tOther.id };
+			return new { rs = Findable(p).FirstOrDefault(_id => string.Equals((string)Member(_id)[0], (q["b"] ?? "").Trim(), StringComparison.OrdinalIgnoreCase)) ?? "" };
 		};
 		// another player's defense team
 		mHandlers["fdefence"] = (q, p) => {
