@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
@@ -102,6 +103,41 @@ namespace Game.Tests {
 			Player.Program.Command("type " + W + "friendDetailContainer/mItem/Label Nobody");
 			Click(W + "friendDetailContainer/mItem/bg_3");
 			Assert.Equal(Lang.inst().Get(2, 271), TestGame.Texts(W + "alertContainer").Last());
+		}
+
+		// another phone's player on this server, signed in as its phone would; its requests to ac.php (ac, key, fid)
+		static Func<string, string, string, string> OtherPhone(string _name) {
+			var tServer = GameRecords.Current;
+			LitJson.JsonData tUser = LitJson.JsonMapper.ToObject(tServer.Call("member.php", new NameValueCollection { { "type", "token" }, { "rkuid", _name } }));
+			tServer.Call("login.php", new NameValueCollection { { "rguid", (string)tUser["rguid"] }, { "rgusk", (string)tUser["rgusk"] }, { "nickname", _name } });
+			var tRecord = tServer.PlayerNamed(_name);
+			return (_ac, _key, _fid) => tServer.Call("ac.php", new NameValueCollection { { "uid", tRecord.sguid }, { "usk", tRecord.sgusk }, { "ac", _ac }, { "key", _key }, { "fid", _fid } });
+		}
+
+		// two players: Alice finds Bob by name and asks; Bob accepts; both lists show the other, a gift reaches Bob's points,
+		// a delete takes Alice from Bob's list too
+		[Fact]
+		public void PlayersOfOneServerBecomeFriends() {
+			OpenFriends();
+			Func<string, string, string, string> tBob = OtherPhone("Bob");
+			string tAlice = Dt.inst.dCub.i;
+			Click(W + "friendMenuContainer/mItem#2/bg_76");
+			Player.Program.Command("type " + W + "friendDetailContainer/mItem/Label bob");
+			Click(W + "friendDetailContainer/mItem/bg_3");
+			Click(ALERT_OK);
+			Assert.Equal(W + "friendDetailContainer/tPanelCont/tSubCont/mItem", Row("Lv.1 Bob"));
+			Assert.Contains("\"Alice\"", tBob("friendinvite", null, null));
+			Assert.Contains("Friend added.", tBob("action", "l2", tAlice));
+			Assert.Contains("\"Alice\"", tBob("friendlist", null, null));
+			Click(W + "friendMenuContainer/mItem/bg_76");
+			Assert.Contains("|3/30|", Shown());
+			Click(Row("Lv.1 Bob") + "/btnItem1/bg_3");
+			Assert.Contains("\"frd\":10,", tBob("friendlist", null, null));
+			Click(W + "friendDetailContainer/mSetItem/bg_3");
+			Click(Row("Lv.1 Bob") + "/flag_65");
+			Click(ALERT_OK);
+			Assert.DoesNotContain("Bob", Shown());
+			Assert.DoesNotContain("\"Alice\"", tBob("friendlist", null, null));
 		}
 
 		static void OpenGuild(string _name = "Alice") {
