@@ -234,12 +234,14 @@ public partial class Game {
 			ts = tGuild.warState < 2 ? new List<object>() : tFoe.roles.Select(_r => (object)new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], flag = Beaten(tGuild).Contains(_r.Key) ? 1 : 0, m = _r.Value, s = TITLE, ublom = 0, ublo = 1 }).ToList() };
 	}
 
-	// the own guild's members for the war (m: 1 leader, 6 vice leader, 7 member)
+	// the own guild's members for the war (m: 1 leader, 6 vice leader, 7 member); defflag and isdek 1 where signed up,
+	// isdefense 1 where the member's defense is set
 	object WarUsers(Player _p) {
 		Guild tGuild = GuildOf(_p);
 		return new { isapply = tGuild.warState > 0 ? 1 : 0, isbeginwar = tGuild.warState == 2 ? 1 : 0, totalnum = tGuild.roles.Count, surnum = tGuild.roles.Count, tdeknum = 3,
 			ts = tGuild.roles.Select(_r => new { u = _r.Key, n = Member(_r.Key)[0], i = Member(_r.Key)[2], l = Member(_r.Key)[1], m = _r.Value == 3 ? 1 : _r.Value == 2 ? 6 : 7, s = TITLE, score = Score(_r.Key), rank = Ranked(tGuild).IndexOf(_r.Key) + 1,
-				defflag = 1, isdek = 0, isdefense = 0, udeknum = 0 }).ToList() };
+				defflag = tGuild.warMembers.Contains(_r.Key) ? 1 : 0, isdek = tGuild.warMembers.Contains(_r.Key) ? 1 : 0,
+				isdefense = OtherById(_r.Key) != null || mPlayers.Values.Any(_x => _x.sguid == _r.Key && _x.warDef.Any(_id => _id != -1)) ? 1 : 0, udeknum = 0 }).ToList() };
 	}
 
 	// a guild's name and image (its leader's head)
@@ -256,12 +258,14 @@ public partial class Game {
 				dektime = _f.time, dekres = _attacks ? _f.res : _f.DefRes }).ToList() }).ToList();
 	}
 
-	// the guild's war records: one a fight, against the other guild; d 1 where the guild attacked, f 1 where it won
+	// the guild's war records: one a fight, against the other guild; d 1 where the guild attacked, s the guild's side's
+	// score (the rounds it won or held), f 1 where that is more than none
 	object WarRecords(Guild _g) {
 		return mWarFights.Where(_f => _f.dekGuild == _g.gi || _f.defGuild == _g.gi).Select(_f => {
 			bool tAttacked = _f.dekGuild == _g.gi;
 			object[] tOther = GuildSide(tAttacked ? _f.defGuild : _f.dekGuild);
-			return new { limg = tOther[1], gname = tOther[0], d = tAttacked ? 1 : 0, f = (tAttacked ? _f.res : _f.DefRes) == 1 ? 1 : 0, t = _f.time, s = _f.score };
+			int tScore = tAttacked ? _f.score : 2 * ROUND_SCORE - _f.score;
+			return new { limg = tOther[1], gname = tOther[0], d = tAttacked ? 1 : 0, f = tScore > 0 ? 1 : 0, t = _f.time, s = tScore };
 		}).ToList();
 	}
 
@@ -280,9 +284,9 @@ public partial class Game {
 		return new { u = tOther != null ? tOther.id : tPlayer.sguid, n = tWho[0], i = tWho[2], l = tWho[1], s = TITLE, ts = tSlots };
 	}
 
-	// a player's own war fights: its attacks (the defenders) or its defences (the attackers, the rounds it held)
-	object UserFights(Player _p, bool _attacks) {
-		return mWarFights.Where(_f => (_attacks ? _f.dek : _f.def) == _p.sguid).Select(_f => {
+	// the war fights of a player (_id): its attacks (the defenders) or its defences (the attackers, the rounds it held)
+	object UserFights(string _id, bool _attacks) {
+		return mWarFights.Where(_f => (_attacks ? _f.dek : _f.def) == _id).Select(_f => {
 			string tOther = _attacks ? _f.def : _f.dek;
 			string tGuild = (string)GuildSide(_attacks ? _f.defGuild : _f.dekGuild)[0];
 			return _attacks ? (object)new { udefname = Member(tOther)[0], udefimg = Member(tOther)[2], udeflvl = Member(tOther)[1], gdefname = tGuild, dekres = _f.res, score = _f.score }
@@ -295,8 +299,8 @@ public partial class Game {
 		mHandlers["gwarusers"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwarusers = WarUsers(p) };
 		// defenses: one player's team, its attacks and defences; s1 sets the own team (6 ids, -1 empty)
 		mHandlers["gdefense"] = (q, p) => new { gdefense = GuildDefense(p, q["fid"]) };
-		mHandlers["gwaruserdek"] = (q, p) => new { gwaruserdek = new { ts = UserFights(p, true) } };
-		mHandlers["gwaruserdef"] = (q, p) => new { gwaruserdef = new { ts = UserFights(p, false) } };
+		mHandlers["gwaruserdek"] = (q, p) => new { gwaruserdek = new { ts = UserFights(q["fid"], true) } };
+		mHandlers["gwaruserdef"] = (q, p) => new { gwaruserdef = new { ts = UserFights(q["fid"], false) } };
 		mHandlers["action.s1"] = (q, p) => {
 			int[] tIds = (q["b"] ?? "").Split(',').Select(_s => { int tId; return int.TryParse(_s, out tId) ? tId : -2; }).ToArray();
 			if(tIds.Length != 6 || tIds.Any(_id => _id != -1 && Units(p).All(_u => _u.id != _id))) return new { rs = "0", stat = "No such unit." };

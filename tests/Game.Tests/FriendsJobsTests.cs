@@ -284,7 +284,8 @@ namespace Game.Tests {
 		const string MAP = "UI/UMain/UGuildFightMap/mUGuildFightMap/";
 		const string WM = "UI/UMain/UWinGuildMember/mUWinGuildMember/";
 
-		// guild war: the map counts down the sign-up; the leader signs members up, starts it, and the other guild's members stand as towers
+		// guild war: the map counts down the sign-up; the leader signs members up (one with a defense team is ticked, the
+		// leader without one is refused), starts it with the ones signed up, and the other guild's members stand as towers
 		[Fact]
 		public void GuildWarSignUpAndStartShowTheOtherGuildsTowers() {
 			InOwnGuild();
@@ -294,10 +295,17 @@ namespace Game.Tests {
 			Assert.Contains(Lang.inst().Get(2, 1102), TestGame.Texts(MAP + "mTowerRegionCont"));
 			Click(MAP + "mBottomRightCont/tMenuCont/home_btn_guildpeople");
 			Click(Row("UmbraFan5", WM) + "/flag_53");
+			Assert.NotNull(TestGame.Find(Row("UmbraFan5", WM) + "/hook_1"));
+			Assert.DoesNotContain(Lang.inst().Get(2, 1112), Shown());
+			Click(Row("Alice", WM) + "/flag_53");
+			Assert.Contains(Lang.inst().Get(2, 1112), Shown());
+			Click(WM + "alertContainer/submitAlertContent/bg_3");
 			Click(WM + "mFightBtnCont/bg_3");
 			Assert.Null(UI.instance.uMain.uWinGuildMember);
 			Assert.Equal(1, Dt.inst.dGuildWar.isapply);
 			Click(MAP + "mBottomRightCont/tMenuCont/home_btn_guildpeople");
+			Assert.NotNull(TestGame.Find(Row("UmbraFan5", WM) + "/hook_1"));
+			Assert.Null(TestGame.Find(Row("Alice", WM) + "/hook_1"));
 			Click(WM + "mFightBtnCont/bg_3");
 			Assert.Contains("Guild1", TestGame.Texts(MAP + "mTopCont"));
 			Assert.Contains("AquaFan1", Shown());

@@ -13,6 +13,7 @@ namespace Game.Tests {
 		const string DEF = "UI/UMain/UWinGFSetDefense/mWinCont/";
 		const string TEAM = "UI/UMain/UWinGFTeam/mWinCont/";
 		const string RES = "UI/UMain/UWinGFResult/mGuildMain/";
+		const string INFO = "UI/UMain/UWinGFMessage/mWinCont/";
 
 		static void Click(string _path) { TestGame.Click(_path); TestGame.RunUntil(() => false, 30); }
 		static string Row(string _text, string _under = "UI/") {
@@ -51,15 +52,12 @@ namespace Game.Tests {
 			Click(WM + "mFightBtnCont/bg_3");
 		}
 
-		// a tower: its defense, attack, two teams picked, s4 takes an attack; both rounds in auto, s5 reports them and the
-		// war result shows; back on the map one attack is gone and the tower is beaten when both rounds were won
-		[Fact]
-		public void AttackATowerFightsTwoRoundsAndShowsTheWarResult() {
-			PlayerLoop.Reset();
-			WarStarted();
-			Click(Row("Lv.5 AquaFan1", MAP) + "/guild_tower");
+		// a tower attacked: its defense, attack, two teams picked (of four units or the ones given), s4 takes an attack;
+		// both rounds in auto, s5 reports them and the war result shows; the rounds won
+		static bool[] Attack(string _tower, params string[] _units) {
+			Click(Row(_tower, MAP) + "/guild_tower");
 			Click(DEF + "mInfoCont/bg_3");
-			foreach(string tItem in new[] { "mItem", "mItem#1", "mItem#2", "mItem#3" }) Click(TEAM + "mCardCont/tPanelCont/tSubCont/" + tItem + "/head_bg");
+			foreach(string tItem in _units.Length > 0 ? _units : new[] { "mItem", "mItem#1", "mItem#2", "mItem#3" }) Click(TEAM + "mCardCont/tPanelCont/tSubCont/" + tItem + "/head_bg");
 			Click(TEAM + "bg_5");
 			for(int i = 0; i < 2; i++) {
 				Assert.True(TestGame.RunUntil(() => UI.instance.uMain.uWinGFResult == null, 300), "next round");
@@ -69,11 +67,23 @@ namespace Game.Tests {
 			}
 			Assert.True(TestGame.RunUntil(() => Dt.inst.dGuildpkres != null, 600), "war result");
 			TestGame.RunUntil(() => false, 60);
-			bool[] tWon = Cf.GUILD_RESULT_LIST.ToArray();
-			Assert.Equal(tWon.All(_w => _w) ? 1 : tWon.Any(_w => _w) ? -1 : 0, Dt.inst.dGuildpkres.win);
-			Assert.Equal(tWon.Select(_w => _w ? "100%" : "0%"), TestGame.Texts(RES.TrimEnd('/')).Where(_t => _t.EndsWith("%")));
+			return Cf.GUILD_RESULT_LIST.ToArray();
+		}
+
+		static void BackToMap() {
 			Click(RES + "bg_3");
 			Assert.True(TestGame.RunUntil(() => UI.instance.uMain.uGuildFightMap != null && TestGame.Find(MAP + "mTowerRegionCont") != null, 600), "back on the map");
+		}
+
+		// back on the map one attack is gone and the tower is beaten when both rounds were won
+		[Fact]
+		public void AttackATowerFightsTwoRoundsAndShowsTheWarResult() {
+			PlayerLoop.Reset();
+			WarStarted();
+			bool[] tWon = Attack("Lv.5 AquaFan1");
+			Assert.Equal(tWon.All(_w => _w) ? 1 : tWon.Any(_w => _w) ? -1 : 0, Dt.inst.dGuildpkres.win);
+			Assert.Equal(tWon.Select(_w => _w ? "100%" : "0%"), TestGame.Texts(RES.TrimEnd('/')).Where(_t => _t.EndsWith("%")));
+			BackToMap();
 			Assert.Equal("9/10", Dt.inst.dGuildWar.pknum);
 			Assert.Equal(tWon.All(_w => _w) ? 1 : 0, Dt.inst.dGuildWar.GetGuideWarMapItemInfo("900001").flag);
 		}
@@ -105,7 +115,51 @@ namespace Game.Tests {
 			Assert.Null(TestGame.Find(DEF + "mInfoCont/bg_3").GetComponent<UIEventListener>());
 		}
 
-		// the map's own defense: four units picked into the slots, s1 saves them; opened again it shows them
+		// rows of the war's records: the other guild, the side (1181 attack, 1182 defense) with its result, the side's
+		// score signed by that result
+		static string[] Records(string _guild, int _side, params int[] _scores) {
+			return _scores.SelectMany(_s => new[] { _guild, Lang.inst().Get(2, _side) + Lang.inst().Get(2, _s > 0 ? 1173 : 1172), (_s > 0 ? "+" : "-") + _s }).ToArray();
+		}
+		static string[] Records() { return TestGame.Texts(INFO + "mInfoCont").Where(_t => !_t.StartsWith("（")).ToArray(); }
+
+		// fights in both guilds' records with the score of each side: the attacker's guild shows the rounds won (one
+		// round of two, then none); its member hands on the lead, leaves and joins the defender's guild, whose records show
+		// the rounds held and whose member's tower (from the member list) shows the attack among that member's defences
+		[Fact]
+		public void FightsAreRecordedWithEachSidesScore() {
+			PlayerLoop.Reset();
+			WarStarted();
+			Assert.Equal(new[] { true, false }, Attack("Lv.5 AquaFan1"));
+			BackToMap();
+			Assert.Equal(new[] { false, false }, Attack("Lv.14 LumenFan4", "mItem", "mItem#1"));
+			BackToMap();
+			Click(MAP + "mBottomRightCont/tMenuCont/home_btn_guildfightinfo");
+			Click(INFO + "mMenuCont/mItem#2/bg_76");
+			Assert.Equal(Records("Guild1", 1181, 10, 0), Records());
+			Click(INFO + "close_btn");
+			Click(MAP + "mBottomRightCont/tBackCont/bg_3");
+			Click(G + "mMenuCont/mItem#1/bg_76");
+			Click(G + "mInfoCont/bg_3#1");
+			Player.Program.Command("type " + G + "mInfoCont/tCont/Label#1 UmbraFan5");
+			Click(G + "mInfoCont/tCont/bg_3");
+			Click(G + "mInfoCont/bg_3");
+			Click(G + "mInfoCont/alertContainer/submitAlertContent/bg_3");
+			Click(Row("Guild1") + "/bg_3");
+			Click("UI/UMain/UWinFriend/bgContainer/mFriendMain/titleContainer/mItem/bg_10");
+			Click("UI/UMain/UWinFriend/bgContainer/mFriendMain/titleContainer/mItem#1/bg_10");
+			Click(G + "mMenuCont/bg_3");
+			Click(MAP + "mBottomRightCont/tMenuCont/home_btn_guildfightinfo");
+			Click(INFO + "mMenuCont/mItem#2/bg_76");
+			Assert.Equal(Records("Mine", 1182, 10, 20), Records());
+			Click(INFO + "close_btn");
+			Click(MAP + "mBottomRightCont/tMenuCont/home_btn_guildpeople");
+			Click(Row("AquaFan1", WM) + "/tBtnCont/bg_3");
+			Click(DEF + "mMenuCont/mItem#2/bg_10");
+			Assert.Equal(new[] { "Alice" }, Dt.inst.dGwaruserdef.ts.Select(_f => _f.udekname));
+		}
+
+		// the map's own defense: four units picked into the slots, s1 saves them; opened again it shows them; in the war's
+		// member list the player can be ticked now
 		[Fact]
 		public void OwnDefenseSavedIsShownAgain() {
 			PlayerLoop.Reset();
@@ -119,6 +173,11 @@ namespace Game.Tests {
 			Click(MAP + "mBottomRightCont/tMenuCont/home_btn_fangyu");
 			Assert.Equal(new[] { 1, 2, 3, 4, 999999, 999999 }, Dt.inst.dGuildDefense.unitList.Select(_u => _u.id));
 			Assert.Equal(new[] { 1, 2, 3, 4, -1, -1 }, GameRecords.Current.PlayerNamed("Alice").warDef);
+			Click(DEF + "close_btn");
+			Click(MAP + "mBottomRightCont/tMenuCont/home_btn_guildpeople");
+			Click(Row("Alice", WM) + "/flag_53");
+			Assert.NotNull(TestGame.Find(Row("Alice", WM) + "/hook_1"));
+			Assert.DoesNotContain(Lang.inst().Get(2, 1112), TestGame.Texts("UI/UMain"));
 		}
 	}
 }
