@@ -101,12 +101,13 @@ public partial class Game {
 
 	Guild GuildOf(Player _p) { return Guilds().FirstOrDefault(_g => _g.gi == _p.guildId); }
 
-	// a player's guild and role as its guild's members hold them: a leader may have accepted, expelled or promoted it
+	// a player's guild, role and application as the guilds hold them: a leader may have accepted, refused, expelled or
+	// promoted it
 	void Membership(Player _p) {
 		Guild tGuild = Guilds().FirstOrDefault(_g => _g.roles.ContainsKey(_p.sguid));
 		_p.guildId = tGuild == null ? 0 : tGuild.gi;
 		_p.guildRole = tGuild == null ? 0 : tGuild.roles[_p.sguid];
-		if(tGuild != null) _p.applied = 0;
+		if(tGuild != null || !Guilds().Any(_g => _g.gi == _p.applied && _g.applicants.Contains(_p.sguid))) _p.applied = 0;
 	}
 
 	// the leader of a guild of the other players answers an application when the applicant looks again: accepted
@@ -394,7 +395,7 @@ public partial class Game {
 			mHandlers["action.m5"](q, p);
 			p.guildId = tGuild.gi;
 			p.guildRole = 3;
-			return new { guild = GuildJson(tGuild), cub = Cub(p) };
+			return new { guild = GuildJson(tGuild), ctb = Ctb(p), cub = Cub(p) };
 		};
 		mHandlers["guildshop"] = (q, p) => new { guildshop = GuildShop(p) };
 		mHandlers["action.m13"] = (q, p) => {

@@ -378,5 +378,48 @@ namespace Game.Tests {
 			Assert.Contains(Lang.inst().Get(2, 1186), Shown());
 			Assert.Equal(6, Dt.inst.dGuildDefense.unitList.Count(_u => _u.id == 999999));
 		}
+
+		// another phone (persistent folder _dir) on the same server, started as a new process; a new player is named _name
+		static void Phone(string _dir, string _name = null) {
+			PlayerLoop.Reset();
+			Dt.inst = null;
+			Cf.HOMEMENU_TYPE = Cf.BuildEnum.Undefined;
+			Cf.isShowTalkPanel = false;
+			TestGame.ResetGuide();
+			StandIn.PersistentDataPath = _dir;
+			Player.Program.Boot();
+			Assert.True(TestGame.RunUntil(() => TestGame.Find("UI/UMain/UWinNotice/mWinCont/bg_3") != null, 3000), "notice not shown");
+			Click("UI/UMain/UWinNotice/mWinCont/bg_3");
+			Assert.True(TestGame.RunUntil(() => TestGame.Find("UI/UMain/UAccount/mStart/mCont/bg_3") != null, 1000), "account screen not shown");
+			if(_name != null) Player.Program.Command("type UI/UMain/UAccount/mStart/mCont/Label#1 " + _name);
+			Click("UI/UMain/UAccount/mStart/mCont/bg_3");
+			Assert.True(TestGame.RunUntil(() => UI.instance != null && UI.instance.uMain.uHomeInfo != null, 3000), "home not reached");
+			if(_name == null) return;
+			Assert.True(TestGame.RunUntil(() => TestGame.Find("UI/UMain/UWinAd/mWinCont/close_btn") != null, 300), "no banner ad");
+			Click("UI/UMain/UWinAd/mWinCont/close_btn");
+			Click("UI/UMain/UHomeInfo/mHomeInfo/mLeftMenuCont/mLeftIconMask/mMenuIconCont/home_icon_email");
+			Assert.True(TestGame.RunUntil(() => TestGame.Find("UI/UMain/UWinMail/mMailMain/close_btn") != null, 300), "no mail");
+			Click("UI/UMain/UWinMail/mMailMain/close_btn");
+		}
+
+		// an application refused by the leader, another player (m7): the applicant's guild tab no longer shows it pending
+		[Fact]
+		public void ARefusedApplicationIsNoLongerPending() {
+			InOwnGuild();
+			string tAlice = StandIn.PersistentDataPath, tBob = tAlice + "-bob";
+			Phone(tBob, "Bob");
+			OpenGuild(null);
+			Click(Row("Mine") + "/bg_3");
+			Assert.Equal(G + "mInfoCont/tCont", Row("Mine"));
+			Phone(tAlice);
+			OpenGuild(null);
+			Click(G + "mMenuCont/mItem#4/bg_76");
+			Click(Row("Bob") + "/bg_3#1");
+			Assert.DoesNotContain("Bob", Shown());
+			Phone(tBob);
+			OpenGuild(null);
+			Assert.Contains(Lang.inst().Get(2, 1004), Shown());
+			Assert.NotEqual(G + "mInfoCont/tCont", Row("Mine"));
+		}
 	}
 }
