@@ -4198,6 +4198,10 @@ namespace com.rg.VeldeTor
                     Debug.Log("2222222222222222222222222222222");
                     UWinTool.ShowTextPrompt(UI.instance.uMain, _data.stat);
                 }
+                if (_data.ctb != null)
+                {
+                    Dt.inst.dCtb = _data.ctb;
+                }
                 if (_data.guild != null)
                 {
                     Debug.Log("333333333333");

@@ -226,6 +226,8 @@ namespace Game.Tests {
 			Click(G + "mInfoCont/bg_5");
 			Assert.Equal(500, Dt.inst.dCub.s);
 			Assert.NotNull(UI.instance.uMain.uWinGuildHad);
+			// the founder's edit pens (intro, notice) at once
+			Assert.True(TestGame.RunUntil(() => TestGame.Find(G + "mInfoCont/flag_32#1") != null, 100), "no edit pens");
 		}
 
 		// a new guild led by the player (the record given the gold and level it takes)
