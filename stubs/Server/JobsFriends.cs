@@ -185,7 +185,8 @@ public partial class Game {
 			if(p.friends.Contains(tId) || p.sent.Contains(tId)) return new { rs = "0", stat = "Already asked.", friendadd = FriendAdd(p) };
 			if(p.friends.Count >= MAX_FRIENDS) return new { rs = "0", stat = "Friend list full.", friendadd = FriendAdd(p) };
 			p.sent.Add(tId);
-			if(Friend(tId) != null) Friend(tId).invites.Add(p.sguid);
+			Player tTo = Friend(tId);
+			if(tTo != null) tTo.invites.Add(p.sguid);
 			return new { rs = "1", stat = "Request sent.", friendadd = FriendAdd(p) };
 		};
 		// l2 accept a request, l3 refuse requests (ids comma-joined)
@@ -210,12 +211,14 @@ public partial class Game {
 		// l4 remove a friend (from both lists), l5 take back a request
 		mHandlers["action.l4"] = (q, p) => {
 			Friends(p);
-			if(p.friends.Remove(q["fid"]) && Friend(q["fid"]) != null) Friend(q["fid"]).friends.Remove(p.sguid);
+			Player tOther = Friend(q["fid"]);
+			if(p.friends.Remove(q["fid"]) && tOther != null) tOther.friends.Remove(p.sguid);
 			return new { rs = "1", friendlist = FriendList(p), cub = Cub(p) };
 		};
 		mHandlers["action.l5"] = (q, p) => {
 			Friends(p);
-			if(p.sent.Remove(q["fid"]) && Friend(q["fid"]) != null) Friend(q["fid"]).invites.Remove(p.sguid);
+			Player tOther = Friend(q["fid"]);
+			if(p.sent.Remove(q["fid"]) && tOther != null) tOther.invites.Remove(p.sguid);
 			return new { rs = "1", friendadd = FriendAdd(p) };
 		};
 		// l6 give a friend a gift: friend points for the giver and a friend of this server, once per friend
@@ -225,7 +228,8 @@ public partial class Game {
 			if(!p.friends.Contains(tId) || p.gifted.Contains(tId)) return new { rs = "0", stat = "Gift already given.", friendlist = FriendList(p), cub = Cub(p) };
 			p.gifted.Add(tId);
 			p.frd += GIFT_POINTS;
-			if(Friend(tId) != null) Friend(tId).frd += GIFT_POINTS;
+			Player tTo = Friend(tId);
+			if(tTo != null) tTo.frd += GIFT_POINTS;
 			return new { rs = "1", stat = "Friend points +" + GIFT_POINTS, friendlist = FriendList(p), cub = Cub(p) };
 		};
 		// l7 find a player by name: rs = the id, empty if none
