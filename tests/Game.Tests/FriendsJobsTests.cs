@@ -420,25 +420,8 @@ namespace Game.Tests {
 
 		// another phone (persistent folder _dir) on the same server, started as a new process; a new player is named _name
 		static void Phone(string _dir, string _name = null) {
-			PlayerLoop.Reset();
-			Dt.inst = null;
-			Cf.HOMEMENU_TYPE = Cf.BuildEnum.Undefined;
-			Cf.isShowTalkPanel = false;
-			TestGame.ResetGuide();
-			StandIn.PersistentDataPath = _dir;
-			Player.Program.Boot();
-			Assert.True(TestGame.RunUntil(() => TestGame.Find("UI/UMain/UWinNotice/mWinCont/bg_3") != null, 3000), "notice not shown");
-			Click("UI/UMain/UWinNotice/mWinCont/bg_3");
-			Assert.True(TestGame.RunUntil(() => TestGame.Find("UI/UMain/UAccount/mStart/mCont/bg_3") != null, 1000), "account screen not shown");
-			if(_name != null) Player.Program.Command("type UI/UMain/UAccount/mStart/mCont/Label#1 " + _name);
-			Click("UI/UMain/UAccount/mStart/mCont/bg_3");
-			Assert.True(TestGame.RunUntil(() => UI.instance != null && UI.instance.uMain.uHomeInfo != null, 3000), "home not reached");
-			if(_name == null) return;
-			Assert.True(TestGame.RunUntil(() => TestGame.Find("UI/UMain/UWinAd/mWinCont/close_btn") != null, 300), "no banner ad");
-			Click("UI/UMain/UWinAd/mWinCont/close_btn");
-			Click("UI/UMain/UHomeInfo/mHomeInfo/mLeftMenuCont/mLeftIconMask/mMenuIconCont/home_icon_email");
-			Assert.True(TestGame.RunUntil(() => TestGame.Find("UI/UMain/UWinMail/mMailMain/close_btn") != null, 300), "no mail");
-			Click("UI/UMain/UWinMail/mMailMain/close_btn");
+			TestGame.BootPhone(_dir);
+			TestGame.SignIn(_name);
 		}
 
 		// an application refused by the leader, another player (m7): the applicant's guild tab no longer shows it pending

@@ -26,13 +26,19 @@ namespace Game.Tests {
 		// reached and the ad closed (with _guide, the new-player guide's first step shown instead).
 		public static void BootToHome(string _name = "Alice", bool _guide = false, string _guides = "") {
 			Boot(_guide, _guides);
+			SignIn(_name, _guide);
+		}
+
+		// The booted phone signs in: the notice closed, the role name typed for a new player (none for one who has played on
+		// this phone), "enter game", home reached and a new player's ad closed (with _guide, the guide's first step instead).
+		public static void SignIn(string _name, bool _guide = false) {
 			Assert.True(RunUntil(() => Find("UI/UMain/UWinNotice/mWinCont/bg_3") != null, 3000), "notice not shown");
 			Click("UI/UMain/UWinNotice/mWinCont/bg_3");
 			Assert.True(RunUntil(() => Find("UI/UMain/UAccount/mStart/mCont/bg_3") != null, 1000), "account screen not shown");
-			Player.Program.Command("type UI/UMain/UAccount/mStart/mCont/Label#1 " + _name);
+			if(_name != null) Player.Program.Command("type UI/UMain/UAccount/mStart/mCont/Label#1 " + _name);
 			Click("UI/UMain/UAccount/mStart/mCont/bg_3");
 			Assert.True(RunUntil(() => UI.instance != null && (_guide ? UI.instance.uMain.uGuide != null : UI.instance.uMain.uHomeInfo != null && UI.instance.uMain.uHomeMenu != null), 3000), "home not reached");
-			if(_guide) return;
+			if(_guide || _name == null) return;
 			// a new player's first home entry shows the banner ad, with the home's icons of that mode; the player closes it
 			// and looks at the mail, and home comes back with all its icons
 			Assert.True(RunUntil(() => Find("UI/UMain/UWinAd/mWinCont/close_btn") != null, 300), "no banner ad");
@@ -45,6 +51,12 @@ namespace Game.Tests {
 
 		public static void Boot(bool _guide = false, string _guides = "") {
 			StartServer(_guide, _guides);
+			StandIn.ServerAddress = "127.0.0.1:" + mPort;
+			BootPhone(Path.Combine(Path.GetTempPath(), "game-tests-phone-" + Guid.NewGuid().ToString("N")));
+		}
+
+		// The phone with persistent folder _dir started against the server of the last boot, as a new process.
+		public static void BootPhone(string _dir) {
 			PlayerLoop.Reset();
 			// A new process: the game's statics start over too.
 			Dt.inst = null;
@@ -53,8 +65,7 @@ namespace Game.Tests {
 			ResetGuide();
 			// the same draws in every run, so that a fight in auto ends the same way
 			UnityEngine.Random.seed = 1;
-			StandIn.ServerAddress = "127.0.0.1:" + mPort;
-			StandIn.PersistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests-phone-" + Guid.NewGuid().ToString("N"));
+			StandIn.PersistentDataPath = _dir;
 			Player.Program.Boot();
 		}
 
