@@ -195,10 +195,10 @@ public partial class Game {
 			string tId = q["fid"];
 			if(!p.invites.Contains(tId)) return new { rs = "0", stat = "No such request.", friendinvite = FriendInvite(p), cub = Cub(p) };
 			if(p.friends.Count >= MAX_FRIENDS) return new { rs = "0", stat = "Friend list full.", friendinvite = FriendInvite(p), cub = Cub(p) };
-			p.invites.Remove(tId);
+			p.invites.Remove(tId); p.sent.Remove(tId);
 			p.friends.Add(tId);
 			Player tFrom = Friend(tId);
-			if(tFrom != null) { tFrom.sent.Remove(p.sguid); tFrom.friends.Add(p.sguid); }
+			if(tFrom != null) { tFrom.sent.Remove(p.sguid); tFrom.invites.Remove(p.sguid); tFrom.friends.Add(p.sguid); }
 			return new { rs = "1", stat = "Friend added.", friendinvite = FriendInvite(p), cub = Cub(p) };
 		};
 		mHandlers["action.l3"] = (q, p) => {
@@ -341,7 +341,7 @@ public partial class Game {
 		mHandlers["gwardef"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwardef = new { gs = WarFights(GuildOf(p), false) } };
 		mHandlers["gwarrecord"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwarrecord = new { ts = WarRecords(GuildOf(p)) } };
 		mHandlers["gwarcont"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwarcont = new { ts = Ranked(GuildOf(p)).Select((_id, i) =>
-			new { u = _id, n = Member(_id)[0], i = Member(_id)[2], l = Member(_id)[1], m = GuildOf(p).roles[_id], s = TITLE, uscore = Score(_id), cont = Score(_id).ToString(), contrank = i + 1 }).ToList() } };
+			new { u = _id, n = Member(_id)[0], i = Member(_id)[2], l = Member(_id)[1], m = GuildOf(p).roles[_id], s = TITLE, uscore = Score(_id), cont = (Score(_id) * 100 / Math.Max(1, GuildOf(p).roles.Keys.Sum(Score))).ToString(), contrank = i + 1 }).ToList() } };
 		Func<List<Guild>> tRanked = () => Guilds().OrderByDescending(_g => _g.gscore).ThenBy(_g => _g.gi).ToList();
 		mHandlers["guildranking"] = (q, p) => new { guildranking = new { d = tRanked().FindIndex(_g => _g.gi == p.guildId) + 1,
 			ts = tRanked().Select((_g, i) => new { gid = _g.gi.ToString(), gname = _g.gn, i = Member(_g.roles.First(_r => _r.Value == 3).Key)[2], s = "1", uscore = _g.gscore, ranking = i + 1 }).ToList() } };

@@ -114,8 +114,8 @@ namespace Game.Tests {
 			return (_ac, _key, _fid) => tServer.Call("ac.php", new NameValueCollection { { "uid", tRecord.sguid }, { "usk", tRecord.sgusk }, { "ac", _ac }, { "key", _key }, { "fid", _fid } });
 		}
 
-		// two players: Alice finds Bob by name and asks; Bob accepts; both lists show the other, a gift reaches Bob's points,
-		// a delete takes Alice from Bob's list too
+		// two players: Alice finds Bob by name and asks; Bob asks back and accepts, which settles both requests; both lists
+		// show the other once, a gift reaches Bob's points, a delete takes Alice from Bob's list too
 		[Fact]
 		public void PlayersOfOneServerBecomeFriends() {
 			OpenFriends();
@@ -127,8 +127,12 @@ namespace Game.Tests {
 			Click(ALERT_OK);
 			Assert.Equal(W + "friendDetailContainer/tPanelCont/tSubCont/mItem", Row("Lv.1 Bob"));
 			Assert.Contains("\"Alice\"", tBob("friendinvite", null, null));
+			Assert.Contains("Request sent.", tBob("action", "l1", tAlice));
 			Assert.Contains("Friend added.", tBob("action", "l2", tAlice));
 			Assert.Contains("\"Alice\"", tBob("friendlist", null, null));
+			Assert.DoesNotContain("\"Alice\"", tBob("friendadd", null, null));
+			Click(W + "friendMenuContainer/mItem#1/bg_76");
+			Assert.DoesNotContain("Lv.1 Bob", Shown());
 			Click(W + "friendMenuContainer/mItem/bg_76");
 			Assert.Contains("|3/30|", Shown());
 			Click(Row("Lv.1 Bob") + "/btnItem1/bg_3");

@@ -123,8 +123,9 @@ namespace Game.Tests {
 		static string[] Records() { return TestGame.Texts(INFO + "mInfoCont").Where(_t => !_t.StartsWith("（")).ToArray(); }
 
 		// fights in both guilds' records with the score of each side: the attacker's guild shows the rounds won (one
-		// round of two, then none); its member hands on the lead, leaves and joins the defender's guild, whose records show
-		// the rounds held and whose member's tower (from the member list) shows the attack among that member's defences
+		// round of two, then none), its member's share of them 100%; that member hands on the lead, leaves and joins the
+		// defender's guild, whose records show the rounds held and whose member's tower (from the member list) shows the
+		// attack among that member's defences
 		[Fact]
 		public void FightsAreRecordedWithEachSidesScore() {
 			PlayerLoop.Reset();
@@ -136,6 +137,8 @@ namespace Game.Tests {
 			Click(MAP + "mBottomRightCont/tMenuCont/home_btn_guildfightinfo");
 			Click(INFO + "mMenuCont/mItem#2/bg_76");
 			Assert.Equal(Records("Guild1", 1181, 10, 0), Records());
+			Click(INFO + "mMenuCont/mItem#3/bg_76");
+			Assert.Contains("100%", TestGame.Texts(INFO + "mInfoCont"));
 			Click(INFO + "close_btn");
 			Click(MAP + "mBottomRightCont/tBackCont/bg_3");
 			Click(G + "mMenuCont/mItem#1/bg_76");
