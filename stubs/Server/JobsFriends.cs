@@ -340,8 +340,14 @@ public partial class Game {
 		mHandlers["gwardek"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwardek = new { gs = WarFights(GuildOf(p), true) } };
 		mHandlers["gwardef"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwardef = new { gs = WarFights(GuildOf(p), false) } };
 		mHandlers["gwarrecord"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwarrecord = new { ts = WarRecords(GuildOf(p)) } };
-		mHandlers["gwarcont"] = (q, p) => GuildOf(p) == null ? (object)new { stat = "Not in a guild." } : new { gwarcont = new { ts = Ranked(GuildOf(p)).Select((_id, i) =>
-			new { u = _id, n = Member(_id)[0], i = Member(_id)[2], l = Member(_id)[1], m = GuildOf(p).roles[_id], s = TITLE, uscore = Score(_id), cont = (Score(_id) * 100 / Math.Max(1, GuildOf(p).roles.Keys.Sum(Score))).ToString(), contrank = i + 1 }).ToList() } };
+		// contributions: a member's cont is its share of the guild's war score in per cent
+		mHandlers["gwarcont"] = (q, p) => {
+			Guild tGuild = GuildOf(p);
+			if(tGuild == null) return new { stat = "Not in a guild." };
+			int tTotal = Math.Max(1, tGuild.roles.Keys.Sum(Score));
+			return new { gwarcont = new { ts = Ranked(tGuild).Select((_id, i) =>
+				new { u = _id, n = Member(_id)[0], i = Member(_id)[2], l = Member(_id)[1], m = tGuild.roles[_id], s = TITLE, uscore = Score(_id), cont = (Score(_id) * 100 / tTotal).ToString(), contrank = i + 1 }).ToList() } };
+		};
 		Func<List<Guild>> tRanked = () => Guilds().OrderByDescending(_g => _g.gscore).ThenBy(_g => _g.gi).ToList();
 		mHandlers["guildranking"] = (q, p) => new { guildranking = new { d = tRanked().FindIndex(_g => _g.gi == p.guildId) + 1,
 			ts = tRanked().Select((_g, i) => new { gid = _g.gi.ToString(), gname = _g.gn, i = Member(_g.roles.First(_r => _r.Value == 3).Key)[2], s = "1", uscore = _g.gscore, ranking = i + 1 }).ToList() } };
