@@ -10,7 +10,7 @@ namespace com.rg.VeldeTor{
 			
 		}
 		public static Anim Create(Unit _unit, Cf.Anim _animEnum){
-			return new Anim{animEnum = _animEnum};
+			return new Anim{owner = _unit, animEnum = _animEnum};
 		}
 		public void Play(float _speed = 1){
 			totalTime = owner.mUnit.PlayAnim(animEnum, _speed);
