@@ -401,7 +401,7 @@ namespace com.rg.VeldeTor {
 				UtilG.LogWarning ("警告:线上文件和本地文件都不存在.");
 			}
 
-			StartCoroutine (ToCacheClear ());
+			yield return StartCoroutine (ToCacheClear ());
 
 			ToDownload ();
 		}
