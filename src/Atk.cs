@@ -69,8 +69,10 @@ namespace com.rg.VeldeTor{
 				}
 				else {
 					var rate = rates[rates.Length - 1];
-					var tRound = Round.Create(this, float.Parse(rate));
-					subList.Add(tRound);
+					if(!string.IsNullOrEmpty(rate)){
+						var tRound = Round.Create(this, float.Parse(rate));
+						subList.Add(tRound);
+					}
 				}
 			}
 			if(subList.Count == 0){
