@@ -93,7 +93,7 @@ public class BaseAndroid : TheSDK
         activityAndroidJavaObject.Call("runOnUiThread", new AndroidJavaRunnable(
             delegate {
 			    activityAndroidJavaObject.Call("SDKPay", roleid, roleName, roleLevel, roleBalance, roleVip, 
-                    roleParty, serverName, buyDesc, orderId, buyId, double.Parse(price), buyName, serverId);
+                    roleParty, serverName, buyDesc, orderId, buyId, double.Parse(price, System.Globalization.CultureInfo.InvariantCulture), buyName, serverId);
         }));
     }
 	
@@ -148,7 +148,7 @@ public class BaseAndroid : TheSDK
                 Debug.Log("tPrice = " + tPrice);
 
                 float _ret_f = 0;
-                Single.TryParse(tPrice, out _ret_f);
+                Single.TryParse(tPrice, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out _ret_f);
                 SetRevenue(_ret_f);
             }
             
