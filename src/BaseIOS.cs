@@ -315,7 +315,7 @@ public class BaseIOS : TheSDK
                 string tPrice = mCachedPayAmount;
                 Debug.Log("tPrice = " + tPrice);
                 float tRevenue = 0;
-                float.TryParse(tPrice, out tRevenue);
+                float.TryParse(tPrice, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out tRevenue);
 
                 SetRevenue(tRevenue);
             }
@@ -527,7 +527,7 @@ public class BaseIOS : TheSDK
 
 	public override void ZalvaliaPayAction ()
 	{
-		string roleName = Dt.inst.dCub.i;
+		string roleName = Dt.inst.dCub.n;
 		ZalvaliaPayAction (roleName);
 	}
 
