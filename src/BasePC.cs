@@ -65,17 +65,21 @@ public class BasePC : TheSDK
 		string subject = "式神物語Androidお問い合わせ";
 		string body = "" 
 			+ "お問い合わせありがとうございます。"+v9
-				+"■お客様情報:  "+v1+v9
-				+"■ご利用のワールド  %"+v2+"%"+v9
+				+"■お客様情報:  "+EscapeMailValue(v1)+v9
+				+"■ご利用のワールド  %25"+EscapeMailValue(v2)+"%25"+v9
 				+"■お問い合わせ内容をご記入ください。"+v9+ v9
 				+"◆問題が発生した日時:  "+v9
-				+"◆ご使用の機種名:  "+v3+v9
-				+"◆OSのバージョン:  "+SystemInfo.operatingSystem+v9
-				+"◆アプリバージョン:  "+v5+v9+ v9
+				+"◆ご使用の機種名:  "+EscapeMailValue(v3)+v9
+				+"◆OSのバージョン:  "+EscapeMailValue(SystemInfo.operatingSystem)+v9
+				+"◆アプリバージョン:  "+EscapeMailValue(v5)+v9+ v9
 				+"◆現象が発生した操作や状況:  "+v9
 				+"◆エラーメッセージの内容:  "+v9 + v9+ v9;
 		string mailToString="mailto:" + to + "?Subject=" + subject + "&Body=" + body + "";
 		System.Diagnostics.Process.Start(mailToString);
+	}
+	private static string EscapeMailValue(string value)
+	{
+		return Uri.EscapeDataString(value ?? String.Empty);
 	}
 	public override void SetGoToMarket()
 	{
