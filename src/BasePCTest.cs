@@ -80,9 +80,9 @@ public class BasePCTest: TheSDK
 		string subject = "式神物語Androidお問い合わせ";
 		string body = "" 
 			+ "お問い合わせありがとうございます。"+v9
-				+"■お客様情報:  "+v1+v9
+				+"■お客様情報:  "+Uri.EscapeDataString(v1 ?? "")+v9
 				+"■ID"+v10+v9
-				+"■ご利用のワールド  %"+v2+"%"+v9
+				+"■ご利用のワールド  %25"+Uri.EscapeDataString(v2 ?? "")+"%25"+v9
 				+"■お問い合わせ内容をご記入ください。"+v9+ v9
 				+"◆問題が発生した日時:  "+v9
 				+"◆ご使用の機種名:  "+v3+v9
