@@ -548,6 +548,11 @@ namespace com.rg.VeldeTor
             tR.x -= 10f;
             tR.y -= 90f;
             cameraSceneTf.eulerAngles = tR;
+
+            if (_callback != null)
+            {
+                _callback();
+            }
         }
 
         public void SetRotForBoss(MDele.MCallback _callback = null)
@@ -788,19 +793,20 @@ namespace com.rg.VeldeTor
                 LightmapData tLightmapData = new LightmapData();
                 tLightmapData.lightmapFar = tTex;
                 tCachedDestLightmapData[0] = tLightmapData;
+                mCachedDestLightmapData = tCachedDestLightmapData;
                 LightmapSettings.lightmaps = tCachedDestLightmapData;
             });
             tRef.BeginLoad();
         }
         public void ResetLightmap()
         {
-            mCachedDestLightmapData = null;
             if (mCachedDestLightmapData != null) {
                 foreach(LightmapData tItem in mCachedDestLightmapData) {
                     tItem.lightmapFar = null;
                     tItem.lightmapNear = null;
                 }
             }
+            mCachedDestLightmapData = null;
         }
 
         public void TreeCamera(bool _show)
