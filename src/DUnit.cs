@@ -1026,7 +1026,7 @@ public class DUnit{
 			mUnit.ShowFloatWord(Lang.inst().Get(2, 911), true, 4258267391u, 3671982335u, 1060378367u, false, false);
 			SkillEvent tSkillEvent = SkillEvent.Create(tProperty.skillEvent.skill, (RDSkillEvent)UtilG.Clone(tProperty.skillEvent.rdSkillEvent));
 			tSkillEvent.unit = null;
-			SkillProperty tSP = SkillProperty.Create(tProperty.skillEvent, unit);
+			SkillProperty tSP = SkillProperty.Create(tSkillEvent, unit);
 			tSP.Enter();
 		}
 	}
