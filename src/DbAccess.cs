@@ -82,6 +82,15 @@ namespace com.rg.VeldeTor
         /// <returns></returns>
         public int ExecuteNonQuery(string sqlQuery, SqliteParameter[] _paraArr)
         {
+            if (mDbConnection == null)
+            {
+                this.InitDB(mConnectionString);
+            }
+
+            if (mDbCommand != null)
+            {
+                mDbCommand.Dispose();
+            }
             mDbCommand = mDbConnection.CreateCommand();
             mDbCommand.CommandText = sqlQuery;
             if (_paraArr != null)
