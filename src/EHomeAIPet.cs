@@ -175,24 +175,25 @@ namespace com.rg.VeldeTor
             if (!isPlay)
             {
                 isPlay = true;
+                this.CancelInvoke("PolicyCenter");
                 mCurBehavior = null;
                 mCurBehavior = mBehaviorDic[AIBehaviorEnum.Win];
                 mCurBehavior.Process();
                 int tIndex = UnityEngine.Random.Range(1, 4);
                 Sound.instance.Play("externalSound/UnitSound" + "/" + mRDUnit.model.modelName + "_0" + tIndex);
                 UtilG.Log("点到了吗？ 播放声音：" + mRDUnit.model.modelName + "_0" + tIndex);
-            }
 
-            if (winAnimTime == 0)
-            {
-                winAnimTime = 3;
-            }
+                if (winAnimTime == 0)
+                {
+                    winAnimTime = 3;
+                }
 
-            mDelay.RegisterDelay(() =>
-            {
-                isPlay = false;
+                mDelay.RegisterDelay(() =>
+                {
+                    isPlay = false;
+                }
+                , winAnimTime);
             }
-            , winAnimTime);
 
         }
 
