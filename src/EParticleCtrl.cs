@@ -131,6 +131,7 @@ public class EParticleCtrl : MonoBehaviour
 	List<Sub> cachedSubList = new List<Sub>();
     
 	float mLeftTime = 3.0f;
+	float mPlayedTime = 0f;
     float mSpeed = 1.0f;
     float mCachedMaxTime = 3.0f;
 	bool isPlaying = false;
@@ -166,6 +167,7 @@ public class EParticleCtrl : MonoBehaviour
 		}
 
 		float deltaTime = mEffectedByTimeScale ? Time.deltaTime : Time.unscaledDeltaTime;
+		mPlayedTime += deltaTime;
 
 		for( int i = 0; i < cachedSubList.Count; ++i )
 		{
@@ -174,9 +176,7 @@ public class EParticleCtrl : MonoBehaviour
 			{
 				continue;
 			}
-            sub.delay -= deltaTime;
-
-            if (sub.delay <= 0)
+            if (sub.delay <= mPlayedTime)
 			{
 				cachedSubList.Remove( sub );
 				--i;
@@ -274,6 +274,8 @@ public class EParticleCtrl : MonoBehaviour
 		mModel = _model;
 		cachedSubList.Clear();
 		cachedSubList = new List<Sub>( subList );
+		mPlayedTime = 0f;
+		mCachedMaxTime = maxTime;
 		isPlaying = true;
 	}
 
@@ -295,6 +297,7 @@ public class EParticleCtrl : MonoBehaviour
 			mBlindingDic.Add( BlindingPosition.ChestPoint, "Chestpoint" );
 			mBlindingDic.Add( BlindingPosition.FloatPoint, "Piaozipoint" );
 		}
-		return mBlindingDic[_pos];
+		string name;
+		return mBlindingDic.TryGetValue( _pos, out name ) ? name : string.Empty;
 	}
 }
