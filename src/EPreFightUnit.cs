@@ -252,6 +252,7 @@ namespace com.rg.VeldeTor
 					}
 					string tPath = "externalModel/Anim/Bone_" + mRDUnit.model.boneID + "/" + t.name;
 					RgAsset.Ref tAnimRef = RgAsset.instance.GetRef( tPath, typeof( AnimationClip ), AssetType.ModelAnim );
+					mAnimRefList.Add(tAnimRef);
 					tAnimRef.param = new object[1];
 					tAnimRef.param[0] = t;
 					tAnimRef.RegisterListener(RgAsset.ListenerType.End, (_ref) =>
@@ -260,12 +261,30 @@ namespace com.rg.VeldeTor
 						if (tCtrlObj == null)
 						{
 							UtilG.LogWarning(name + ", , id = " + mRDUnit.id + ", " + t + ", 控制器赋值 加载动画文件为空 tCtrlObj, 返回 tPath = " + tPath);
+							--tCnt;
+							if (tCnt == 0)
+							{
+								PlayAnim(mIdleAnim);
+								if (initCallBack != null)
+								{
+									initCallBack();
+								}
+							}
 							return;
 						}
 						AnimationClip tClipObj = (AnimationClip)tCtrlObj;
 						if (tClipObj == null)
 						{
 							UtilG.LogWarning(name + ", , id = " + mRDUnit.id + ", " + t + ", 控制器赋值 222 加载动画文件为空 tClipObj, 返回 tPath = " + tPath);
+							--tCnt;
+							if (tCnt == 0)
+							{
+								PlayAnim(mIdleAnim);
+								if (initCallBack != null)
+								{
+									initCallBack();
+								}
+							}
 							return;
 						}
 						RDUnitAnim tTmpAnim = (RDUnitAnim)_ref.param[0];
