@@ -533,7 +533,7 @@ namespace com.rg.VeldeTor
             public float mTimer;
             public void Progress(BehaviourEnum _enum)
             {
-                if (!stop)
+                if (!stop && _enum == mEnum)
                 {
                     switch (_enum)
                     {
