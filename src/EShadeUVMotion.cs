@@ -46,6 +46,15 @@ namespace com.rg.VeldeTor
             }
         }
 
+        void OnDestroy()
+        {
+            if (mMat != null)
+            {
+                Destroy(mMat);
+                mMat = null;
+            }
+        }
+
 
 
         #endregion
