@@ -263,15 +263,16 @@ namespace com.rg.VeldeTor
             mMarkedAsPaused = false;
             if (_translation <= 0f)
             {
-                audioSource.volume = 1f;
+                audioSource.volume = ChkCanPlayEffect() ? 1f : 0f;
                 audioSource.Play();
             }
             else
             {
+                audioSource.Play();
                 TweenVolume tweenVolume = TweenVolume.Begin(audioSource.gameObject, _translation, 1f);
                 EventDelegate.Add(tweenVolume.onFinished, () =>
                 {
-                    if (audioSource != null)
+                    if (audioSource != null && audioSource.isPlaying == false)
                     {
                         audioSource.Play();
                     }
