@@ -85,7 +85,7 @@ public class JPAndroid:BaseAndroid
 		{
 			return v2;
 		}
-		return v2;
+		return v1;
 	}
 	//string ver show
 	public override string getVersionShow(){
