@@ -201,6 +201,7 @@ namespace com.rg.VeldeTor
                     tListener.roundCount--;
                     if (tListener.roundCount <= 0) {
                         mDeltaListenerList.RemoveAt(i);
+                        i--;
                     } else {
                         tListener.deltaTime += tListener.roundTime;
                     }
@@ -1223,7 +1224,7 @@ namespace com.rg.VeldeTor
             if (_chinese) {
                 tSize = (int)(tSize * 0.8f);
             }
-            float tOutlineSize = (tSize / 25);
+            float tOutlineSize = (tSize / 25f);
 
             RgLabel tLabel = null;
             if (_chinese) {
@@ -2159,7 +2160,7 @@ namespace com.rg.VeldeTor
             } else if (_state == Icon.State.Remove) {
                 for (int i = 0; i < mSkillPropertyIconList.Count; i++) {
                     if ((tSkillEffect == null && System.Object.ReferenceEquals(mSkillPropertyIconList[i].skillProperty, _prop))
-                        || (tSkillEffect != null && System.Object.ReferenceEquals(tSkillEffect.owner, _prop))) {
+                        || (tSkillEffect != null && mSkillPropertyIconList[i].kind == _kind && System.Object.ReferenceEquals(tSkillEffect.owner, _prop))) {
                         tIcon = mSkillPropertyIconList[i];
                         tIcon.Dispose();
                         tIcon = null;
@@ -2171,7 +2172,7 @@ namespace com.rg.VeldeTor
             } else if (_state == Icon.State.Update) {
                 for (int i = 0; i < mSkillPropertyIconList.Count; i++) {
                     if ((tSkillEffect == null && System.Object.ReferenceEquals(mSkillPropertyIconList[i].skillProperty, _prop))
-                        || (tSkillEffect != null && System.Object.ReferenceEquals(tSkillEffect.owner, _prop))) {
+                        || (tSkillEffect != null && mSkillPropertyIconList[i].kind == _kind && System.Object.ReferenceEquals(tSkillEffect.owner, _prop))) {
                         mSkillPropertyIconList[i].Update(_rate);
                     }
                 }
