@@ -55,8 +55,10 @@ namespace com.rg.VeldeTor {
         public override void CombineNet (DNet _data) {
             if (_data == null) return;
             var d = (DNetPVPWeeklyAward) _data;
+            foreach (var t in d.ts) {
             var l = new RDPVPWeeklyAwardItem ();
-            if (dbDic.ContainsKey (l.id)) {
+            l.id = t.id;
+            if (GetById (l.id) != null) {
                 var i = dbDic[l.id];
                 l.name = i.name;
                 l.id = i.id;
@@ -71,6 +73,7 @@ namespace com.rg.VeldeTor {
                 l.awardItemList = i.awardItemList;
                 l.awardMnyValue = i.awardMnyValue;
                 list.Add (l);
+            }
             }
         }
 
