@@ -41,6 +41,9 @@ namespace com.rg.VeldeTor
 			count = data.count;
 			UtilG.Log("this.id========实现-组合网络数据========"+this.id);
 			RDItem dao_Config = RDItem.GetById(id);
+			if (dao_Config == null) {
+				return;
+			}
 			this.kind 		= dao_Config.kind;
 			this.kindName   = dao_Config.kindName;
 			this.name	 	= dao_Config.name;
