@@ -232,7 +232,7 @@ namespace com.rg.VeldeTor
                 }
 
 
-                string strSql = "select count(i) from config_event where id in ( " + sql_strArr + " )";
+                string strSql = "select id from config_event where id in ( " + sql_strArr + " )";
 
             SqliteDataReader tSkillReader = DbAccessSkill.Instance().ExecuteQuery(strSql);
 
@@ -320,6 +320,13 @@ namespace com.rg.VeldeTor
                 this.whereToUse  = tOrig.whereToUse;
                 this.skillGrounp = tOrig.skillGrounp;
                 this.animList = tOrig.animList;
+                this.mRdSkillEventIDList = new List<int>(tOrig.mRdSkillEventIDList);
+                this.mRdSkillEventList = null;
+                this.atkCount = tOrig.atkCount;
+                this.beamCount = tOrig.beamCount;
+                this.soundCaster = tOrig.soundCaster;
+                this.soundTaker = tOrig.soundTaker;
+                this.effectBarrageMoveSpd = tOrig.effectBarrageMoveSpd;
             }
             else
             {
@@ -516,6 +523,7 @@ namespace com.rg.VeldeTor
             tRD_Skill.id = UtilG.ConvertToInt32(tSkillReader[ModelSkill["id"]]);
             tRD_Skill.name = UtilG.ConvertToString(tSkillReader[ModelSkill["name"]]);
             tRD_Skill.desc = UtilG.ConvertToString(tSkillReader[ModelSkill["desc"]]);
+            tRD_Skill.desc2 = UtilG.ConvertToString(tSkillReader[ModelSkill["desc2"]]);
             tRD_Skill.desc3 = UtilG.ConvertToString(tSkillReader[ModelSkill["desc3"]]);
             tRD_Skill.mDescKeyStr = UtilG.ConvertToString(tSkillReader[ModelSkill["descKey"]]);
             tRD_Skill.element = (Cf.ElementEnum)UtilG.ConvertToInt32(tSkillReader[ModelSkill["element"]]);
