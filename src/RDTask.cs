@@ -69,7 +69,12 @@ namespace com.rg.VeldeTor
                     add.id = item.i;
                     add.num = item.num;
                     add.flag = item.flag;
-                    RDTaskItem temp = dic[add.id];
+                    RDTaskItem temp;
+                    if (!dic.TryGetValue(add.id, out temp))
+                    {
+                        UtilG.LogWarning("任务数据异常id========" + add.id);
+                        continue;
+                    }
                     add.name = temp.name;
                     add.kind = temp.kind;
                     add.desc = temp.desc;
