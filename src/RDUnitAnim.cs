@@ -64,7 +64,7 @@ namespace com.rg.VeldeTor
 					string[] array = rDUnitAnim2.rate.Split(';');
 					if (!string.IsNullOrEmpty(array[0]))
 					{
-						num = float.Parse(array[0]);
+						num = float.Parse(array[0], System.Globalization.CultureInfo.InvariantCulture);
 					}
 					rDUnitAnim2.timeShakeBefore = rDUnitAnim2.length * num;
 					rDUnitAnim2.timeShakeAfter = rDUnitAnim2.length - rDUnitAnim2.timeShakeBefore;
