@@ -101,7 +101,10 @@ namespace com.rg.VeldeTor
 
             GUILayout.EndHorizontal();
 
-            mDeltaTime += Time.deltaTime;
+            if (Event.current.type == EventType.Repaint)
+            {
+                mDeltaTime += Time.deltaTime;
+            }
 
             // Subtracting 3 instead of zeroing keeps the overshoot, so 3.2 leaves 0.2 toward the
             // next pass.

@@ -16,6 +16,13 @@ namespace UnityEngine
 	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 
 	public sealed class GUILayoutOption { }
+	// The GUI event being handled; OnGUI is not called here, so it stays a repaint.
+	public enum EventType { Repaint, Layout }
+	public sealed class Event
+	{
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
 
 	public class GUI
 	{
