@@ -265,6 +265,10 @@ namespace com.rg.VeldeTor
             if (!string.IsNullOrEmpty(tWWW.error))
             {
                 UtilG.LogWarning("场景加载失败... error = " + tWWW.error + ", path = " + _item.p);
+                if (_callback != null)
+                {
+                    _callback();
+                }
             }
             else
             {
@@ -561,7 +565,7 @@ namespace com.rg.VeldeTor
                     }
                     else
                     {
-                        string tPath = _assetInfo.p;
+                        string tPath = Cf.URL_RES_BASE + _assetInfo.p;
                         int tVersion = _assetInfo.v;
                         WWW tWWW = WWW.LoadFromCacheOrDownload(tPath, tVersion);
                         tWWW.threadPriority = ThreadPriority.Low;
@@ -650,6 +654,10 @@ namespace com.rg.VeldeTor
                     case AssetType.ModelAnim: tResKey   = AssetConfig.RES_MODEL;break;
                 }
 
+                if (string.IsNullOrEmpty(tResKey))
+                {
+                    return false;
+                }
                 List<AssetConfig.Item> tItemList = assetConfig.dic[tResKey];
                 tPath = tPath.Replace('/', '&') + ".unity3d";
                 for (int i = 0, iMax = tItemList.Count; i < iMax; i++)
