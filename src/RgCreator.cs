@@ -116,6 +116,7 @@ namespace com.rg.VeldeTor
             t.SetScale (Vector3.one);
             t.Show (string.Empty, _name);
             t.SetPos(_x, _y);
+            t.Depth = _depth;
             return t;
         }
 
