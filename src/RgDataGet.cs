@@ -476,8 +476,11 @@ namespace com.rg.VeldeTor
                         {
 
 
-                            _uMain.uWinSummon.SummonSuccess(null, Dt.inst.dMcid);
-                            hasChangeUI = true;
+                            if (_uMain.uWinSummon != null)
+                            {
+                                _uMain.uWinSummon.SummonSuccess(null, Dt.inst.dMcid);
+                                hasChangeUI = true;
+                            }
                         }
                     }
 
@@ -2164,9 +2167,10 @@ namespace com.rg.VeldeTor
 
             if (_data != null)
             {
+                List<object> tMailItems = null;
                 if (_data.receive != null)
                 {
-                    RgDataGet.ReceiveDataList(_data.receive,_data.mcid);
+                    tMailItems = RgDataGet.ReceiveDataList(_data.receive,_data.mcid);
                 }
                 else
                 {
@@ -2290,7 +2294,7 @@ namespace com.rg.VeldeTor
                     }
 
                     //产生很多碎片是利用_mcid数据产生道具
-                    List<object> _tItemIcons = RgDataGet.ReceiveDataList(_data.receive, _data.mcid);
+                    List<object> _tItemIcons = _data.receive != null ? tMailItems : RgDataGet.ReceiveDataList(_data.receive, _data.mcid);
                     if (_tItemIcons != null && _tItemIcons.Count > 0)
                     {
                         _uMain.uWinMail.BaoxiangOpenEffect(_tItemIcons[0], _actionCode);
@@ -2548,7 +2552,7 @@ namespace com.rg.VeldeTor
                 {
                     Dt.inst.dCub = _data.cub;
                 }
-                if (_data.rs != null)
+                if (_data.rs != null && _uMain.uWinZhaocaimao != null)
                 {
                     _uMain.uWinZhaocaimao.hitCount = float.Parse(_data.rs);
                 }
