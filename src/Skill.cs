@@ -329,7 +329,8 @@ namespace com.rg.VeldeTor
 				return CastCheckResult.No;
 			}
 			
-			if( sub == null || sub.GetTargets().Count == 0)
+			List<Unit> castTargets = sub == null ? null : sub.GetTargets();
+			if( castTargets == null || castTargets.Count == 0)
 			{
 				return CastCheckResult.No;
 			}
@@ -869,7 +870,7 @@ namespace com.rg.VeldeTor
 					break;
 				}
 				
-				duDamage = baseValue * skillProperty.value;
+				duDamage = baseValue * skillProperty.value / 100;
 			}
 			else
 			{
