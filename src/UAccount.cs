@@ -442,6 +442,7 @@ namespace com.rg.VeldeTor
         {
             UWinTool.ShowSubmitAlert(mLoginCont, _stat, 100, () =>
             {
+                if (!_result) return;
                 Debug.Log("DELETE SUCCESS");
                 TheSDK.instance.ClearLocalUserInfo();
                 mRt.RemoveAccount();
@@ -487,7 +488,7 @@ namespace com.rg.VeldeTor
 
             RgContainer cont2 = RgCreator.CreateContainer(mLoginCont, "tContTwo", 0f, -110);
             RgLabel rgLabel4 = RgCreator.CreateText(cont2, Lang.inst().Get(Lang.Index.LANG_2, 26), -250f, 220f, 9, 24, UIWidget.Pivot.Left, 0f, 4209818623u);
-            rgLabel.CancelOutline();
+            rgLabel4.CancelOutline();
             RgSprite serverChoiceChildBgImg = RgCreator.CreateSprite(cont2, "internalNGUI/Atlas/BasePre/BasePre", "panel_bg_16", 0f, 170, 6);
             serverChoiceChildBgImg.SetStyle(UIBasicSprite.Type.Sliced);
             serverChoiceChildBgImg.SetWH(500f, 60f);
@@ -503,7 +504,7 @@ namespace com.rg.VeldeTor
             RgSprite stateSprite = RgCreator.CreateSprite(cont2, "internalNGUI/Atlas/BasePre/BasePre", GetStateIconByState(mSelectedServerData.f), 180f, 170f, 8);
 
             RgLabel serverListRgLabel = RgCreator.CreateText(mLoginCont, Lang.inst().Get(Lang.Index.LANG_2, 27), -250f, 8f, 9, 24, UIWidget.Pivot.Left, 0f, 4209818623u);
-            rgLabel.CancelOutline();
+            serverListRgLabel.CancelOutline();
 
             RgContainer mask = UtilUI.CreateMask(mLoginCont, new Vector3(0f, -127f, 0f), new Vector4(0f, 0f, 540f, 230f), depth: 1, offsetY: 0, useScroll: false);
             //根据数据设置滚动条高度
@@ -548,7 +549,7 @@ namespace com.rg.VeldeTor
         private void ClickChouseSer(GameObject _obj)
         {
             var severData = (MVersion.Ts)RgView.GetListener(_obj).parameter;
-            if (severData.o.Equals("2") || severData.f.Equals("4"))
+            if ("2".Equals(severData.o) || severData.f.Equals("4"))
             {
                 ServerInfo(mStartCont, severData);
             }
