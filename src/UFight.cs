@@ -16,6 +16,7 @@ namespace com.rg.VeldeTor {
 		
 		private RgContainer mReadyCont;
 		private RgContainer mGoCont;
+		private bool mGoCity = false;
 		
 		public UFight(){
 		}
@@ -100,9 +101,10 @@ namespace com.rg.VeldeTor {
 		#endregion
 		#region go
 		public void GoGoGoMotion(bool _active, bool _city = false){
-			if(_city){
+			if(_city || mGoCity){
 				mGoCont = UtilG.Destory<RgContainer>(mGoCont);
 			}
+			mGoCity = _city;
 			
 			if(mGoCont == null){
 				mGoCont = RgCreator.CreateContainer(this, "mGoCont", 0, 0, 0, 0);
