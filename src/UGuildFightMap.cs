@@ -19,6 +19,7 @@ namespace com.rg.VeldeTor
 		RgContainer mTopCont = null;
 
 		RgContainer mTowerRegionCont = null;
+		RgContainer mTowerCont = null;
 
 		RgContainer mChatCont = null;
 		RDGuildWar.DNetGuildWar mGuildWarData = null;
@@ -320,12 +321,16 @@ namespace com.rg.VeldeTor
 								}
 								tJinduTimeDown.Text = str_h + ":" + str_m + ":" + str_s;
 								if (Dt.inst.dCub.guildlvl == 2 || Dt.inst.dCub.guildlvl == 3) {
-									if (mGuildWarData.wtime > 20 * 60 && mMenuIcon == null) {
+									if (timeDownNum > 20 * 60 && mMenuIcon == null) {
 										mMenuIcon = RgCreator.CreateSprite (mMenuCont, "externalNGUI/Atlas/Base/Base", "home_btn_renshu", -170, 0, 1, UIWidget.Pivot.Center);
 										mMenuIcon.SetScale (0.8f);
 										mMenuIcon.GetEventLis (true).onClick += delegate(GameObject _obj) {
-											RgNetwork.SendHttp (mRt, "action", "&key=s6&b=" + mGuildWarData.bid);
+											UWinTool.ShowSubmitAlert (mUGuildFightMap, Lang.inst ().Get (2, 1103), 10, delegate() {
+												RgNetwork.SendHttp (mRt, "action", "&key=s6&b=" + mGuildWarData.bid);
+											});
 										};
+									} else if (timeDownNum <= 20 * 60 && mMenuIcon != null) {
+										mMenuIcon = UtilG.Destory (mMenuIcon);
 									}
 								}
 	
@@ -419,6 +424,8 @@ namespace com.rg.VeldeTor
 			if (mGuildWarData.ts != null && mGuildWarData.ts.Count > 0) {
 				mTowerRegionCont = UtilG.Destory (mTowerRegionCont);
 				mTowerRegionCont = RgCreator.CreateContainer (mUGuildFightMap, "mTowerRegionCont", 0, 0, 0);
+				mTowerCont = UtilG.Destory (mTowerCont);
+				mTowerCont = RgCreator.CreateContainer (mMask, "mTowerCont", 0, 0, 0);
 
 				Vector2[] mineArr = new Vector2[]{
 					new Vector2 (-319, 42), new Vector2 (-190, 208), new Vector2 (-21, 182), new Vector2 (282, 180), new Vector2 (427, -36), new Vector2 (569, 196),
@@ -431,7 +438,7 @@ namespace com.rg.VeldeTor
 				};
 
 				for (int i = 0; i < mGuildWarData.ts.Count; i++) {
-					GuildTower (mGuildWarData.ts [i], i + 1, mMask, mineArr [i].x, mineArr [i].y);
+					GuildTower (mGuildWarData.ts [i], i + 1, mTowerCont, mineArr [i].x, mineArr [i].y);
 				}
 			}
 
