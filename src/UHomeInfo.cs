@@ -719,8 +719,11 @@ public class UHomeInfo : RgContainer {
 		}
 		else
 		{
-			UtilUI.ContRotXShowEffect(btns[0], 30);
-			btns[0].active = true;
+			if(btns.Count > 0)
+			{
+				UtilUI.ContRotXShowEffect(btns[0], 30);
+				btns[0].active = true;
+			}
 			LinkBtnAction(btns, 1, true, type);
 		}
 	}
