@@ -186,6 +186,12 @@ namespace com.rg.VeldeTor {
 				case Cf.BuildEnum.JingJiChang:
 					menuIndex = 11;
 					break;
+				case Cf.BuildEnum.YuShenTan:
+					menuIndex = 9;
+					break;
+				case Cf.BuildEnum.ShiLianTa:
+					menuIndex = 10;
+					break;
 				default:
 		            break;
 			}
