@@ -779,7 +779,7 @@ namespace com.rg.VeldeTor
             RgTexture tItemFg = null;
             GameObject tPt = null;
             int fixedBarNum = 3;
-            int fixedId = 0;
+            int fixedId = -1;
             if (_bool)
             {
                 for (int i = 0; i < fixedBarNum; i++)
@@ -790,7 +790,7 @@ namespace com.rg.VeldeTor
                         break;
                     }
                 }
-                if (fixedId == 0)
+                if (fixedId == -1)
                 {
                     List<int> tIndexList = new List<int>();
                     List<int> tIndexListTwo = new List<int>();
@@ -852,7 +852,7 @@ namespace com.rg.VeldeTor
                         break;
                     }
                 }
-                if (fixedId == 0)
+                if (fixedId == -1)
                 {
                     List<int> tIndexList = new List<int>();
                     List<int> tIndexListTwo = new List<int>();
