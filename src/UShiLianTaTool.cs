@@ -67,7 +67,7 @@ namespace com.rg.VeldeTor
 
 
 			string tMStrr = string.Empty;
-			tMStrr = ( ( Dt.inst.dTower.c / 100 ) % 10 ) + "-" + (( Dt.inst.dTower.c )%10);
+			tMStrr = ( ( Dt.inst.dTower.c / 100 ) % 10 ) + "-" + (( Dt.inst.dTower.c )%100);
 			RgLabel tMessage2 = RgCreator.CreateText( tWinCont, Lang.inst().Get(2,62) + tMStrr,
 			                                                  203, -220, 10, 22,  UIWidget.Pivot.Right  );
 			tMessage2.SetColor( uint.MaxValue );
