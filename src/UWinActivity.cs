@@ -358,6 +358,10 @@ namespace com.rg.VeldeTor
 			RgLabel rgLabel2 = RgCreator.CreateText(rgContainer, _Sts.btime + Lang.inst().Get(2, 722, new object[0]) + _Sts.etime, -131f, 246f, 20, 25, UIWidget.Pivot.Left, 0f, 4209818623u);
 			rgLabel2.SetColor(4294967295u);
 			int count = _Sts.ps.Count;
+			if (count == 0)
+			{
+				return;
+			}
 			bool flag = true;
 			string empty = string.Empty;
 			float num = 0f;
