@@ -159,7 +159,7 @@ namespace com.rg.VeldeTor{
 
                 string s = tDataItem.title;
                 string title = string.IsNullOrEmpty(s) ? string.Empty : s.Substring(0, Mathf.Max(0, s.IndexOf("http://")));
-                if (string.IsNullOrEmpty(title)){
+                if (string.IsNullOrEmpty(s) || s.IndexOf("http://") < 0){
                     title = s;
                 }
                 string url = string.IsNullOrEmpty(s) ? string.Empty : s.Substring(title.Length);
