@@ -84,6 +84,9 @@ namespace com.rg.VeldeTor{
 			
 			base.CloseWin (_go);
 			mRt.RemoveWinAd ();
+			if (mCloseCallback != null){
+				mCloseCallback();
+			}
 		}
 	}
 }
