@@ -133,7 +133,7 @@ namespace com.rg.VeldeTor{
 		/// </summary>
 		/// <param name="_go"></param>
 		public override void CloseWin(GameObject _go) {
-			UtilUI.SetWinNewEffect3(mRuleBoard, delegate() {
+			UtilUI.SetWinNewEffect3(mWinCont, delegate() {
 
 				base.CloseWin(_go);
 				mRt.RemoveWinAWardRule();
