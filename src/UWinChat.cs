@@ -188,6 +188,8 @@ namespace com.rg.VeldeTor
                     sociatyList = tempTs;
 
                     //输入框
+                    if (tInputMask == null)
+                    {
                     tInputMask = UtilG.Destory(tInputMask);
                     tInputMask = UtilUI.CreateMask(mWinChat, new Vector3(-78f, -257, 0), new Vector4(0, 0, 700, 45), 8, 8);
                     //输入框   
@@ -197,6 +199,11 @@ namespace com.rg.VeldeTor
                     tInput.SetMaxLines(1);
                     tInput.SetMaxWidth(630);
                     tInput.SpacingY = 9;
+                    }
+                    else if (mSendBtnMask.active)
+                    {
+                        tInput.Value = string.Empty;
+                    }
                     lastChat = Dt.inst.dScroll.ts[0].i;
                     OpenChatPart(curTag);
                     mSendBtnMask.active = false;
@@ -261,9 +268,16 @@ namespace com.rg.VeldeTor
             if (sociatyList != null)
             {
                 sociatyNum = sociatyList.Count;
+                int shownNum = 0;
                 for (int i = 0; i < sociatyNum; i++)
                 {
-                    CreateChatItem(mShowChat, sociatyList[i], -440, -194, i, curTag);
+                    //检测屏蔽信息
+                    if (pingbiList.Contains(sociatyList[i].u))
+                    {
+                        continue;
+                    }
+                    CreateChatItem(mShowChat, sociatyList[i], -440, -194, shownNum, curTag);
+                    shownNum++;
                 }
             }
             lastY = 0;
@@ -401,9 +415,9 @@ namespace com.rg.VeldeTor
             int lines = 0;
             RgContainer tCont = RgCreator.CreateContainer(_parent, "mChatItem", _x, _y - _index * (32 + (lines - 1) * 10) + (lines - 1) * 20, 0, 0);
             RgLabel tContLabel = RgCreator.CreateText(tCont, Lang.inst().Get(2, 283) + " " + _notice.c, 0, 0, 1, 25, UIWidget.Pivot.Left, 0, 0xfaeedbff);
-            lines = (int)tContLabel.Height / 25;
             tContLabel.SetColor(4278255615);
             tContLabel.SetMaxWidth(880);
+            lines = (int)tContLabel.Height / 25;
             tCont.Y = _y - _index * (32 + (lines - 1) * 10) + (lines - 1) * 20;
         }
 
