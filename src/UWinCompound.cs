@@ -303,6 +303,7 @@ namespace com.rg.VeldeTor
         {
             AddMessage();
             AddData();
+            AddItem();
 
             if (selectEssence != null)
             {
