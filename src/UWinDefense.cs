@@ -19,6 +19,7 @@ namespace com.rg.VeldeTor
         private List<string> teamList = new List<string>();
         private List<RDUnit> petList = new List<RDUnit>();
         private Dictionary<int, EPreFightUnit> fUnitDict = new Dictionary<int, EPreFightUnit>();
+        private Dictionary<int, GameObject> circleDict = new Dictionary<int, GameObject>();
         private int teamCount = 5;
         private RgLabel leaderLabel;
         private RgContainer cardMask;
@@ -102,7 +103,9 @@ namespace com.rg.VeldeTor
                 //进入地图首次加载需判断是否有Guide
                 if (mRt.uWorldMap != null)
                 {
-
+                    World.mLight.transform.localEulerAngles = new Vector3(0, 20f, 0);
+                    mRt.uWorldMap.SetEffect(true);
+                    mRt.uWorldMap.HidePanel(true);
                 }
                 else if (Cf.IS_GUIDE)
                 {
@@ -226,6 +229,15 @@ namespace com.rg.VeldeTor
                 fUnitDict.Remove(unit.id);
                 preFtU.Dispose();
             }
+            GameObject circle;
+            if (circleDict.TryGetValue(unit.id, out circle))
+            {
+                circleDict.Remove(unit.id);
+                if (circle != null)
+                {
+                    GameObject.Destroy(circle);
+                }
+            }
         }
         private void AddDunit(int index, int loc)
         {
@@ -236,6 +248,7 @@ namespace com.rg.VeldeTor
 
             GameObject circle = Util3D.PlayParticleEffect(mWinDefense.tf, "Effect/Rg/Prefab/renwu_selected_effects", new Vector3(-340 + loc * 170, -165.7f, -600), -1, -1, true);
             UtilG.SetTreeLayer(circle.transform, "Layer_UI");
+            circleDict[unit.id] = circle;
 
             fUnitDict.Add(unit.id, preFtU);
         }
