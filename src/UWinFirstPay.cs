@@ -284,9 +284,9 @@ namespace com.rg.VeldeTor
             mBtnCont = UtilG.Destory(mBtnCont);
             mBtnCont = RgCreator.CreateContainer(mWinCont, "mBtnCont", 0, 0, 3);
 
-            mBtnSelectBg = RgCreator.CreateSprite(mBtnCont, "externalNGUI/Atlas/Base/Base", "panel_bg_5", 348, 165 + (mType * 60), 0);
+            mBtnSelectBg = RgCreator.CreateSprite(mBtnCont, "externalNGUI/Atlas/Base/Base", "panel_bg_5", 348, 165 - (mType * 60), 0);
             mBtnSelectBg.RY = 180;
-            mBtnSelectBtn = RgCreator.CreateSprite(mBtnCont, "externalNGUI/Atlas/Base/Base", "bg_75", 350, 165 + (mType * 60), 3);
+            mBtnSelectBtn = RgCreator.CreateSprite(mBtnCont, "externalNGUI/Atlas/Base/Base", "bg_75", 350, 165 - (mType * 60), 3);
 
             int num = 0;
             if (Dt.inst.dCub.idfa == 1)
@@ -426,7 +426,7 @@ namespace com.rg.VeldeTor
                 RgSprite flagS = null;
                 RgLabel flagNum = null;
                 //每日可购买
-                if (payradio.fs[i].f == 1 )
+                if (payradio.fs[i].f == 1 && payradio.fs[i].b != 1)
                 {
                     flagS = RgCreator.CreateSprite(container, "externalNGUI/Atlas/Base/Base", "flag_102", -120, 88, 4, UIWidget.Pivot.Left);
                 }
