@@ -661,7 +661,7 @@ namespace com.rg.VeldeTor
             string val = (string)RgView.GetListener(_go).parameter;
             if (val != null)
             {
-                string[] str = val.Split(',');
+                string[] str = val.Split(new char[] { ',' }, 2);
                 if (str != null && str.Length == 2)
                 {
                     string txt = Lang.inst().Get(2, 275, str[1]);
