@@ -101,6 +101,7 @@ namespace com.rg.VeldeTor {
         /// <param name="deUnitList"></param>
         public void LoadData(List<RDUnit> deUnitList) {
             petList = deUnitList;
+            LoadTeam();
             if (petList != null)
             {
                 for (int i = 0; i < petList.Count; i++)
