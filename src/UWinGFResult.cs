@@ -609,11 +609,11 @@ namespace com.rg.VeldeTor {
 		}
 		
 		/// <summary>
-		/// Runs mRt.RemoveWinLvUp first, then leaves the rest of closing to the base UWin handler
+		/// Runs mRt.RemoveWinGFResult first, then leaves the rest of closing to the base UWin handler
 		/// with the same game object.
 		/// </summary>
 		public override void CloseWin( GameObject _go ) {
-			mRt.RemoveWinLvUp();
+			mRt.RemoveWinGFResult();
 			base.CloseWin(_go);
 		}
 		
