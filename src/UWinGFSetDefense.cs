@@ -18,6 +18,7 @@ namespace com.rg.VeldeTor{
 		private int mSelectMenuIndex = 0;
 		private Dictionary<int , EPreFightUnit> mModelDic = new Dictionary<int, EPreFightUnit>();
 		private Dictionary<int , RDUnit> mModelUnitDataDic = new Dictionary<int, RDUnit>();
+		private Dictionary<int , GameObject> mEffectDic = new Dictionary<int, GameObject>();
 		public List<RDUnit> mCacheUnitList = new List<RDUnit>();
 		private RgLabel mLeaderSkillText1 = null;
 		private RgLabel mLeaderSkillText2 = null;
@@ -480,6 +481,7 @@ namespace com.rg.VeldeTor{
 			//特效
 			GameObject effect = Util3D.PlayParticleEffect (mModelCont.tf, "Effect/Rg/Prefab/renwu_selected_effects", new Vector3 (x, -165.7f, -600), -1, -1, true);
 			UtilG.SetTreeLayer (effect.transform, "Layer_UI");
+			mEffectDic[_idx] = effect;
 			mModelDic.Add (_idx , item);
 		}
 
@@ -514,6 +516,11 @@ namespace com.rg.VeldeTor{
 				EPreFightUnit item = mModelDic [index];
 				mModelDic.Remove (index);
 				item.Dispose ();
+				GameObject effect;
+				if (mEffectDic.TryGetValue (index, out effect)) {
+					mEffectDic.Remove (index);
+					GameObject.Destroy (effect);
+				}
 				mModelUnitDataDic.Remove (index);
 				if(mUnitListIcon.ContainsKey (_unit.id))
 				{
