@@ -148,7 +148,7 @@ namespace com.rg.VeldeTor {
 		}
 
 		public void UpdateShelterCont () {
-			if (this.tShelterCont == null) {
+			if (this.tShelterCont != null) {
 				this.tShelterCont = UtilG.Destory<RgContainer>(this.tShelterCont);
 			} else {
 				this.tShelterCont = RgCreator.CreateContainer(this.mWinCont, "tShelterCont", 0f, 0f, 0, 0f);
@@ -253,6 +253,7 @@ namespace com.rg.VeldeTor {
 			if (this.tUnitListOne.Count == 0 || this.tUnitListTwo.Count == 0) {
 				UtilG.Log("上阵式神不能为空");
 				UWinTool.ShowTextPrompt(this.mWinCont, Lang.inst().Get(2, 1143, new object[0]), 20, 0f);
+				this.UpdateShelterCont();
 				return;
 			}
 			Debug.Log((object)("tStrOne + tStrTwo======================" + tStrOne + "," + tStrTwo));
