@@ -201,6 +201,7 @@ namespace com.rg.VeldeTor
 			// them.
 			if (mSetPetContent != null)
 				UtilG.Destory(mSetPetContent);
+			mAddCount = 0;
 			mSetPetContent = RgCreator.CreateContainer(mCont, "mSetPetContent", 0.0f, 0.0f, 0, 0.0f);
 			// Three fixed slots at x = -338, -149 and 40. AddUnit places models with the same -338
 			// + i * 189 formula, so each model lands in its slot.
@@ -698,8 +699,10 @@ namespace com.rg.VeldeTor
 			if (mReceived == 3)
 			{
 				PopAwardItem(Dt.inst.dPackage.iid, Dt.inst.dPackage.type, Dt.inst.dPackage.num, 0);
+				mReceived = 2;
 			}
-			mReceived = 1;
+			else
+				mReceived = 1;
 		}
 		/// <summary>
 		/// The update of exchange list. 
