@@ -149,7 +149,7 @@ namespace com.rg.VeldeTor
         {
             if (Dt.inst.dCub != null)
             {
-                mPtRanks = Dt.inst.dPtRanking.ts;
+                mPtRanks = new List<DNetptRanking.PtRanking>(Dt.inst.dPtRanking.ts);
                 for (int i = 0; i < mPtRanks.Count; i++)
                 {
                     if (mPtRanks[i].name.Equals(Dt.inst.dCub.n))
@@ -169,7 +169,7 @@ namespace com.rg.VeldeTor
         {
             if (Dt.inst.dCub != null)
             {
-                mHurtRanks = Dt.inst.dPtRanking.hs;
+                mHurtRanks = new List<DNetptRanking.PtHurtRanking>(Dt.inst.dPtRanking.hs);
                 for (int i = 0; i < mHurtRanks.Count; i++)
                 {
                     if (mHurtRanks[i].name.Equals(Dt.inst.dCub.n))
@@ -260,12 +260,12 @@ namespace com.rg.VeldeTor
             mPanel.clipOffset = new Vector2(mPanel.clipOffset.x, mPanel.clipOffset.y);
 
             SetDragScroll(mMask.parent.tf, UIScrollView.Movement.Vertical, 100, UIScrollView.DragEffect.MomentumAndSpring);
-            // Left disabled until its rows exist. minIndex -99 to maxIndex 0 makes item indices
-            // count down from 0 as the list scrolls.
+            // Left disabled until its rows exist. minIndex 1 - length to maxIndex 0 gives one
+            // index per entry, counting down from 0 as the list scrolls.
             RgWrapContent wrapContent = mMask.go.AddComponent<RgWrapContent>();
             wrapContent.enabled = false;
             wrapContent.itemSize = mCellHeight;
-            wrapContent.minIndex = -99;
+            wrapContent.minIndex = 1 - length;
             wrapContent.maxIndex = 0;
 
             // The self bar is a child of mListCont rather than of mMask, so it stays still while
