@@ -761,13 +761,15 @@ namespace com.rg.VeldeTor
 
             RgSprite closeBth = RgCreator.CreateSprite(tCont, "externalNGUI/Atlas/Base/Base", "close_btn", 240f, 231f, 5);
             UIEventListener closeBthDie = closeBth.GetEventLis(true);
-            // Closing resets only the two slots. The next open re-marks deputies from the data
-            // because both slots start at -1 again.
+            // Closing resets the two slots and the cached ids. The next open re-marks deputies from
+            // the data because both slots start at -1 again.
             closeBthDie.onClick += (_go) =>
             {
                 tCont = UtilG.Destory(tCont);
                 mFuHuiIdx1 = -1;
                 mFuHuiIdx2 = -1;
+                mCacheOldFuHui1 = string.Empty;
+                mCacheOldFuHui2 = string.Empty;
             };
 
             RgSprite bgTitle = RgCreator.CreateSprite(tCont, "externalNGUI/Atlas/Base/Base", "panel_name_bg", 0, 240f, 4);
