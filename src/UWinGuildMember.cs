@@ -53,6 +53,10 @@ namespace com.rg.VeldeTor
         /// unique, UpdateData clears them, and the bottom button joins them with commas.
         /// </summary>
         private List<string> mApplyIDList = new List<string>();
+        /// <summary>
+        /// Row containers drawn by SingleItem; UpdateData destroys them before drawing new rows.
+        /// </summary>
+        private List<RgContainer> mItemConts = new List<RgContainer>();
         // =============================== MonoBehaviour ==============================================
         #region "[生命周期] 初始化"
         public UWinGuildMember()
@@ -132,6 +136,11 @@ namespace com.rg.VeldeTor
         {
             mGuildWarMemberData = Dt.inst.dGuildWarMember;
             mApplyIDList.Clear();
+            for (int i = 0; i < mItemConts.Count; ++i)
+            {
+                UtilG.Destory(mItemConts[i]);
+            }
+            mItemConts.Clear();
 
             // A null or empty ts draws no rows, but the button and header are still built, with a
             // count of zero.
@@ -360,6 +369,7 @@ namespace com.rg.VeldeTor
         private void SingleItem(RgContainer _parent, RDGuildWarMember.DNetGuildWarMemberItem _data, float _x, float _y, int _depth, bool _leader=false)
         {
             RgContainer tItemCont = RgCreator.CreateContainer(_parent, "tItemCont", _x, _y, _depth);
+            mItemConts.Add(tItemCont);
             RgSprite tItemBg = RgCreator.CreateSprite(tItemCont, "externalNGUI/Atlas/Base/Base", "panel_bg_1", 440, 0, 1, UIWidget.Pivot.Right);
             tItemBg.SetStyle(UIBasicSprite.Type.Sliced);
             // Right-pivoted at x 440. A width of 792 starts the row at -352, leaving room left of
@@ -436,14 +446,14 @@ namespace com.rg.VeldeTor
                 }
     
                 // With isapply 1, a positive applytime enforces the 25 cap and needs isdefense 1,
-                // while an applytime of 0 enforces the tdeknum cap. Without isapply, only the
+                // while an applytime of 0 or below enforces the tdeknum cap. Without isapply, only the
                 // applytime branch reacts, so clicks at 0 do nothing.
                 tPrivateSprite.GetEventLis().onClick += delegate(GameObject _obj)
                 {
                     if (Dt.inst.dGuildWar.isapply == 1)
                     {
                         //准备期
-                        if (Dt.inst.dGuildWar.applytime != 0)
+                        if (Dt.inst.dGuildWar.applytime > 0)
                         {
                             // Members whose isdefense is not 1 cannot be ticked here, and an alert
                             // is shown instead.
