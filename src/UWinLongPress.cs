@@ -105,6 +105,7 @@ namespace com.rg.VeldeTor
 			mLongClickId = (int)o[0];
 			mLongClickType = (int)o[1];
 			mCount = (int)o[2];
+			mStar = (int)o[3];
 			RgView itemView = null;
 			if(o.Length > 3 && o[3] != null && o[3] is RgView){
 				itemView = (RgView)o[3];
