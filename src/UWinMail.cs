@@ -1040,7 +1040,9 @@ namespace com.rg.VeldeTor
 		
         private void ClickGetAllBtn(GameObject _obj)
         {
-            int tFlag = (int)RgView.GetListener(_obj).parameter;
+            int tFlag = mMailType;
+            if (tFlag == 3)
+                return;
             mClickId = 0;
             mCurAward = null;
             if (mMailData != null && mMailData.list != null && mMailData.list.Count > 0)
