@@ -119,6 +119,7 @@ namespace com.rg.VeldeTor
 				} else {
 					tValue = tAddvals[_ts.lv - 1];
 				}
+				tDesc.Text = GetString(_ts.id, 2, tValue);
 				RgSprite tUp = RgCreator.CreateSprite(tCont, "externalNGUI/Atlas/Base/Base", "bg_75", 155f, 22f, 5);
 				tUp.SetStyle(UIBasicSprite.Type.Sliced);
 				tUp.SetWH(86f, 48f);
@@ -179,6 +180,7 @@ namespace com.rg.VeldeTor
 							} else {
 								tValue = tAddvals[tWitchTs.lv - 1];
 							}
+							tLabel2.Text = GetString(tWitchTs.id, 2, tValue);
 						}
 						
 					}
