@@ -165,6 +165,7 @@ namespace com.rg.VeldeTor
 				}
 			}
 			
+			cardIndex = GetPetListDex(selectUnitID);
 			string index = (string)(RgView.GetListener(_go).parameter);
 			if(tabIndex == int.Parse(index)) return;
 			tabIndex = int.Parse(index);
@@ -1197,7 +1198,7 @@ namespace com.rg.VeldeTor
 					obj = UWinTool.LoserGuideCondition(3);
 				}
 			}
-			for (int i = Dt.inst.dPetTest.unitList.Count, tIndex = 0; tIndex < i; tIndex++)
+			for (int i = tCount, tIndex = 0; tIndex < i; tIndex++)
 			{
 				if(tIndex + 1 <= petList.Count && petList[tIndex] != null) {
 					RDUnit tT = petList [tIndex];
@@ -1238,7 +1239,7 @@ namespace com.rg.VeldeTor
 					},tIndex + 1, new object[] { tT, mCardListMask, tIndex, t_column, t_line, obj } );
 				}
 				t_column ++;
-				if((tIndex + 1) % 4 == 0 && PetShowStyle != 0) {
+				if((tIndex + 1) % 4 == 0 && tMovement == UIScrollView.Movement.Vertical) {
 					t_column = 0;
 					t_line ++;
 				}
@@ -2309,9 +2310,10 @@ namespace com.rg.VeldeTor
 		/// </summary>
 		private void LoadShowPetBtn()
 		{
-			if(mShowPetBtn == null) {
-				mShowPetBtn = RgCreator.CreateContainer(mWinPet, "mShowPetBtn", -424, 286.5f, 0, 0f);
+			if(mShowPetBtn != null) {
+				mShowPetBtn = UtilG.Destory(mShowPetBtn);
 			}
+			mShowPetBtn = RgCreator.CreateContainer(mWinPet, "mShowPetBtn", -424, 286.5f, 0, 0f);
 			isPlayWin = true;
 			
 			RgSprite oneLineBtn = RgCreator.CreateSprite(mShowPetBtn, "externalNGUI/Atlas/Base/Base", "panel_btn_3", 0, 0, 2, UIWidget.Pivot.Center);
@@ -2706,7 +2708,7 @@ namespace com.rg.VeldeTor
 		private static Dictionary<int, int> nUnitDict = null;
 	
 		public void setUiForBuyPetBox() {
-			numLabel.Text = CountList(petList) + "/" + Dt.inst.dPetTest.slot;
+			numLabel.Text = "式神: " + CountList(petList) + "/" + Dt.inst.dPetTest.slot;
 			
 			LoadCardList();
 			
