@@ -164,6 +164,12 @@ namespace com.rg.VeldeTor
 				return;
 			}
 			
+			if (!this.mPetIDDic.ContainsKey(tElement))
+			{
+				this.selectElement = tElement;
+				return;
+			}
+			
 			ShowPetList(tElement);
 		}
 		
