@@ -652,6 +652,9 @@ namespace com.rg.VeldeTor
 				}
 			} else {
 				RegisterDelay(delegate() {
+					if (!mPetEvolutionData.ContainsKey(id)) {
+						return;
+					}
 
 					object[] tParams = mPetEvolutionData[id];
 
@@ -757,7 +760,7 @@ namespace com.rg.VeldeTor
 						mPetPosDic.Remove(tUnit.id);
 					} else if (mPetMaterialDic.Count >= mSeletPetUnit.star) {
 						UtilG.Log("77777777");
-					} else if ((mSeletPetUnit.star == tUnit.star) && !tUnit.defence && !tUnit.locked) {
+					} else if ((mSeletPetUnit.star == tUnit.star) && !tUnit.defence && !tUnit.locked && !tUnit.guildef) {
 						UtilG.Log("666666");
 						CreateHook(tUnit.id, 2);
 						mPetMaterialDic.Add(tUnit.id, tUnit);
@@ -1014,6 +1017,8 @@ namespace com.rg.VeldeTor
 				
 				//弹出升级后的英雄卡
 				MDele.MCallback tCardFinish = delegate() {
+					
+					mEvolutionCover = UtilG.Destory(mEvolutionCover);
 					
 					UpdateStrengthPetInfo();
 					
@@ -1331,7 +1336,7 @@ namespace com.rg.VeldeTor
 						EventDelegate.Add(tTweenScale1.onFinished, delegate() {
 							
 							TweenScale tTweenScale2 = tSkillLvBack.SetTweenTowardScale(1f, 0.5f, UITweener.Style.Once);
-							EventDelegate.Add(tTweenScale1.onFinished, delegate() {
+							EventDelegate.Add(tTweenScale2.onFinished, delegate() {
 								skillUpdateList.Remove(_skill);
 								mSkillUpdateIconCont.RegisterDelay(delegate() {
 									
@@ -1370,9 +1375,16 @@ namespace com.rg.VeldeTor
 				
 				tNewMCont = UtilIcon.GetUnitIconTwo(mSeletPetUnit, tNewMUnitTeamCont, tPos.x, tPos.y, 4, 1f, 2, this.ClickPetIcon, true, true, true);
 				
+				RgSprite mHookOne = RgCreator.CreateSprite(tNewMCont, UtilUI.Anchor_Base, "hook_1", -20, 20
+					, 40, UIWidget.Pivot.Center);
+				mHookOne.active = false;
 				RgSprite mHook = RgCreator.CreateSprite(tNewMCont, UtilUI.Anchor_Base, "hook_2", -20, 20
 					, 40, UIWidget.Pivot.Center);
 				mHook.active = true;
+				RgSprite mUseLimitMask = RgCreator.CreateSprite(tNewMCont, UtilUI.Anchor_Base, "panel_bg_10",
+					0, 0, 10, UIWidget.Pivot.Center);
+				mUseLimitMask.SetColor(0x00000060);
+				mUseLimitMask.active = false;
 				
 				mPetEvolutionData.Remove(mSeletPetUnit.id);
 				
@@ -1381,9 +1393,10 @@ namespace com.rg.VeldeTor
 					mSeletPetUnit.id,
 					
 					mSeletPetUnit,
-					mHook,
+					new List<RgSprite> { mHookOne, mHook },
 					tNewMCont,
-					tNewMUnitTeamCont
+					tNewMUnitTeamCont,
+					mUseLimitMask
 					
 				};
 				
