@@ -158,7 +158,7 @@ public class UWinPetFuse : UWin{
 		tLeft_note_need_gold_icon.SetScale(0.5f);
 
 		mFuseNeedGoldTxt = RgCreator.CreateText(mWinCont, "NGUI/Font/num",  "" + 0, -293, -266, 10, 22, UIWidget.Pivot.Left, 0.0f, 4209818623U);
-		tLeft_note_need_gold.SetColor(Color.white);
+		mFuseNeedGoldTxt.SetColor(Color.white);
 
 		
 		
@@ -654,6 +654,7 @@ public class UWinPetFuse : UWin{
 			if(mCacheNeedPetForPhp.ContainsKey(mNeedPetLocIndex)){
 				if (tfinalUnits[i].id == mCacheNeedPetForPhp[mNeedPetLocIndex].id) {
 					ShowThisFuseMes(tfinalUnits[i]);
+					mCacheCpId = tfinalUnits[i].id;
 					mCacheUpCpId = tfinalUnits[i].id;
 					mCacheCpUnit = tfinalUnits[i];
 					mCpHookDic[tfinalUnits[i].id].active = true;
@@ -661,6 +662,7 @@ public class UWinPetFuse : UWin{
 			} else {
 				if(i == 0){
 					ShowThisFuseMes(tfinalUnits[i]);
+					mCacheCpId = tfinalUnits[i].id;
 					mCacheUpCpId = tfinalUnits[i].id;
 					mCacheCpUnit = tfinalUnits[i];
 					mCpHookDic[tfinalUnits[i].id].active = true;
