@@ -840,13 +840,13 @@ namespace com.rg.VeldeTor
             mHookDic.Clear();
             if (mJsCont != null)
             {
-                List<RDUnit> tPetList = null;
+                List<RDUnit> tPetList = new List<RDUnit>();
                 if (Dt.inst.dPetTest.unitList != null)
                 {
                     tPetList = UWinTool.SortUnit(Dt.inst.dPetTest.unitList);
                 }
 
-                RgContainer tScollor = UtilUI.SetScrollBar(mWinCont, 220, 10);
+                RgContainer tScollor = UtilUI.SetScrollBar(mJsPetListCont, 220, 10);
                 tScollor.X = 425;
                 tScollor.Y = -75;
                 UIScrollBar tScollorBar = tScollor.go.GetComponent<UIScrollBar>();
