@@ -192,8 +192,8 @@ namespace com.rg.VeldeTor
                     canFightNum++;
                 }
             }
+            mRemindNum = UtilG.Destory (mRemindNum);
             if(canFightNum > 0){
-                mRemindNum = UtilG.Destory (mRemindNum);
                 mRemindNum = RgCreator.CreateContainer(mWinPk, "mRemindNum", -440, 130,0);
                 RgSprite remindbg = RgCreator.CreateSprite(mRemindNum, "externalNGUI/Atlas/Base/Base", "flag_7", 0, 0, 12);
                 remindbg.tf.localEulerAngles = new Vector3(0,180,0);
@@ -1214,7 +1214,8 @@ namespace com.rg.VeldeTor
         void FightNPCClick(GameObject _obj)
         {
             int idx = (int)RgView.GetListener(_obj).parameter;
-            RDPVPSys.RDPVPSysItem pvb = Dt.inst.dPVP.pvpsys.list[idx];
+            RDPVPSys tPvpsys = (Dt.inst.dPVP != null && Dt.inst.dPVP.pvpsys != null) ? Dt.inst.dPVP.pvpsys : Dt.inst.dPVPSys;
+            RDPVPSys.RDPVPSysItem pvb = tPvpsys.list[idx];
             UtilValueClass.tPVPSys = pvb;
             string[] tenStr1 = Dt.inst.dCub.pp.Split('/');
             RDMap.Levels m = RDMap.GetLevelById(pvb.pid);
