@@ -330,7 +330,7 @@ namespace com.rg.VeldeTor
 
 			for (int i = 1; i < 11; i++)
 			{
-				int tempId = 800000 + mNowCeng * 100 + i;
+				int tempId = 800000 + mNowShowCeng * 100 + i;
                 RDMap.Levels tData = RDMap.GetLevelById(tempId);
 				List<RDUnit> tUnitList = RDUnit.GetTeamUnitByTeamId(tData.monsterIDList[0]).monsterList;
 
@@ -398,7 +398,7 @@ namespace com.rg.VeldeTor
 							}
 						}
 					}
-					imax = 12;
+					imax = 10;
 				}
 				else
 				{
@@ -977,7 +977,7 @@ namespace com.rg.VeldeTor
 				120f,
 				58f
 			};
-			this.mNowShowLevesId = 800000 + mNowCeng * 100 + mNowShowLeves;
+			this.mNowShowLevesId = 800000 + mNowShowCeng * 100 + mNowShowLeves;
 			RDMap.Levels tData = RDMap.GetLevelById(this.mNowShowLevesId);
 			UtilG.Log("tData.monsterIDList.Count===========" + tData.monsterIDList.Count);
 			List<RDUnit> tUnitList = RDUnit.GetTeamUnitByTeamId(tData.monsterIDList[0]).monsterList;
@@ -1009,7 +1009,7 @@ namespace com.rg.VeldeTor
 				-118f,
 				-118f
 			};
-			this.mNowShowLevesId = 800000 + mNowCeng * 100 + mNowShowLeves;
+			this.mNowShowLevesId = 800000 + mNowShowCeng * 100 + mNowShowLeves;
 			RDMap.Levels tLevelData = RDMap.GetLevelById(this.mNowShowLevesId);
 			string[] tData = tLevelData.item.Split(new char[]
 			{
