@@ -311,7 +311,7 @@ namespace com.rg.VeldeTor {
                 }
                 int index = 0;
                 for (int j = n.Length - 1; j >= 0; j--) {
-                    if ((n.Length - j) % 3 == 0) {
+                    if ((n.Length - j) % 3 == 0 && j > 0) {
                         numSings[index++] = n[j];
                         numSings[index++] = ',';
                     } else {
