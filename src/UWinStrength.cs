@@ -515,7 +515,7 @@ namespace com.rg.VeldeTor
         /// <summary>
         /// Auto-fill, used by the main button when only the main hero is chosen. It collects the
         /// shown 1 and 2 star heroes, except id 400101, that already have an icon in mUnitDic,
-        /// sorts them, and clicks each from the end of the sorted list back to its start. Every
+        /// sorts them, and clicks each one not yet selected, from the end of the sorted list back to its start. Every
         /// click goes through CheckSelect, so picks stop at six selected and locked heroes only
         /// shake. If nothing was added, localized message (2, 139) appears.
         /// </summary>
@@ -543,7 +543,7 @@ namespace com.rg.VeldeTor
                 for (int i = 0; i < mOneKeyPetList.Count; i++) {
                     UnitItem temp = null;
                     mUnitDic.TryGetValue(mOneKeyPetList[mOneKeyPetList.Count - i - 1].id, out temp);
-                    if (temp != null) {
+                    if (temp != null && !temp.isSlect) {
                         temp.CheckSelect();
                     }
                 }
@@ -982,7 +982,7 @@ namespace com.rg.VeldeTor
 
                 if (backMaxPoint != 0)
                 {
-                    backmaxExp = backMaxPoint;
+                    backmaxExp = RDUnitExp.GetUnitExp(backLv, backStar);
                 }
                 else
                 {
@@ -1003,6 +1003,7 @@ namespace com.rg.VeldeTor
 
 			    if (backLv > mStrengthUnitList[0].unit.lvMax)
 			    {
+				    backLv = mStrengthUnitList[0].unit.lvMax;
 				    break;
 			    }
 
@@ -1229,7 +1230,7 @@ namespace com.rg.VeldeTor
 		/// <summary>
 		/// Recomputes the gold cost shown beside the button and kept in cost for StrengthBtnClick.
 		/// For each material, RDUnitExp.EatCost of the main hero's star and the material's star is
-		/// added, then the running total is scaled by priceRatio and cast to an integer. With fewer
+		/// added, then the total is scaled by priceRatio and cast to an integer. With fewer
 		/// than two heroes selected the cost is 0.
 		/// </summary>
 		void UpdateCost ()
@@ -1241,9 +1242,9 @@ namespace com.rg.VeldeTor
 				for (int i = 0; i < mStrengthUnitList.Count; i++) {
 					if (i > 0) {
 						cost += RDUnitExp.EatCost (mStrengthUnitList [0].unit.star, mStrengthUnitList [i].unit.star);
-                        cost = (int)(priceRatio * cost);
 					}
 				}
+                cost = (int)(priceRatio * cost);
 			} else {
 				cost = 0;
 			}
@@ -1535,7 +1536,7 @@ namespace com.rg.VeldeTor
             }
             float[] element_Ratio = new float[] { 0f, 0.1f, 0.2f, 0.3f, 0.5f, 0.7f };
             float ele_Ratio = 0f;
-            for (int i = 0; i < baseUnit.star; i++)
+            for (int i = 0; i < baseUnit.star && i < element_Ratio.Length; i++)
             {
                 ele_Ratio += element_Ratio[i];
             }
