@@ -451,7 +451,18 @@ namespace com.rg.VeldeTor
 
             RgSprite _timeImg = RgCreator.CreateSprite(tmp_container, "externalNGUI/Atlas/Base/Base", "flag_46", 64, 20f, 6);
 
-            MDele.MCallback dUpdate = () => { _timeText.Text = SecondToHMS(this.mSecond); };
+            MDele.MCallback dUpdate = null;
+            dUpdate = () =>
+            {
+                _timeText.Text = SecondToHMS(this.mSecond);
+                if (this.mSecond <= 0)
+                {
+                    tmp_container.UnRegisterTimedUpdate(dUpdate);
+                    _timeBg.active = false;
+                    _timeText.active = false;
+                    _timeImg.active = false;
+                }
+            };
             tmp_container.RegisterTimedUpdate(dUpdate, 1);
 
             if (this.mSecond <= 0)
@@ -686,10 +697,16 @@ namespace com.rg.VeldeTor
 
                 RgLabel timeText = RgCreator.CreateText(mUpdateCont, string.Empty, -235, -276, 6, 25, UIWidget.Pivot.Center);
 
-                MDele.MCallback dUpdate = () =>
+                MDele.MCallback dUpdate = null;
+                dUpdate = () =>
                 {
                     timeText.Text = ScondToTimeWord(this.mSecond);
                     _time_1_add.Width = 426f * (79200 - this.mSecond) / 79200f;
+                    if (this.mSecond <= 0)
+                    {
+                        mUpdateCont.UnRegisterTimedUpdate(dUpdate); timeText.Text = Lang.inst().Get(2, 151);
+                        _bg9.active = false;
+                    }
                 };
 
                 mUpdateCont.RegisterTimedUpdate(dUpdate, 1);
