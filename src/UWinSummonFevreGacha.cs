@@ -609,7 +609,14 @@ namespace com.rg.VeldeTor
                 };
                 mTimeCountCont.RegisterTimedUpdate(tCallback1,1f,true);
 
-                MDele.MCallback tCallback2 = delegate() { 
+                MDele.MCallback tCallback2 = null;
+                tCallback2 = delegate() { 
+                    if (mSecond <= 0) {
+                        mTimeCountCont.UnRegisterTimedUpdate(tCallback1);
+                        mTimeCountCont.UnRegisterTimedUpdate(tCallback2);
+                        mTimeText.Text="活动结束了";
+                        return;
+                    }
                     TimeSpan tTime = new TimeSpan( 0, 0, mSecond );
                     mTimeText.Text=tTime.Hours + Lang.inst().Get(2,157) + tTime.Minutes + Lang.inst().Get(2,158) + tTime.Seconds + Lang.inst().Get(2,159);
                     mTimeBar.Width=tRate*mSecond;
