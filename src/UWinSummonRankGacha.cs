@@ -555,11 +555,20 @@ namespace com.rg.VeldeTor
 			} else {
 				MDele.MCallback countDown = delegate 
 	            {
-					this.mSecond--;
+					if (this.mSecond > 0) {
+						this.mSecond--;
+					}
 				};
 				this.mTimeCountCont.RegisterTimedUpdate (countDown, 1f, true);
-				MDele.MCallback refreshText = delegate 
+				MDele.MCallback refreshText = null;
+				refreshText = delegate 
 	            {
+					if (mSecond <= 0) {
+						this.mTimeCountCont.UnRegisterTimedUpdate (countDown);
+						this.mTimeCountCont.UnRegisterTimedUpdate (refreshText);
+						tTimeText.Text = "活动结束了";
+						return;
+					}
 					TimeSpan ts = new TimeSpan(0, 0, mSecond);
 					tTimeText.Text = string.Concat(new object[]
 					{
@@ -574,6 +583,7 @@ namespace com.rg.VeldeTor
 				};
 				this.mTimeCountCont.RegisterTimedUpdate (refreshText, 1f, true);
 				if (this.mSecond <= 0) {
+					this.mTimeCountCont.UnRegisterTimedUpdate (countDown);
 					this.mTimeCountCont.UnRegisterTimedUpdate (refreshText);
 					tTimeText.Text = "活动结束了";
 				}
