@@ -820,12 +820,21 @@ namespace com.rg.VeldeTor
             {
                 MDele.MCallback _del1 = delegate ()
                 {
-                    mSecond--;
+                    if (mSecond > 0)
+                    {
+                        mSecond--;
+                    }
                 };
                 mTimeCountCont.RegisterTimedUpdate(_del1, 1);
 
                 MDele.MCallback _del2 = delegate ()
                 {
+                    if (mSecond <= 0)
+                    {
+                        tTimeText.Text = Lang.inst().Get(2, 1510);
+                        tTimeBar.Width = 0;
+                        return;
+                    }
                     TimeSpan ts = new TimeSpan(0, 0, mSecond);
                     int t1 = ts.Hours;
 
