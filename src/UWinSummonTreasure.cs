@@ -311,8 +311,16 @@ namespace com.rg.VeldeTor
 					this.mSecond--;
 				};
 				this.mTimeCountCont.RegisterTimedUpdate(cb, 1f, true);
-				MDele.MCallback cb2 = delegate
+				MDele.MCallback cb2 = null;
+				cb2 = delegate
 				{
+					if (this.mSecond <= 0)
+					{
+						this.mTimeCountCont.UnRegisterTimedUpdate(cb);
+						this.mTimeCountCont.UnRegisterTimedUpdate(cb2);
+						tTimeText.Text = Lang.inst().Get(2, 1510, new object[0]);
+						return;
+					}
 					TimeSpan ts2 = new TimeSpan(0, 0, this.mSecond);
 					tTimeText.Text = string.Concat(new object[]
 					{
@@ -328,6 +336,7 @@ namespace com.rg.VeldeTor
 				this.mTimeCountCont.RegisterTimedUpdate(cb2, 1f, true);
 				if (this.mSecond <= 0)
 				{
+					this.mTimeCountCont.UnRegisterTimedUpdate(cb);
 					this.mTimeCountCont.UnRegisterTimedUpdate(cb2);
 					tTimeText.Text = Lang.inst().Get(2, 1510, new object[0]);
 				}
