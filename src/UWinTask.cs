@@ -519,12 +519,16 @@ namespace com.rg.VeldeTor
 					_lisWinBtn.onClick += new UIEventListener.VoidDelegate (this.AddSonWin);
 				},i+1,i,_cont);
 			}
-			// Runs after all rows are scheduled. It pulls the content back inside the clip bounds,
+			// Runs after all rows are built. It pulls the content back inside the clip bounds,
 			// for example when a restored offset lies past the end of a shorter list.
-			UIScrollView _tScrollV = mMask.parent.go.GetComponent<UIScrollView>();
-			if (_tScrollV != null){
-				_tScrollV.RestrictWithinBounds(false);
-			}
+			RgContainer _tMask = mMask;
+			_tMask.RegisterFrameDelay(delegate(object[] _params){
+				UIScrollView _tScrollV = _tMask.parent.go.GetComponent<UIScrollView>();
+				if (_tScrollV != null){
+					_tScrollV.InvalidateBounds();
+					_tScrollV.RestrictWithinBounds(false);
+				}
+			},tList.list.Count + 1,0);
 		}
 		
 		//添加点击任务弹出小窗口

@@ -41,6 +41,8 @@ public class UIScrollView : MonoBehaviour
 	}
 
 	// Moves the content by _rel while the clip region stays where it is on screen.
+	// The bounds are measured afresh on each call, so there is nothing cached to drop.
+	public void InvalidateBounds() { }
 	public void MoveRelative(Vector3 _rel)
 	{
 		transform.localPosition += _rel;
