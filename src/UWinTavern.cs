@@ -525,6 +525,12 @@ namespace com.rg.VeldeTor
                     }
                 }, 0f, 0f, 0, 0f, 1);
             }
+            else
+            {
+                mGoBtnMask = UtilG.Destory(mGoBtnMask);
+                mAwardEffeCont = UtilG.Destory(mAwardEffeCont);
+                mAwardContainer = UtilG.Destory(mAwardContainer);
+            }
         }
     }
 }
