@@ -324,7 +324,7 @@ namespace com.rg.VeldeTor
 			{
 				Dt.inst.mapOrCity = Cf.MapOrCityEnum.SLT;
 				RDMap.Shilianta shiliantaValue = UtilValueClass.GetShiliantaValue().vShilianta;
-				RDMap.Levels vLevel3 = UtilValueClass.GetCityValue().vLevel;
+				RDMap.Levels vLevel3 = UtilValueClass.GetShiliantaValue().vLevel;
 				int num3 = 6;
 				Dt.inst.fightTeamSid = shiliantaValue.id + "," + vLevel3.id;
 				this.fightSid = string.Concat(new object[]
@@ -442,10 +442,10 @@ namespace com.rg.VeldeTor
 				});
 				this.fightType = num6;
 				this.titleName = Lang.inst().Get(2, 171, new object[0]);
-				this.power = this.pvpsysitem.curLevel.consumpPVP;
-				this.maxFight = this.pvpsysitem.curLevel.teamMax;
 				if (pVPSys.curLevel != null)
 				{
+					this.power = this.pvpsysitem.curLevel.consumpPVP;
+					this.maxFight = this.pvpsysitem.curLevel.teamMax;
 					this.monsterTeam = pVPSys.curLevel.monsterList[0];
 				}
 				base.RegisterFrameDelay(new MDele.MCallback(this.LoadFightType), 1);
