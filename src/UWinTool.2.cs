@@ -533,6 +533,7 @@ namespace com.rg.VeldeTor
             if (_parent == null || _parent.tf == null)
             {
                 UtilG.LogWarning("这是啥情况. UWinTool.ShowSubmitAlert的容器不存在");
+                return null;
             }
 
             alertContainer = RgCreator.CreateContainer(_parent, "alertContainer", 0, 0, _depth, -1100f);
