@@ -464,11 +464,13 @@ namespace com.rg.VeldeTor
                     {
                         mSingleAwardTop = UtilG.Destory(mSingleAwardTop);
                         mSingleAwardMiddle.SetTweenPos(0f, 130f, 0.2f);
+                        mSingleAwardTop = mSingleAwardMiddle;
                     }
                     else
                     {
                         mSingleAwardBottom = UtilG.Destory(mSingleAwardBottom);
                         mSingleAwardMiddle.SetTweenPos(0f, -130f, 0.2f);
+                        mSingleAwardBottom = mSingleAwardMiddle;
                     }
                 }
                 mSingleAwardMiddle = null;
