@@ -102,6 +102,9 @@ namespace com.rg.VeldeTor
                     }, 0.4f);
                 }, 0.1f);
             }
+            else {
+                mMoShenBoxCont = mMoShenBoxCont.Destory();
+            }
         }
 
         /// <summary>
@@ -152,7 +155,7 @@ namespace com.rg.VeldeTor
                 }
             }
 
-            if(monster.kindFunc == Cf.AtkOrDef.Material) {
+            if(monster != null && monster.kindFunc == Cf.AtkOrDef.Material) {
                 for(int i = 0; i < Dt.inst.dPetTest.unitList.Count; i++) {
                     if(monster.id == Dt.inst.dPetTest.unitList[i].id) {
                         return ShowMaterialCard(parent, monster, x, y, depth, sulDelegate, calDelegate, z);
@@ -327,10 +330,10 @@ namespace com.rg.VeldeTor
             tLv.SetColor(0xFFFFEAFF);
             tLv.Overflow = UILabel.Overflow.ResizeFreely;
             if(UtilG.Int(lv) <= UtilG.Int(lvMax)) {
-                tLv.Text = monster.lv + "/" + lvMax;
+                tLv.Text = lv + "/" + lvMax;
             }
             else {
-                tLv.Text = "[ff0000]" + monster.lv + "/" + lvMax + "[-]";
+                tLv.Text = "[ff0000]" + lv + "/" + lvMax + "[-]";
             }
 
             tLv.SetMaxWidth(100);
@@ -364,7 +367,7 @@ namespace com.rg.VeldeTor
             tSpeed.Overflow = UILabel.Overflow.ResizeFreely;
             tSpeed.Text = atkSpeed + Lang.inst().Get(2, 348);
             tSpeed.SetMaxWidth(100);
-            if(monster.atkSpeedExt != 0) {
+            if(monster != null && monster.atkSpeedExt != 0) {
                 tSpeed.SetColor(0x8FC31FFF);
             }
             if(type == 1) {
