@@ -187,11 +187,11 @@ namespace com.rg.VeldeTor
 			switch ( _unit.element) {
 			case Cf.ElementEnum.Common:
 				break;
-			case Cf.ElementEnum.Dark:_boardColor = new Color (220,0,255);break;
-			case Cf.ElementEnum.Fire:_boardColor = new Color (255,0,0);break;
-			case Cf.ElementEnum.Light:_boardColor = new Color (241,255,0);break;
-			case Cf.ElementEnum.Water:_boardColor = new Color (0,181,255);break;
-			case Cf.ElementEnum.Wind:_boardColor = new Color (0,255,2);break;
+			case Cf.ElementEnum.Dark:_boardColor = new Color32 (220,0,255,255);break;
+			case Cf.ElementEnum.Fire:_boardColor = new Color32 (255,0,0,255);break;
+			case Cf.ElementEnum.Light:_boardColor = new Color32 (241,255,0,255);break;
+			case Cf.ElementEnum.Water:_boardColor = new Color32 (0,181,255,255);break;
+			case Cf.ElementEnum.Wind:_boardColor = new Color32 (0,255,2,255);break;
 			}
 			//绘制icon==================================================
 			var _iconData = UtilItem.GetUnitIconInfo (_unit);
