@@ -102,6 +102,10 @@ namespace com.rg.VeldeTor
 			quedingEvent.onClick += delegate(GameObject go)
 			{
 				alertContainer = UtilG.Destory<RgContainer>(alertContainer);
+				if (sulDelegate != null)
+				{
+					sulDelegate();
+				}
 			};
 			RgSprite tPress = RgCreator.CreateSprite(contentContainer, "externalNGUI/Atlas/Base/Base", "btn_3", 0f, -150f, 4, UIWidget.Pivot.Center, 0f);
 			tPress.active = false;
