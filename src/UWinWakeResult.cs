@@ -111,7 +111,7 @@ namespace com.rg.VeldeTor
                 RgSprite _elementSprite = RgCreator.CreateSprite(mCont, "externalNGUI/Atlas/Base/Base", _imgName, -74f, -230f, 4, UIWidget.Pivot.Center, 0f);
                 RgLabel _wakeUnitName = RgCreator.CreateText(mCont, _backUnit.name, -38, -230, 5, 25, UIWidget.Pivot.Left, 0, 4209818623);
                 _wakeUnitName.SetColor(4278255615);
-                UWinTool.GetUnitStar(_forUnit, mCont, (int)_wakeUnitName.Width, -230, 3, 2, 23, false);
+                UWinTool.GetUnitStar(_backUnit, mCont, (int)_wakeUnitName.Width, -230, 3, 2, 23, false);
                 UIEventListener _bgLis = mBg.GetEventLis(false, false, null);
                 _bgLis.onClick += CloseWin;
             }, 4f);
