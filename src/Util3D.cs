@@ -130,7 +130,7 @@ public static class Util3D
                         // Both values are divided by Cf.FIGHT_SPEETUP_NUM, even the -1 defaults;
                         // with that constant at 2, for example, a 4 second lifetime becomes 2.
                         tEParticleCtrl.Init(effectedByTimeScale, _deleteTime / Cf.FIGHT_SPEETUP_NUM, _speed / Cf.FIGHT_SPEETUP_NUM);
-                        tEParticleCtrl.Play(_parentTf.gameObject);
+                        tEParticleCtrl.Play(_parentTf != null ? _parentTf.gameObject : tGo);
                     }
                     else
                     {
