@@ -32,7 +32,14 @@ public class UtilCameraBrightTween : ImageEffectBase
         this.enabled = true;
         // Shortens the remaining time by the progress already made. With src 0, dest 1, during 0.5
         // and brightness 0.4, the remaining time is 0.5*(1-0.4)=0.3 seconds.
-        deltaTime = during * (1f - (brightness - _src) / (_dest - src));       
+        deltaTime = _dest == _src ? 0f : during * (1f - (brightness - _src) / (_dest - src));       
+        if (deltaTime <= 0)
+        {
+            // Already at or past the target: Update ends the tween on the next frame, so the
+            // callback still runs after the caller's own code, as with a longer tween.
+            brightness = dest;
+            deltaTime = float.Epsilon;
+        }
     }
     void Update()
     {        
