@@ -268,7 +268,7 @@ namespace com.rg.VeldeTor
             int Index = 0;
             if (IsHave) {
                 res = _name;
-            }else{
+            }else if (atlas != null){
                 res = atlas.spriteList[Index].name;
             }
             return res;
