@@ -46,7 +46,7 @@ namespace com.rg.VeldeTor
             set
             {
                 left = value;
-                left.parent = this;
+                if (left != null) left.parent = this;
             }
         }
         public UtilTree<T> RightTree
@@ -55,7 +55,7 @@ namespace com.rg.VeldeTor
             set
             {
                 right = value;
-                right.parent = this;
+                if (right != null) right.parent = this;
             }
         }
 
