@@ -1074,7 +1074,7 @@ namespace com.rg.VeldeTor
 			}
 		}
 
-		public static void ContDownOutEffect(RgContainer _cont, float _toY = 1000f, float _duration = 35f, float _rebound = -35f, MDele.MCallback _finish = null)
+		public static void ContDownOutEffect(RgContainer _cont, float _toY = 1000f, float _duration = 0.35f, float _rebound = -35f, MDele.MCallback _finish = null)
 		{
 			if (_cont == null || _cont.tf == null)
 			{
@@ -1513,7 +1513,7 @@ namespace com.rg.VeldeTor
 				{
 					int scrollNum = (int)(_duration * 20f);
 					int evrNum = diff / scrollNum;
-					int lastNum = diff % evrNum;
+					int lastNum = diff % scrollNum;
 					int curScrollNum = 0;
 					updateCall = delegate
 					{
