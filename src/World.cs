@@ -110,6 +110,7 @@ namespace com.rg.VeldeTor
 				tShaderGo.transform.parent = this.tf;
 				ta.Unload(false);
 			}
+			www.Dispose();
 			yield break;
 		}
 
