@@ -891,7 +891,7 @@ public abstract class TheSDK : MonoBehaviour
         SetAdjust(AdJustEventEnum.Adevent_OpenCharge, _dic);
 
         string _currencyName = GetCurrencyName();
-        TDGAVirtualCurrency.OnChargeRequest(orderId, buyName, double.Parse(price), _currencyName, coinAmount, VeldeTor.instance.theSDK.GetChannelID());
+        TDGAVirtualCurrency.OnChargeRequest(orderId, buyName, double.Parse(price, System.Globalization.CultureInfo.InvariantCulture), _currencyName, coinAmount, VeldeTor.instance.theSDK.GetChannelID());
 
     }
     /// <summary>
