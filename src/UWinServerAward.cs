@@ -177,10 +177,14 @@ namespace com.rg.VeldeTor {
                     }
                 }, i, new object[] { i });
             }
-            UIScrollView tSV = mServerAwardMaskContent.parent.go.GetComponent<UIScrollView>();
-            if (tSV != null) {
-                tSV.RestrictWithinBounds(false);
-            }
+            RgContainer tMaskContent = mServerAwardMaskContent;
+            tMaskContent.RegisterFrameDelay(() => {
+                UIScrollView tSV = tMaskContent.parent.go.GetComponent<UIScrollView>();
+                if (tSV != null) {
+                    tSV.InvalidateBounds();
+                    tSV.RestrictWithinBounds(false);
+                }
+            }, tData.ts.Count + 1);
         }
 
         // Item图标
