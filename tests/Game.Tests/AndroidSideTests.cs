@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -69,6 +70,25 @@ namespace Game.Tests {
 			} finally {
 				tServer.Close();
 				StandIn.ServerAddress = tOldAddress;
+			}
+		}
+
+		[Fact]
+		public void ADecimalPriceReachesThePaymentOnACommaDecimalPhone() {
+			CultureInfo tOldCulture = Thread.CurrentThread.CurrentCulture;
+			try {
+				Boot();
+				for(int i = 0; i < 100 && Dt.inst.dSdkUserId == ""; i++) PlayerLoop.Step();
+				Dt.inst.dCub = new MCub { i = "1", n = "player" };
+				List<string> tLogs = new List<string>();
+				Application.RegisterLogCallback((_condition, _stackTrace, _type) => tLogs.Add(_condition));
+				CultureInfo tGerman = new CultureInfo("de-DE");
+				Thread.CurrentThread.CurrentCulture = tGerman;
+				TheSDK.instance.PayStart("1", "player", "1", "0", "0", "", "Server 1", "gems", "order2", "1", "0.99", "gems", "1", 60);
+				// the Android side gets the amount 0.99 (logged as the phone writes it), not 99
+				Assert.Contains(tLogs, _l => _l.StartsWith("[Android stand-in] SDKPay(") && _l.Contains(", " + 0.99.ToString(tGerman) + ", "));
+			} finally {
+				Thread.CurrentThread.CurrentCulture = tOldCulture;
 			}
 		}
 	}
