@@ -2554,7 +2554,7 @@ namespace com.rg.VeldeTor
                 }
                 if (_data.rs != null && _uMain.uWinZhaocaimao != null)
                 {
-                    _uMain.uWinZhaocaimao.hitCount = float.Parse(_data.rs);
+                    _uMain.uWinZhaocaimao.hitCount = float.Parse(_data.rs, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 if (_actionCode == 0)
                 {
@@ -2569,7 +2569,7 @@ namespace com.rg.VeldeTor
                     _uMain.uWinZhaocaimao.AddEffect();
                     if (_data.rs != null)
                     {
-                        _uMain.uWinZhaocaimao.ShowText(float.Parse(_data.rs));
+                        _uMain.uWinZhaocaimao.ShowText(float.Parse(_data.rs, System.Globalization.CultureInfo.InvariantCulture));
                     }
                     else
                     {
