@@ -227,7 +227,7 @@ namespace com.rg.VeldeTor {
                 string[] s1 = _prop.Split (',');
                 prop = new RDRuneProp ();
                 prop.propEnum = (Cf.PropEnum) System.Convert.ToInt32 (s1[0]);
-                prop.propValue = System.Convert.ToDouble (s1[1]);
+                prop.propValue = System.Convert.ToDouble (s1[1], System.Globalization.CultureInfo.InvariantCulture);
             }
             return prop;
         }
