@@ -141,6 +141,20 @@ namespace Game.Tests {
 			Assert.Contains(mAsked, _q => _q["ac"] == "task");
 		}
 
+		// A mail chest claimed with its box id as the action code (not 1, 2, 5 or 6) adds the reply's items to the bag once.
+		[Fact]
+		public void AMailChestsItemsReachTheBagOnce() {
+			UMain tMain = Boot(
+				"mail", "{\"cub\":" + CUB + ",\"mail\":{\"fn\":0,\"gn\":1,\"ts\":[]}}",
+				"k4", "{\"mail\":{\"fn\":0,\"gn\":0,\"ts\":[]},\"receive\":{\"item\":[{\"id\":20001,\"count\":3}]}}");
+			tMain.UpdateWinMail();
+			Frames();
+			int tBefore = RDBag.GetBagItem(20001).count;
+			RgNetwork.SendHttp(tMain, "action", "&key=k4&a=9", 3);
+			Frames();
+			Assert.Equal(tBefore + 3, RDBag.GetBagItem(20001).count);
+		}
+
 		[Fact]
 		public void SaleactWithTheDefaultActionCodeOpensTheLimitedTimeWindow() {
 			UMain tMain = Boot("saleact", "{\"saleact\":{\"paycnt\":{\"type\":1,\"btime\":\"2020-01-01\",\"etime\":\"2030-01-01\",\"cnt\":5,\"ps\":[{\"i\":1,\"n\":100,\"f\":0,\"info\":\"gift\"}]}}}");
