@@ -63,14 +63,14 @@ namespace com.rg.VeldeTor{
 				if(i <= rates.Length - 1){
 					var rate = rates[i];
 					if(!string.IsNullOrEmpty(rate)){
-						var tRound = Round.Create(this, float.Parse(rate));
+						var tRound = Round.Create(this, float.Parse(rate, System.Globalization.CultureInfo.InvariantCulture));
 						subList.Add(tRound);
 					}
 				}
 				else {
 					var rate = rates[rates.Length - 1];
 					if(!string.IsNullOrEmpty(rate)){
-						var tRound = Round.Create(this, float.Parse(rate));
+						var tRound = Round.Create(this, float.Parse(rate, System.Globalization.CultureInfo.InvariantCulture));
 						subList.Add(tRound);
 					}
 				}
