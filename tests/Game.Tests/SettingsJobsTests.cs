@@ -204,6 +204,29 @@ namespace Game.Tests {
 			Wait(() => Main.uWinCompound == null, "compound not closed");
 		}
 
+		// h1 then the same essence again without reopening: the used-up water essences I refuse the second compound
+		[Fact]
+		public void ASecondCompoundInTheSameWindowSeesTheNewCount() {
+			var tPlayer = GameRecords.Current.PlayerNamed(Dt.inst.dCub.n);
+			var tSaved = tPlayer.essences;
+			tPlayer.essences = new System.Collections.Generic.Dictionary<int, int> { { 11001, 3 } };
+			try {
+				OpenHospital("menuItem#1/home_btn_gouyuqianghua");
+				const string C = "UI/UMain/UWinCompound/mCompoundMain/";
+				Tap(C + "mItemCont/tPanelCont/tSubCont/tItemCont/icon_ess_1_1");
+				Tap(C + "mCompoudCont/bg_5");
+				Ok(C + "mCompoudCont");
+				Wait(() => Dt.inst.dEssenceTest.essenceList.Any(_e => _e.id == 11002 && _e.num == 1), "no essence made");
+				Tap(C + "mItemCont/tPanelCont/tSubCont/tItemCont/icon_ess_1_1");
+				Tap(C + "mCompoudCont/bg_5");
+				Assert.True(Shows(C + "mCompoudCont/alertContainer", Lang.inst().Get(2, 302)));
+				Tap(C + "close_btn");
+				Wait(() => Main.uWinCompound == null, "compound not closed");
+			} finally {
+				tPlayer.essences = tSaved;
+			}
+		}
+
 		// refusals: the avatar already worn (no request), a rename without 200 gems (the pay offer, unpaid on this
 		// phone) and to a taken name, here the player's own (the server's stat), an empty chat message (no request)
 		[Fact]
