@@ -96,6 +96,21 @@ namespace Game.Tests {
 		}
 
 		[Fact]
+		public void ClaimAllOnTheTextMailTabClaimsNoOtherBox() {
+			Tap(HOME, "home_icon_email");
+			Assert.True(TestGame.RunUntil(() => Dt.inst.dMailAward != null && Dt.inst.dTextMailList != null, 300));
+			TestGame.Click("UI/UMain/UWinMail/mMailMain/mTypeCont/bg_10#1");
+			Assert.True(TestGame.RunUntil(() => Find("UI/UMain/UWinMail/mMailMain/mItemCont/", "email_icon", "[email_icon]") != null, 300));
+			int tGem = Dt.inst.dCub.g, tRefused = TestGame.Texts().Count(_t => _t.Contains("no mail"));
+			TestGame.Click("UI/UMain/UWinMail/mMailMain/bg_13");
+			Frames(120);
+			Assert.Equal(tGem, Dt.inst.dCub.g);
+			Assert.Equal(tRefused, TestGame.Texts().Count(_t => _t.Contains("no mail")));
+			TestGame.Click("UI/UMain/UWinMail/mMailMain/close_btn");
+			Frames(30);
+		}
+
+		[Fact]
 		public void TasksCountTheRecordAndALinkTaskBecomesDoneOnceVisited() {
 			Tap("UI/UMain/UHomeMenu/mHomeMenu/menuListContainer/", "home_btn_tiaozhanrenwu");
 			Assert.True(TestGame.RunUntil(() => Dt.inst.dAllTask != null && Dt.inst.dAllTask.daily.list.Count == 1, 300));
