@@ -144,6 +144,20 @@ namespace Game.Tests {
 			Assert.DoesNotContain("\"Alice\"", tBob("friendlist", null, null));
 		}
 
+		// a friend whose name holds a comma: its request accepted, it is deleted after confirming like any other
+		[Fact]
+		public void AFriendWithACommaInItsNameIsDeleted() {
+			OpenFriends();
+			Assert.Contains("Request sent.", OtherPhone("Bob, Jr.")("action", "l1", Dt.inst.dCub.i));
+			Click(W + "friendMenuContainer/mItem#1/bg_76");
+			Click(Row("Lv.1 Bob, Jr.") + "/btnItem1/bg_3");
+			Click(W + "friendMenuContainer/mItem/bg_76");
+			Click(W + "friendDetailContainer/mSetItem/bg_3");
+			Click(Row("Lv.1 Bob, Jr.") + "/flag_65");
+			Click(ALERT_OK);
+			Assert.DoesNotContain("Bob, Jr.", Shown());
+		}
+
 		static void OpenGuild(string _name = "Alice") {
 			OpenFriends(_name);
 			Click(W + "titleContainer/mItem#1/bg_10");
