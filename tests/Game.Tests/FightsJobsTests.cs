@@ -319,7 +319,7 @@ namespace Game.Tests {
 			}
 		}
 	}
-	// An arena win in a new game (the fight in auto from the fixed seed is won): the win award window opens over the result.
+	// An arena win in a new game (the fight in auto from the fixed seed is won, with four units against AquaFan1's three): the win award window opens over the result.
 	public class ArenaWinJobsTests {
 		[Fact]
 		public void ArenaWinOpensTheAwardWindowWithThePointsWon() {
@@ -331,6 +331,9 @@ namespace Game.Tests {
 			FightsJobsTests.Until(() => TestGame.Texts(PK + "tPanelCont").Contains("AquaFan1"), 60, "opponents");
 			string tPoints = (Dt.inst.dPVP.point + 10).ToString();
 			TestGame.Click(PK + "tPanelCont/tSubCont/mItem/tFightCont/bg_4");
+			const string TEAM = "UI/UMain/UWinTeam/mTeamMain/mTeamMain/mFootContainer/tPanelCont/tSubCont/";
+			FightsJobsTests.Until(() => TestGame.Find(TEAM + "mItem#3/head_frame") != null, 60, "team screen");
+			foreach(string tItem in new[] { "mItem", "mItem#1", "mItem#2", "mItem#3" }) TestGame.Click(TEAM + tItem + "/head_frame");
 			FightsJobsTests.Fight();
 			FightsJobsTests.Until(() => FightsJobsTests.Rt.uFightResult != null, 24 * 300, "result screen");
 			Assert.Equal(World.Result.Win, Dt.inst.isWinOrLoser);
