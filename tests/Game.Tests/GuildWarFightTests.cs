@@ -123,14 +123,14 @@ namespace Game.Tests {
 		static string[] Records() { return TestGame.Texts(INFO + "mInfoCont").Where(_t => !_t.StartsWith("（")).ToArray(); }
 
 		// fights in both guilds' records with the score of each side: the attacker's guild shows the rounds won (one
-		// round of two, then none), its member's share of them 100%; that member hands on the lead, leaves and joins the
-		// defender's guild, whose records show the rounds held and whose member's tower (from the member list) shows the
-		// attack among that member's defences
+		// round of two, the units paired so that the first team wins, then none), its member's share of them 100%; that
+		// member hands on the lead, leaves and joins the defender's guild, whose records show the rounds held and whose
+		// member's tower (from the member list) shows the attack among that member's defences
 		[Fact]
 		public void FightsAreRecordedWithEachSidesScore() {
 			PlayerLoop.Reset();
 			WarStarted();
-			Assert.Equal(new[] { true, false }, Attack("Lv.5 AquaFan1"));
+			Assert.Equal(new[] { true, false }, Attack("Lv.5 AquaFan1", "mItem", "mItem#2", "mItem#1", "mItem#3"));
 			BackToMap();
 			Assert.Equal(new[] { false, false }, Attack("Lv.14 LumenFan4", "mItem", "mItem#1"));
 			BackToMap();
