@@ -233,21 +233,24 @@ namespace com.rg.VeldeTor
                 
 
 				int tCnt = mAnimList.Count;
+				// Counts one animation as done, loaded or not; the last one starts the idle animation.
+				MDele.MCallback tAnimDone = () =>
+				{
+					--tCnt;
+					if (tCnt == 0)
+					{
+						PlayAnim(mIdleAnim);
+						if (initCallBack != null)
+						{
+							initCallBack();
+						}
+					}
+				};
 				foreach (RDUnitAnim t in mAnimList)
 				{
 					if (t == null)
 					{
-						--tCnt;
-						if (tCnt == 0)
-						{
-							PlayAnim(mIdleAnim);
-
-							if (initCallBack != null)
-							{
-								initCallBack();
-							}
-
-						}
+						tAnimDone();
 						continue;
 					}
 					string tPath = "externalModel/Anim/Bone_" + mRDUnit.model.boneID + "/" + t.name;
@@ -261,44 +264,19 @@ namespace com.rg.VeldeTor
 						if (tCtrlObj == null)
 						{
 							UtilG.LogWarning(name + ", , id = " + mRDUnit.id + ", " + t + ", 控制器赋值 加载动画文件为空 tCtrlObj, 返回 tPath = " + tPath);
-							--tCnt;
-							if (tCnt == 0)
-							{
-								PlayAnim(mIdleAnim);
-								if (initCallBack != null)
-								{
-									initCallBack();
-								}
-							}
+							tAnimDone();
 							return;
 						}
 						AnimationClip tClipObj = (AnimationClip)tCtrlObj;
 						if (tClipObj == null)
 						{
 							UtilG.LogWarning(name + ", , id = " + mRDUnit.id + ", " + t + ", 控制器赋值 222 加载动画文件为空 tClipObj, 返回 tPath = " + tPath);
-							--tCnt;
-							if (tCnt == 0)
-							{
-								PlayAnim(mIdleAnim);
-								if (initCallBack != null)
-								{
-									initCallBack();
-								}
-							}
+							tAnimDone();
 							return;
 						}
 						RDUnitAnim tTmpAnim = (RDUnitAnim)_ref.param[0];
 						mAnimatorCtrl[tTmpAnim.name] = tClipObj;
-						--tCnt;
-						if (tCnt == 0)
-						{
-							PlayAnim(mIdleAnim);
-							if (initCallBack != null)
-							{
-								initCallBack();
-							}
-
-						}
+						tAnimDone();
 					});
 					tAnimRef.BeginLoad();
 
