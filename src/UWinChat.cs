@@ -190,7 +190,6 @@ namespace com.rg.VeldeTor
                     //输入框
                     if (tInputMask == null)
                     {
-                    tInputMask = UtilG.Destory(tInputMask);
                     tInputMask = UtilUI.CreateMask(mWinChat, new Vector3(-78f, -257, 0), new Vector4(0, 0, 700, 45), 8, 8);
                     //输入框   
                     tInput = RgCreator.CreateInput(tInputMask, string.Empty, -343f, -22f, 1, 25, 25, UIWidget.Pivot.BottomLeft);
