@@ -43,17 +43,17 @@ namespace Game.Tests {
 			Until(() => Rt.uWinSelectLevels != null, 10, "stage list");
 		}
 
-		// The team screen: the three units picked, the fight button (then _confirm, where it asks), until the fight runs; auto switched on.
-		internal static void Fight(string _confirm = null) {
-			StartFight(_confirm);
+		// The team screen: the first _units units picked, the fight button (then _confirm, where it asks), until the fight runs; auto switched on.
+		internal static void Fight(string _confirm = null, int _units = 3) {
+			StartFight(_confirm, _units);
 			Until(() => World.instance.policyCenterWe != null && World.instance.policyCenterWe.teamState == PolicyCenter.TeamState.InBattle, 3000, "fight started");
 			if(World.instance.policyCenterWe.policyCard.policyCardUser.usable) TestGame.Click(MENU + "mAtuoCont/fight_btn_bg_white");
 		}
 
-		internal static void StartFight(string _confirm = null) {
+		internal static void StartFight(string _confirm = null, int _units = 3) {
 			Until(() => TestGame.Find(TEAM + "tPanelCont/tSubCont/mItem#2/head_frame") != null, 60, "team screen");
 			if(TestGame.Find("UI/UMain/UWinTeam/mTeamMain/mTeamMain/mHeadContainer/mHeadMaskTeam/mItem") == null)
-				foreach(string tItem in new[] { "mItem", "mItem#1", "mItem#2" }) TestGame.Click(TEAM + "tPanelCont/tSubCont/" + tItem + "/head_frame");
+				foreach(string tItem in new[] { "mItem", "mItem#1", "mItem#2", "mItem#3" }.Take(_units)) TestGame.Click(TEAM + "tPanelCont/tSubCont/" + tItem + "/head_frame");
 			TestGame.Click(TEAM + "mFootBtnContainer/startContainer/bg_5");
 			if(_confirm != null) TestGame.Click(_confirm);
 			// with potions in the bag the team screen asks whether to fight with free slots: start anyway
@@ -331,10 +331,7 @@ namespace Game.Tests {
 			FightsJobsTests.Until(() => TestGame.Texts(PK + "tPanelCont").Contains("AquaFan1"), 60, "opponents");
 			string tPoints = (Dt.inst.dPVP.point + 10).ToString();
 			TestGame.Click(PK + "tPanelCont/tSubCont/mItem/tFightCont/bg_4");
-			const string TEAM = "UI/UMain/UWinTeam/mTeamMain/mTeamMain/mFootContainer/tPanelCont/tSubCont/";
-			FightsJobsTests.Until(() => TestGame.Find(TEAM + "mItem#3/head_frame") != null, 60, "team screen");
-			foreach(string tItem in new[] { "mItem", "mItem#1", "mItem#2", "mItem#3" }) TestGame.Click(TEAM + tItem + "/head_frame");
-			FightsJobsTests.Fight();
+			FightsJobsTests.Fight(null, 4);
 			FightsJobsTests.Until(() => FightsJobsTests.Rt.uFightResult != null, 24 * 300, "result screen");
 			Assert.Equal(World.Result.Win, Dt.inst.isWinOrLoser);
 			// pvp 1 brings the points won
