@@ -235,22 +235,6 @@ namespace Game.Tests {
 			Assert.Equal(2, Dt.inst.dPetTest.GetUnitInfo(tWisps[0]).star);
 			Assert.Equal(tGold - 1000, Dt.inst.dCub.s);
 			Tap("UI/UMain/UWinPetEvolution/maskContainer/ContentMask/contentContainer/bg_3");   // the evolved unit's card closed
-			Tap(EVO + "close_btn");
-			Assert.True(Wait(() => Rt.uWinPetEvolution == null));
-		}
-
-		[Fact]
-		public void TheEvolvedUnitCanBeUnselectedAfterItsEvolution() {
-			TestGame.BootToHome("Alice");
-			const string EVO = "UI/UMain/UWinPetEvolution/mWinSkillLvUP/";
-			OpenFromBuilding("julingshi", "home_btn_shishenjinhua");
-			int[] tWisps = Wisps();
-			TapUnit(EVO + "mPetTeamCont", tWisps[0]);
-			TapUnit(EVO + "mPetTeamCont", tWisps[1]);
-			Tap(EVO + "mPetEvolutionBtnCont/bg_3");
-			Tap(EVO + "alertContainer/submitAlertContent/bg_3");
-			Assert.True(Wait(() => Dt.inst.dPetTest.GetUnitInfo(tWisps[1]) == null));
-			Tap("UI/UMain/UWinPetEvolution/maskContainer/ContentMask/contentContainer/bg_3");
 			TapUnit(EVO + "mPetTeamCont", tWisps[0]);   // its rebuilt icon touched: unselected, its tick gone
 			Assert.DoesNotContain(TestGame.Find(EVO + "mPetTeamCont").GetComponentsInChildren<UISprite>(), s => s.spriteName == "hook_2");
 			Tap(EVO + "close_btn");
