@@ -923,7 +923,7 @@ public abstract class TheSDK : MonoBehaviour
             {
                 _priceIndex = _i;
             }
-            else if (_lastIndex == -1 && !Char.IsNumber(_tc))
+            else if (_lastIndex == -1 && !Char.IsNumber(_tc) && _tc != ',' && _tc != '.')
             {
                 _lastIndex = _i;
             }

@@ -397,6 +397,7 @@ namespace com.rg.VeldeTor
             }
             mCumulativeRechargeCont = RgCreator.CreateContainer(mShortTermActivityCont, "mCumulativeRechargeCont", 0, 0, 0);
 
+            mBgCont = UtilG.Destory(mBgCont);
             mBgCont = UWinTool.CreatPetPainted(this, 75, -86f, -1, 11, 2, true);
 
             RgContainer tContTim = RgCreator.CreateContainer(mCumulativeRechargeCont, "tContTim");
@@ -415,7 +416,7 @@ namespace com.rg.VeldeTor
             int tLen = _Sts.ps.Count;
             bool tBool = true;
             String tLevelStr = string.Empty;
-            float xiao = 0;
+            float xiao = -1;
             if (tLen != 0)
             {
                 for (int i = tLen - 1; i >= 0; i--)
@@ -508,8 +509,8 @@ namespace com.rg.VeldeTor
             }
             else
             {
-                float ss = (xiao == 0) ? 0 : UtilG.Float(UtilG.Float(_Sts.cnt, 2) - UtilG.Float(_Sts.ps[UtilG.Int(xiao)].n, 2), 2);
-                if (xiao == 0)
+                float ss = (xiao == -1) ? 0 : UtilG.Float(UtilG.Float(_Sts.cnt, 2) - UtilG.Float(_Sts.ps[UtilG.Int(xiao)].n, 2), 2);
+                if (xiao == -1)
                 {
                     aa = 60 * (UtilG.Float(_Sts.cnt, 2) / UtilG.Float(_Sts.ps[0].n, 2));
                 }
@@ -684,7 +685,7 @@ namespace com.rg.VeldeTor
             int tLen = _Sts.ps.Count;
             bool tBool = true;
             String tLevelStr = string.Empty;
-            float xiao = 0;
+            float xiao = -1;
             if (tLen != 0)
             {
                 for (int i = tLen - 1; i >= 0; i--)
@@ -778,8 +779,8 @@ namespace com.rg.VeldeTor
             }
             else
             {
-                float ss = (xiao == 0) ? 0 : UtilG.Float(UtilG.Float(_Sts.cnt, 2) - UtilG.Float(_Sts.ps[UtilG.Int(xiao)].n, 2), 2);
-                if (xiao == 0)
+                float ss = (xiao == -1) ? 0 : UtilG.Float(UtilG.Float(_Sts.cnt, 2) - UtilG.Float(_Sts.ps[UtilG.Int(xiao)].n, 2), 2);
+                if (xiao == -1)
                 {
                     aa = 60 * (UtilG.Float(_Sts.cnt, 2) / UtilG.Float(_Sts.ps[0].n, 2));
                 }
@@ -957,8 +958,11 @@ namespace com.rg.VeldeTor
             RgLabel Lable2 = RgCreator.CreateText(tContTim, Lang.inst().Get(2, 622), -244, 210, 20, 25, UIWidget.Pivot.Center);
             Lable2.SetColor(0xf39800ff);
 
-            RgLabel Lable3 = RgCreator.CreateText(tContTim, Lang.inst().Get(2, 7273, Dt.inst.dDailypay.ts[0].m + ""), -144, 210, 20, 20, UIWidget.Pivot.Left);
-            Lable3.SetColor(0xffffffff);
+            if (Dt.inst.dDailypay.ts.Count > 0)
+            {
+                RgLabel Lable3 = RgCreator.CreateText(tContTim, Lang.inst().Get(2, 7273, Dt.inst.dDailypay.ts[0].m + ""), -144, 210, 20, 20, UIWidget.Pivot.Left);
+                Lable3.SetColor(0xffffffff);
+            }
 
             if (Dt.inst.dDailypay != null && Dt.inst.dDailypay.ts.Count > 0)
             {

@@ -346,9 +346,9 @@ public static class Util3D
 	}
 
 	/// <summary>
-	/// Grows an initial zero-size box at the origin to cover each skinned renderer's world-space
-	/// bounds, so the origin is always inside. For example, one mesh spanning (2,0,0)-(4,1,1) gives
-	/// (0,0,0)-(4,1,1).
+	/// Starts from the first skinned renderer's world-space bounds and grows them to cover each
+	/// other one, so only the model is inside. For example, one mesh spanning (2,0,0)-(4,1,1) gives
+	/// (2,0,0)-(4,1,1).
 	/// </summary>
 	public static Bounds GetModelLocalBounds(GameObject _go)
 	{
@@ -358,7 +358,8 @@ public static class Util3D
 		for (int index = 0;index < tSubMeshArr.Length;index++)
 		{
 			Bounds tSub = tSubMeshArr[index].bounds;
-			tBounds.Encapsulate(tSub);
+			if (index == 0) tBounds = tSub;
+			else tBounds.Encapsulate(tSub);
 		}
 		
 		return tBounds;

@@ -510,6 +510,7 @@ namespace com.rg.VeldeTor {
                                                    bool _click = true,
                                                    bool colorType = true) {
             var cont = RgCreator.CreateContainer(parent, "mItem", x, y, depth);
+            cont.SetScale(new Vector3(scale, scale, scale));
 
 
             RgSprite iconBg = RgCreator.CreateSprite(cont, "externalNGUI/Atlas/Base/Base", "head_bg", 0, 0);

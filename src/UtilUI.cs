@@ -1241,7 +1241,7 @@ namespace com.rg.VeldeTor
 			RgSprite attrBg = RgCreator.CreateSprite(tCont, "externalNGUI/Atlas/Base/Base", "panel_bg_9", 0f, 0f, 4, UIWidget.Pivot.Center, 0f);
 			attrBg.SetStyle(UIBasicSprite.Type.Sliced);
 			attrBg.SetWH(562f, 156f);
-			RgLabel nameLabel = RgCreator.CreateText(tCont, _uint.name, 0f, 125f, 10, 26, UIWidget.Pivot.Center, 0f, 4209818623u);
+			RgLabel nameLabel = RgCreator.CreateText(tCont, _uint != null ? _uint.name : string.Empty, 0f, 125f, 10, 26, UIWidget.Pivot.Center, 0f, 4209818623u);
 			nameLabel.SetColor(Color.yellow);
 			RgCreator.CreateText(tCont, Lang.inst().Get(2, 531, new object[0]), 0f, 95f, 10, 22, UIWidget.Pivot.Center, 0f, 4209818623u);
 			string[] _attTypeKeyArr = new string[]

@@ -60,14 +60,18 @@ namespace Game.Tests {
 				for(int i = 0; i < 5; i++) PlayerLoop.Step();
 				lock(tSeen) Assert.DoesNotContain(tSeen, _q => _q.Contains("ac=payQuery") || _q.Contains("key=p4"));
 				// the paid answers (not the stand-in's) do reach the game's paid requests
+				List<string> tLogs = new List<string>();
+				Application.RegisterLogCallback((_condition, _stackTrace, _type) => tLogs.Add(_condition));
 				TheSDK.instance.ZalvaliaPayCallback("paid");
-				TheSDK.instance.PayCallback("0" + TheSDK.SPLIT_FLAG + "gems" + TheSDK.PAY_FLAG + "120");
+				TheSDK.instance.PayCallback("0" + TheSDK.SPLIT_FLAG + "gems" + TheSDK.PAY_FLAG + "1,200");
 				for(int i = 0; i < 2; i++) PlayerLoop.Step();
 				lock(tSeen) {
 					Assert.Contains(tSeen, _q => _q.Contains("ac=payQuery"));
 					Assert.Contains(tSeen, _q => _q.Contains("key=p4"));
 				}
+				Assert.Contains(tLogs, _l => _l.Contains(" revenue=1200 "));	// the whole price, past its thousands comma
 			} finally {
+				Application.RegisterLogCallback(null);
 				tServer.Close();
 				StandIn.ServerAddress = tOldAddress;
 			}

@@ -74,6 +74,8 @@ namespace Game.Tests {
 			Assert.Equal(World.Result.Win, Dt.inst.isWinOrLoser);
 			Assert.NotNull(TestGame.Find("UI/UMain/UFightResult/mFightResultCont/shengli_2"));
 			Assert.Contains("100", TestGame.Texts("UI/UMain/UFightResult"));
+			// the fighting units' heads, in a row below the awards, at the screen's four fifths of their size
+			Assert.Contains(TestGame.Find("UI/UMain/UFightResult/mFightResultCont").transform.Cast<Transform>(), _t => _t.name.StartsWith("mItem") && _t.localPosition.y == 0f && _t.localScale.x == 0.8f);
 			Assert.Equal(tGold + 100, Dt.inst.dCub.s);
 			Assert.Equal(1, RDBag.GetBagItem(20001).count);	// 1-1's drop
 			TestGame.Click("UI/UMain/UFightResult/mFightResultCont/bg_3");

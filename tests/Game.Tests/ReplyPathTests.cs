@@ -166,6 +166,22 @@ namespace Game.Tests {
 		}
 
 		[Fact]
+		public void DailyPayWithNoDaysYetOpensItsTabWithoutAnError() {
+			UMain tMain = Boot("dailypay", "{\"dailypay\":{\"btime\":\"2020-01-01\",\"etime\":\"2030-01-01\",\"ts\":[]}}");
+			Dt.inst.dCub = LitJson.JsonMapper.ToObject<MCub>(CUB);
+			List<LogType> tLogs = new List<LogType>();
+			Application.RegisterLogCallback((_condition, _stackTrace, _type) => tLogs.Add(_type));
+			try {
+				RgNetwork.SendHttp(tMain, "dailypay");
+				Frames(6);
+			} finally {
+				Application.RegisterLogCallback(null);
+			}
+			Assert.NotNull(tMain.uWinShortTermActivity.tf.Find("mShortTermActivityCont/mDailyPayCont/tContTim"));
+			Assert.DoesNotContain(LogType.Exception, tLogs);
+		}
+
+		[Fact]
 		public void AnErrorStatusReachesProcessErrorCodeAndNotTheHandler() {
 			UMain tMain = Boot("o2", "{\"er\":\"17\",\"online\":{}}", "o3", "{\"STATUS\":301,\"timing\":{}}");
 			RgNetwork.SendHttp(tMain, "action", "&key=o2");

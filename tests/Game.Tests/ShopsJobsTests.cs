@@ -183,6 +183,7 @@ namespace Game.Tests {
 			ShopsGame.Click("home_btn_libao");
 			int tGold = ShopsGame.Gold;
 			ShopsGame.Click("mCumulativeRechargeCont/tCont#2/bg_white");
+			Assert.Equal(1, TestGame.Find("UI/UMain/UWinShortTermActivity").GetComponentsInChildren<Transform>().Count(_t => _t.name == "tPetPainted"));	// the tier's redraw keeps one painting
 			ShopsGame.Click("mCumulativeRechargeCont/bg_3", 60);
 			Assert.Equal(tGold + 5000, ShopsGame.Gold);
 			ShopsGame.Click("tSubCont/tCont#2/activity_btn_5");
@@ -230,6 +231,8 @@ namespace Game.Tests {
 			ShopsGame.Click("home_btn_libao");
 			ShopsGame.Click("tSubCont/tCont#1/activity_btn_7");
 			int tGold = ShopsGame.Gold;
+			// 100 spent: the bar ends a sixth of the way from the first tier's mark (60 gems, at 60) to the second's (300, at 135)
+			Assert.InRange(TestGame.Find(ShopsGame.P("mTotalConsumptionCont/tContBar/flag_129")).GetComponent<UIWidget>().width, 72, 73);
 			ShopsGame.Click("mTotalConsumptionCont/tCont#2/bg_white");
 			ShopsGame.Click("mTotalConsumptionCont/bg_3", 60);
 			Assert.Equal(tGold + 5000, ShopsGame.Gold);
