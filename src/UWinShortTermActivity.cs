@@ -958,14 +958,11 @@ namespace com.rg.VeldeTor
             RgLabel Lable2 = RgCreator.CreateText(tContTim, Lang.inst().Get(2, 622), -244, 210, 20, 25, UIWidget.Pivot.Center);
             Lable2.SetColor(0xf39800ff);
 
-            if (Dt.inst.dDailypay.ts.Count > 0)
+            if (Dt.inst.dDailypay != null && Dt.inst.dDailypay.ts.Count > 0)
             {
                 RgLabel Lable3 = RgCreator.CreateText(tContTim, Lang.inst().Get(2, 7273, Dt.inst.dDailypay.ts[0].m + ""), -144, 210, 20, 20, UIWidget.Pivot.Left);
                 Lable3.SetColor(0xffffffff);
-            }
 
-            if (Dt.inst.dDailypay != null && Dt.inst.dDailypay.ts.Count > 0)
-            {
                 UpdateDailyPayList();
             }
         }

@@ -40,9 +40,10 @@ public class UIScrollView : MonoBehaviour
 		return tAny;
 	}
 
-	// Moves the content by _rel while the clip region stays where it is on screen.
 	// The bounds are measured afresh on each call, so there is nothing cached to drop.
 	public void InvalidateBounds() { }
+
+	// Moves the content by _rel while the clip region stays where it is on screen.
 	public void MoveRelative(Vector3 _rel)
 	{
 		transform.localPosition += _rel;
